@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Scenes.FeatureStructure
+{
+    public class EdgePath<TLabel> where TLabel : IEquatable<TLabel>
+    {
+        public TLabel[] ArcLabels { get; }
+
+        public EdgePath(TLabel[] arcLabels)
+        {
+            // Keeps the given array without copying; changes by the caller show through.
+            ArcLabels = arcLabels;
+        }
+        public EdgePath(IEnumerable<TLabel> arcLabels)
+        {
+            ArcLabels = arcLabels.ToArray();
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is EdgePath<TLabel> path &&
+                   ArcLabels.SequenceEqual(path.ArcLabels);
+        }
+
+        public override int GetHashCode()
+        {
+            // The array is hashed by reference, so equal paths rarely share a hash code.
+            return 365657952 + EqualityComparer<TLabel[]>.Default.GetHashCode(ArcLabels);
+        }
+    }
+}

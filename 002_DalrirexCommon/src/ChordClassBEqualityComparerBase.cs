@@ -1,0 +1,32 @@
+using System.Diagnostics.CodeAnalysis;
+
+namespace Dalrirex.Common;
+
+public abstract class ChordClassBEqualityComparerBase<TInvCls, TPtchCls> : IEqualityComparer<TInvCls> where TInvCls : IChordClassB<TPtchCls> {
+    protected abstract IEqualityComparer<TPtchCls> _pitchEqualityComparer { get; }
+    protected abstract IComparer<TPtchCls> _pitchComparer { get; }
+    /// <summary>
+    /// A different bass class makes chords unequal even when their tone sets match.
+    /// </summary>
+    public bool Equals(TInvCls x, TInvCls y) {
+        bool xn = x == null;
+        bool yn = y == null;
+        if (xn && yn) return true;
+        if (xn && !yn) return false;
+        if (!xn && yn) return false;
+        if (!_pitchEqualityComparer.Equals(x.BassClass, y.BassClass)) return false;
+        var xTones = x.ToneClasses.Order(_pitchComparer).ToList();
+        var yTones = y.ToneClasses.Order(_pitchComparer).ToList();
+        return xTones.SequenceEqual(yTones, _pitchEqualityComparer);
+    }
+
+    public int GetHashCode([DisallowNull] TInvCls chord) {
+        var hc = new HashCode();
+        // The bass hash is scaled so it does not count the same as an ordinary tone hash.
+        hc.Add(_pitchEqualityComparer.GetHashCode(chord.BassClass) * 17);
+        foreach (var tone in chord.ToneClasses.Order(_pitchComparer)) {
+            hc.Add(_pitchEqualityComparer.GetHashCode(tone));
+        }
+        return hc.ToHashCode();
+    }
+}

@@ -1,0 +1,24 @@
+using Dalrirex.Infra;
+
+namespace Dalrirex.Common;
+
+public abstract class ChordClassBSComparerBase<TInvCls, TPtchCls> : IComparer<TInvCls> where TInvCls : IChordClassBS<TPtchCls> {
+    protected abstract IComparer<TPtchCls> _pitchComparer { get; }
+    /// <summary>
+    /// The order of keys is bass class, then soprano class, then the sorted tone sets.
+    /// </summary>
+    public int Compare(TInvCls x, TInvCls y) {
+        bool xn = x == null;
+        bool yn = y == null;
+        if (xn && yn) return 0;
+        if (xn && !yn) return -1;
+        if (!xn && yn) return 1;
+        int bassCmp = _pitchComparer.Compare(x.BassClass, y.BassClass);
+        if (bassCmp != 0) return bassCmp;
+        int sopCmp = _pitchComparer.Compare(x.SopranoClass, y.SopranoClass);
+        if (sopCmp != 0) return sopCmp;
+        var xTones = x.ToneClasses.Order(_pitchComparer).ToList();
+        var yTones = y.ToneClasses.Order(_pitchComparer).ToList();
+        return xTones.CompareAlphabeticallyTo(yTones, _pitchComparer);
+    }
+}

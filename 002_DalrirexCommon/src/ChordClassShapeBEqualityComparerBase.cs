@@ -1,0 +1,42 @@
+using System.Diagnostics.CodeAnalysis;
+using Dalrirex.Infra;
+
+namespace Dalrirex.Common;
+
+/// <summary>
+/// Shapes are equal when the bass intervals match and the sorted interval sequences match.
+/// </summary>
+public abstract class ChordClassShapeBEqualityComparerBase<TChrd, TIntvCls> : IEqualityComparer<TChrd>
+    where TChrd : IChordClassShapeB<TIntvCls>
+{
+    protected abstract IEqualityComparer<TIntvCls> _intervalEqualityComparer { get; }
+    protected abstract IComparer<TIntvCls> _intervalComparer { get; }
+
+    public bool Equals(TChrd? x, TChrd? y)
+    {
+        bool xnull = x == null;
+        bool ynull = y == null;
+        if (xnull && ynull)
+            return true;
+        if (xnull || ynull) 
+            return false;
+
+        return _intervalEqualityComparer.Equals(x!.IntervalToBass, y!.IntervalToBass) &&
+            x.Intervals.Order(_intervalComparer)
+            .SequenceEqual(y.Intervals.Order(_intervalComparer));
+    }
+
+    public int GetHashCode([DisallowNull] TChrd chord)
+    {
+        var hash = new HashCode();
+
+        hash.Add(_intervalEqualityComparer.GetHashCode(chord.IntervalToBass));
+
+        // Sorting before hashing lets the same intervals in any order give the same hash.
+        var classes = chord.Intervals.Order(_intervalComparer);
+        foreach (var cls in classes)
+            hash.Add(_intervalEqualityComparer.GetHashCode(cls));
+
+        return hash.ToHashCode();
+    }
+}

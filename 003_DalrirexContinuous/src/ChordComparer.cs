@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace Dalrirex.Continuous
+{
+  /// <summary>
+  /// Orders absolute chords pitch by pitch.
+  /// </summary>
+  public class ChordComparer : ChordComparerBase<IChord, IPitch>
+  {
+    public static readonly ChordComparer Instance = new ChordComparer();
+
+    protected override IComparer<IPitch> _pitchComparer => PitchComparer.Instance;
+  }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace Dalrirex.Continuous
+{
+  /// <summary>
+  /// Orders keyboard chords with the pitch comparer.
+  /// </summary>
+  public class KeyboardChordComparer : KeyboardChordComparerBase<IKeyboardChord, IPitch>
+  {
+    public static readonly KeyboardChordComparer Instance = new KeyboardChordComparer();
+
+    protected override IComparer<IPitch> _pitchComparer => PitchComparer.Instance;
+  }
+}

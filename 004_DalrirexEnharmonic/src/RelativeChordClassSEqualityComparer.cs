@@ -1,0 +1,16 @@
+using Dalrirex.Common;
+
+namespace Dalrirex.Enharmonic;
+
+/// <summary>
+/// Equality for relative chord classes that mark a soprano. It needs both the interval-class
+/// equality comparer and the interval-class ordering comparer. The shared Instance holds no state.
+/// </summary>
+public class RelativeChordClassSEqualityComparer<TEdo> : ChordClassSEqualityComparerBase<IRelativeChordClassS<TEdo>, IIntervalClass<TEdo>> where TEdo : IEdo<TEdo>
+{
+    public static readonly RelativeChordClassSEqualityComparer<TEdo> Instance = new();
+
+    protected override IEqualityComparer<IIntervalClass<TEdo>> _pitchEqualityComparer => IntervalClassEqualityComparer<TEdo>.Instance;
+    protected override IComparer<IIntervalClass<TEdo>> _pitchComparer => IntervalClassComparer<TEdo>.Instance;
+
+}

@@ -1,0 +1,16 @@
+using Pidgin;
+using Dalrirex.Core;
+using Dalrirex.Spelled;
+
+namespace Dalrirex.Spelling;
+
+/// <summary>
+/// Separate parsers for altered and unaltered names let grammars accept only natural pitch classes
+/// where needed.
+/// </summary>
+public interface IPitchClassParser<TEdo> : IParserCombinator<IPitchClass<TEdo>>
+  where TEdo : IEdo<TEdo>
+{
+  Parser<char, IPitchClass<TEdo>> AlteredParser { get; }
+  Parser<char, IPitchClass<TEdo>> UnalteredParser { get; }
+}

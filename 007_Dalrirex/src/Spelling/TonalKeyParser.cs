@@ -1,0 +1,20 @@
+using Pidgin;
+using Dalrirex.Core;
+using Dalrirex.Harmony;
+using Dalrirex.Spelled;
+
+namespace Dalrirex.Spelling;
+
+public class TonalKeyParser<TEdo>
+    : ParserCombinatorBase<ITonalKey<TEdo>> where TEdo : IEdo<TEdo> {
+    public TonalKeyParser(IParserCombinator<IPitchClass<TEdo>> pitchClassParser) {
+        // A trailing 'm' selects minor and anything else leaves it major, so "Am" is A minor and
+        // "A" is A major.
+        Combinator = Parser.Map(
+            (t, m) => new TonalKey<TEdo>(t, m.HasValue ? Tonality.Minor : Tonality.Major),
+            pitchClassParser.Combinator,
+            Parser.Char('m').Optional());
+    }
+
+    public override Parser<char, ITonalKey<TEdo>> Combinator { get; }
+}

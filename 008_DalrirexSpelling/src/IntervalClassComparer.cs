@@ -1,0 +1,28 @@
+namespace Dalrirex.Spelling;
+
+/// <summary>
+/// Orders interval classes by conformed degree change, then by conformed alteration; null sorts
+/// first.
+/// </summary>
+public class IntervalClassComparer : System.Collections.Generic.IComparer<IIntervalClass>
+{
+    public static readonly IntervalClassComparer Instance = new IntervalClassComparer();
+
+    public int Compare(IIntervalClass? x, IIntervalClass? y)
+    {
+        // Two nulls are equal, and a null sorts before any value.
+        var left = x == null;
+        var right = y == null;
+        if (left && right)
+            return 0;
+        if (left)
+            return -1;
+        if (right)
+            return 1;
+        // The cast picks the generic degree change so the member is not ambiguous.
+        var cmp = ((Generic.IIntervalClass)x).ConformedDegreeChange.CompareTo(((Generic.IIntervalClass)y).ConformedDegreeChange);
+        if (cmp != 0)
+            return cmp;
+        return x.ConformedAlteration.CompareTo(y.ConformedAlteration);
+    }
+}

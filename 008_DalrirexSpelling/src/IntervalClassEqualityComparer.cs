@@ -1,0 +1,35 @@
+namespace Dalrirex.Spelling;
+
+/// <summary>
+/// Equality on conformed degree change and conformed alteration, matching IntervalClassComparer, so
+/// equal items hash alike.
+/// </summary>
+public class IntervalClassEqualityComparer : System.Collections.Generic.IEqualityComparer<IIntervalClass>
+{
+    public static readonly IntervalClassEqualityComparer Instance = new IntervalClassEqualityComparer();
+
+    public bool Equals(IIntervalClass? x, IIntervalClass? y)
+    {
+        var left = x == null;
+        var right = y == null;
+        if (left && right)
+            return true;
+        // A single null never equals a value.
+        if (!left && !right)
+        {
+            if (((Generic.IIntervalClass)x).ConformedDegreeChange.Equals(((Generic.IIntervalClass)y).ConformedDegreeChange))
+                return x.ConformedAlteration.Equals(y.ConformedAlteration);
+            return false;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Hashes the same two fields that equality tests; a change to one needs the same change to the
+    /// other.
+    /// </summary>
+    public int GetHashCode([System.Diagnostics.CodeAnalysis.DisallowNull] IIntervalClass obj)
+    {
+        return System.HashCode.Combine(((Generic.IIntervalClass)obj).ConformedDegreeChange, obj.ConformedAlteration);
+    }
+}

@@ -1,0 +1,26 @@
+namespace Dalrirex.Spelling;
+
+/// <summary>
+/// Orders intervals by degree change, then alteration; null sorts first.
+/// </summary>
+public class IntervalComparer : System.Collections.Generic.IComparer<IInterval>
+{
+    public static readonly IntervalComparer Instance = new IntervalComparer();
+
+    public int Compare(IInterval? x, IInterval? y)
+    {
+        var left = x == null;
+        var right = y == null;
+        if (left && right)
+            return 0;
+        if (left)
+            return -1;
+        if (right)
+            return 1;
+        // The cast picks the generic degree change so the member is not ambiguous.
+        var cmp = ((Generic.IInterval)x).DegreeChange.CompareTo(((Generic.IInterval)y).DegreeChange);
+        if (cmp != 0)
+            return cmp;
+        return x.Alteration.CompareTo(y.Alteration);
+    }
+}

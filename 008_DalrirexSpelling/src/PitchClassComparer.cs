@@ -1,0 +1,25 @@
+namespace Dalrirex.Spelling;
+
+/// <summary>
+/// Orders pitch classes by note name, then alteration; null sorts first.
+/// </summary>
+public class PitchClassComparer : System.Collections.Generic.IComparer<IPitchClass>
+{
+    public static readonly PitchClassComparer Instance = new PitchClassComparer();
+
+    public int Compare(IPitchClass? x, IPitchClass? y)
+    {
+        var left = x == null;
+        var right = y == null;
+        if (left && right)
+            return 0;
+        if (left)
+            return -1;
+        if (right)
+            return 1;
+        var cmp = ((Generic.IPitchClass)x).NoteName.CompareTo(((Generic.IPitchClass)y).NoteName);
+        if (cmp != 0)
+            return cmp;
+        return x.Alteration.CompareTo(y.Alteration);
+    }
+}

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
 using System.Text;
 
@@ -25,16 +28,28 @@ public abstract class ChordClassBase<TPtchCls, TIntvCls> : IChordClass<TPtchCls>
     public TPtchCls BassClass => (_bassClass == null ? throw new Exception("Should not happend") : _bassClass);
     public TPtchCls SopranoClass => (_sopranoClass == null ? throw new Exception("Should not happend") : _sopranoClass);
 
+    /// <summary>
+    /// Root, bass and soprano are optional. Intervals run from the root to each tone, so they stay
+    /// empty when no root is given.
+    /// </summary>
+    protected ChordClassBase(IEnumerable<TPtchCls> tones, TPtchCls? root = null, TPtchCls? bass = null, TPtchCls? soprano = null) {
+        _tones = tones.ToHashSet(ToneEqualityComparer);
+        _intervals = root == null ? new(IntervalEqualityComparer) : tones.Select(root.GetIntervalTo).ToHashSet(IntervalEqualityComparer);
+        _root = root;
+        _bassClass = bass;
+        _sopranoClass = soprano;
+    }
+
     public bool Contains(TPtchCls tone) => _tones.Contains(tone);
     public bool ContainsInterval(TIntvCls interval) => _intervals.Contains(interval);
 
     /// <summary>
-    /// The format is {{ [root] bass | middle tones | soprano }}, where each marked part appears
+    /// The format is { [root] bass | middle tones | soprano }, where each marked part appears
     /// only when its field is set.
     /// </summary>
     public override string ToString() {
         StringBuilder builder = new();
-        builder.Append("{{ ");
+        builder.Append("{ ");
         if (_root != null) {
             builder.Append($"[{Root}] ");
         }
@@ -52,7 +67,7 @@ public abstract class ChordClassBase<TPtchCls, TIntvCls> : IChordClass<TPtchCls>
         if (_sopranoClass != null) {
             builder.Append($" | {SopranoClass}");
         }
-        builder.Append(" }}");
+        builder.Append(" }");
         return builder.ToString();
     }
 }
@@ -64,6 +79,15 @@ public abstract class ChordClassBase<TPtch, TPtchCls, TIntvCls> : ChordClassBase
     where TIntvCls : IIntervalGroup<TIntvCls> {
     protected TPtch _bass;
     protected TPtch _soprano;
+
+    /// <summary>
+    /// A bass or soprano class left null is taken from the bass or soprano pitch.
+    /// </summary>
+    protected ChordClassBase(IEnumerable<TPtchCls> tones, TPtchCls? root = null, TPtchCls? bassClass = null, TPtchCls? sopranoClass = null, TPtch? bass = null, TPtch? soprano = null)
+        : base(tones, root, bassClass ?? bass, sopranoClass ?? soprano) {
+        _bass = bass;
+        _soprano = soprano;
+    }
 
     public TPtch Bass => (_bass == null ? throw new Exception("Should not happend") : _bass);
     public TPtch Soprano => (_soprano == null ? throw new Exception("Should not happend") : _soprano);

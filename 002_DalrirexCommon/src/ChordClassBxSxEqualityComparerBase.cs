@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 using Dalrirex.Infra;
 
@@ -30,8 +33,7 @@ public abstract class ChordClassBxSxEqualityComparerBase<TChrdCls, TPtch, TPtchC
     }
 
     /// <summary>
-    /// The tone classes are hashed in stored order, not sorted, so equal chords only hash alike if
-    /// their tone-class collections enumerate in the same order.
+    /// The tone classes are sorted before hashing, as Equals sorts them.
     /// </summary>
     public int GetHashCode([DisallowNull] TChrdCls chord)
     {
@@ -41,7 +43,7 @@ public abstract class ChordClassBxSxEqualityComparerBase<TChrdCls, TPtch, TPtchC
         // usually changes the hash.
         hash.Add(_pitchEqualityComparer.GetHashCode(chord.Bass) * 17);
         hash.Add(_pitchEqualityComparer.GetHashCode(chord.Soprano) * 19);
-        var classes = chord.ToneClasses;
+        var classes = chord.ToneClasses.Order(_pitchClassComparer);
         foreach (var cls in classes)
             hash.Add(_pitchClassEqualityComparer.GetHashCode(cls));
 

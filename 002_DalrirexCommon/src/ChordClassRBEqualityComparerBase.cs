@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 using Dalrirex.Infra;
 
@@ -36,8 +39,8 @@ public abstract class ChordClassRBEqualityComparerBase<TInvCls, TPtchCls> : IEqu
         // different hash.
         hash.Add(_pitchEqualityComparer.GetHashCode(chord.Root) * 17);
         hash.Add(_pitchEqualityComparer.GetHashCode(chord.BassClass) * 19);
-        var classes = chord.ToneClasses;
-        // Tone classes are hashed in enumeration order, unsorted.
+        // Tone classes are sorted before hashing, as Equals sorts them.
+        var classes = chord.ToneClasses.Order(_pitchComparer);
         foreach (var cls in classes)
             hash.Add(_pitchEqualityComparer.GetHashCode(cls));
 

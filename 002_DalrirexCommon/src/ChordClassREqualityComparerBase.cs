@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 using Dalrirex.Infra;
 
@@ -22,7 +25,7 @@ public abstract class ChordClassREqualityComparerBase<TInvCls, TPtchCls> : IEqua
             return false;
 
         return _pitchEqualityComparer.Equals(x!.Root, y!.Root) &&
-            x.ToneClasses.Order(_pitchComparer).SequenceEqual(y.ToneClasses.Order(_pitchComparer));
+            x.ToneClasses.Order(_pitchComparer).SequenceEqual(y.ToneClasses.Order(_pitchComparer), _pitchEqualityComparer);
     }
 
     public int GetHashCode([DisallowNull] TInvCls chord)
@@ -30,8 +33,8 @@ public abstract class ChordClassREqualityComparerBase<TInvCls, TPtchCls> : IEqua
         var hash = new HashCode();
 
         hash.Add(_pitchEqualityComparer.GetHashCode(chord.Root) * 17);
-        var classes = chord.ToneClasses;
-        // Tone classes are hashed in stored order, unsorted.
+        // Tone classes are sorted before hashing, as Equals sorts them.
+        var classes = chord.ToneClasses.Order(_pitchComparer);
         foreach (var cls in classes)
             hash.Add(_pitchEqualityComparer.GetHashCode(cls));
 

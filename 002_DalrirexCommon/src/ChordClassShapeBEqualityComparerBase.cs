@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 using Dalrirex.Infra;
 
@@ -23,7 +26,7 @@ public abstract class ChordClassShapeBEqualityComparerBase<TChrd, TIntvCls> : IE
 
         return _intervalEqualityComparer.Equals(x!.IntervalToBass, y!.IntervalToBass) &&
             x.Intervals.Order(_intervalComparer)
-            .SequenceEqual(y.Intervals.Order(_intervalComparer));
+            .SequenceEqual(y.Intervals.Order(_intervalComparer), _intervalEqualityComparer);
     }
 
     public int GetHashCode([DisallowNull] TChrd chord)

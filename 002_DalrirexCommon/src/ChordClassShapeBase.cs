@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
 using System.Text;
 
@@ -39,9 +42,7 @@ public abstract class ChordClassShapeBase<TIntvCls> : IChordClassShape<TIntvCls>
     public override string ToString()
     {
         var builder = new StringBuilder();
-        // Each "{{" and "}}" here is appended literally, because this is not an interpolated
-        // string.
-        builder.Append("{{ ");
+        builder.Append("{ ");
         if (_bassClass is not null)
             builder.Append($"{IntervalToBass} | ");
 
@@ -52,7 +53,7 @@ public abstract class ChordClassShapeBase<TIntvCls> : IChordClassShape<TIntvCls>
 
         builder.Append(String.Join(" ", classes));
 
-        builder.Append(" }}");
+        builder.Append(" }");
         return builder.ToString();
     }
 }

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 using Dalrirex.Infra;
 
@@ -22,7 +25,7 @@ public abstract class ChordClassShapeEqualityComparerBase<TChrd, TIntvCls> : IEq
             return false;
 
         return x!.Intervals.Order(_intervalComparer)
-            .SequenceEqual(y!.Intervals.Order(_intervalComparer));
+            .SequenceEqual(y!.Intervals.Order(_intervalComparer), _intervalEqualityComparer);
     }
 
     public int GetHashCode([DisallowNull] TChrd chord)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Dalrirex.Infra;
 
 namespace Dalrirex.Common;

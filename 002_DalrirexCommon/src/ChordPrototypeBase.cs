@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
 using Dalrirex.Infra;
 
@@ -14,7 +16,7 @@ public abstract class ChordPrototypeBase<TIntv, TPtchCls>
 {
     protected abstract IEqualityComparer<TPtchCls> ToneEqualityComparer { get; }
 
-    public virtual IChordShape<TIntv> Shape { get; }
+    public abstract IChordShape<TIntv> Shape { get; }
     public TPtchCls Root { get; }
     public TPtchCls BassClass { get; }
 
@@ -38,7 +40,7 @@ public abstract class ChordPrototypeBase<TIntv, TPtchCls>
     public override string ToString()
     {
         string bassStr = BassClass != null ? $"{BassClass} | " : string.Empty;
-        // Printing reads Shape, so it fails if the shape was never set.
+        // Printing reads Shape, which each subclass supplies.
         return $"{{ [{Root}] {bassStr}{string.Join(" ", Shape.Intervals.Select(t => t.ToString()))} }}";
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
 using Dalrirex.Infra;
 
@@ -13,10 +15,10 @@ public abstract class ChordPrototypeShapeBase<TIntv, TIntvCls> : IChordPrototype
 {
     protected abstract IEqualityComparer<TIntvCls> ToneClassEqualityComparer { get; }
 
-    public virtual IChordShape<TIntv> Shape { get; }
+    public abstract IChordShape<TIntv> Shape { get; }
     public TIntvCls IntervalToBass { get; }
     /// <summary>
-    /// Intervals and Contains both go through Shape, so they fail while it is unset.
+    /// Intervals and Contains both go through Shape, which each subclass supplies.
     /// </summary>
     public IReadOnlyCollection<TIntv> Intervals => Shape.Intervals;
 

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
 
 namespace Dalrirex.Common;
@@ -36,7 +39,7 @@ public abstract class ConformableVoiceChordBase<TPtch, TPtchCls> : ConformableCh
         return 0;
     }
 
-    public IEnumerable<(TPtch Tone, int Count)> GetVoiceCounts()
+    public IEnumerable<(TPtch Voice, int Count)> GetVoiceCounts()
     {
         // Returns the counts sorted by tone, since the dictionary's own order is not set.
         return _voiceCounts.Select(kv => (kv.Key, kv.Value)).OrderBy(o => o.Item1, ToneComparer);
@@ -46,7 +49,7 @@ public abstract class ConformableVoiceChordBase<TPtch, TPtchCls> : ConformableCh
     public override string ToString()
     {
         // A tone shown without a count occurs once, for example "[ Cx2 E ]".
-        string totes = string.Join(" ", GetVoiceCounts().Select(t => t.Count > 1 ? $"{t.Tone}x{t.Count}" : t.Tone.ToString()));
+        string totes = string.Join(" ", GetVoiceCounts().Select(t => t.Count > 1 ? $"{t.Voice}x{t.Count}" : t.Voice.ToString()));
         return "[ " + totes + " ]";
     }
 }

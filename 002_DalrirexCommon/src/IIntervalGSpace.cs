@@ -1,3 +1,4 @@
+using System;
 namespace Dalrirex.Common
 {
     // A "Group Space" is mathematical term for a set that can be subject to a

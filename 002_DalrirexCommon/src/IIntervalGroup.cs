@@ -1,3 +1,4 @@
+using System;
 namespace Dalrirex.Common
 {
     // A "Interval Group" is mathemetical term "Group" with a twist. It has an

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 namespace Dalrirex.Common;
 
 public static class ITransposableExtensions {

@@ -1,3 +1,4 @@
+using System;
 namespace Dalrirex.Common;
 
 public static class SuspensionExtensions {

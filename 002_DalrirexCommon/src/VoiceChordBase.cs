@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
 
 namespace Dalrirex.Common;
@@ -38,7 +41,7 @@ public abstract class VoiceChordBase<TPtch> : ChordBase<TPtch>, IVoiceChord<TPtc
         return 0;
     }
 
-    public IEnumerable<(TPtch Tone, int Count)> GetVoiceCounts()
+    public IEnumerable<(TPtch Voice, int Count)> GetVoiceCounts()
     {
         return _voiceCounts.Select(kv => (kv.Key, kv.Value)).OrderBy(o => o.Item1, ToneComparer);
     }
@@ -47,7 +50,7 @@ public abstract class VoiceChordBase<TPtch> : ChordBase<TPtch>, IVoiceChord<TPtc
     public override string ToString()
     {
         // Tones that occur more than once show their count, so C C E prints "[ Cx2 E ]".
-        string totes = string.Join(" ", GetVoiceCounts().Select(t => t.Count > 1 ? $"{t.Tone}x{t.Count}" : t.Tone.ToString()));
+        string totes = string.Join(" ", GetVoiceCounts().Select(t => t.Count > 1 ? $"{t.Voice}x{t.Count}" : t.Voice.ToString()));
         return "[ " + totes + " ]";
     }
 }

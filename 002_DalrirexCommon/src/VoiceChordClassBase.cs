@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
 using System.Text;
 
@@ -40,7 +43,7 @@ public abstract class VoiceChordClassBase<TPtchCls, TIntvCls> : ChordClassBase<T
         return 0;
     }
 
-    public IEnumerable<(TPtchCls Tone, int Count)> GetVoiceCounts()
+    public IEnumerable<(TPtchCls Voice, int Count)> GetVoiceCounts()
     {
         return _voiceCounts.Select(kv => (kv.Key, kv.Value)).OrderBy(o => o.Item1, Comparer);
     }
@@ -49,9 +52,7 @@ public abstract class VoiceChordClassBase<TPtchCls, TIntvCls> : ChordClassBase<T
     public override string ToString()
     {
         StringBuilder stringBuilder = new();
-        // In an interpolated string "{{" stands for a brace, but this is a plain literal, so the
-        // output really begins with two braces.
-        stringBuilder.Append("{{ ");
+        stringBuilder.Append("{ ");
         if (_root is not null)
         {
             stringBuilder.Append($"[{Root}] ");
@@ -69,11 +70,11 @@ public abstract class VoiceChordClassBase<TPtchCls, TIntvCls> : ChordClassBase<T
         stringBuilder.Append(string.Join(" ", mides));
         if (_sopranoClass is not null)
         {
-            // The soprano comes last after a bar, for example "{{ [C] Ex1 | Cx2 Gx1 | Ex1 }}" when
+            // The soprano comes last after a bar, for example "{ [C] Ex1 | Cx2 Gx1 | Ex1 }" when
             // E is both bass and soprano.
             stringBuilder.Append($" | {SopranoClass}x{GetVoiceCount(SopranoClass)}");
         }
-        stringBuilder.Append(" }}");
+        stringBuilder.Append(" }");
         return stringBuilder.ToString();
     }
 }
@@ -89,11 +90,22 @@ public abstract class VoiceChordClassBase<TPtch, TPtchCls, TIntvCls> : ChordClas
     where TPtchCls : class, IIntervalGSpace<TPtchCls, TIntvCls>
     where TIntvCls : IIntervalGroup<TIntvCls>
 {
-    /// <summary>
-    /// Nothing in this class assigns _voiceCounts or Voices.
-    /// </summary>
     protected readonly IDictionary<TPtchCls, int> _voiceCounts;
     public IReadOnlyList<TPtchCls> Voices { get; }
+
+    /// <summary>
+    /// Voices and counts are kept as in the two-parameter class; the voices are pitch classes.
+    /// </summary>
+    public VoiceChordClassBase(IEnumerable<TPtchCls> tones, TPtchCls? root = null, TPtchCls? bassClass = null, TPtchCls? sopranoClass = null, TPtch? bass = null, TPtch? soprano = null)
+        : base(tones, root, bassClass, sopranoClass, bass, soprano)
+    {
+        Voices = tones.Order(Comparer).ToArray();
+        if (Voices.Count == 0)
+        {
+            throw new ArgumentException("Voice chord class can't be empty");
+        }
+        _voiceCounts = Voices.GroupBy(t => t, ToneEqualityComparer).ToDictionary(g => g.Key, g => g.Count(), ToneEqualityComparer);
+    }
 
 
     /// <summary>
@@ -108,7 +120,7 @@ public abstract class VoiceChordClassBase<TPtch, TPtchCls, TIntvCls> : ChordClas
         return 0;
     }
 
-    public IEnumerable<(TPtchCls Tone, int Count)> GetVoiceCounts()
+    public IEnumerable<(TPtchCls Voice, int Count)> GetVoiceCounts()
     {
         return _voiceCounts.Select(kv => (kv.Key, kv.Value)).OrderBy(o => o.Item1, Comparer);
     }
@@ -120,7 +132,7 @@ public abstract class VoiceChordClassBase<TPtch, TPtchCls, TIntvCls> : ChordClas
     public override string ToString()
     {
         StringBuilder stringBuilder = new();
-        stringBuilder.Append("{{ ");
+        stringBuilder.Append("{ ");
         if (_root is not null)
         {
             stringBuilder.Append($"[{Root}] ");
@@ -137,7 +149,7 @@ public abstract class VoiceChordClassBase<TPtch, TPtchCls, TIntvCls> : ChordClas
         {
             stringBuilder.Append($" | {SopranoClass}x{GetVoiceCount(SopranoClass)}");
         }
-        stringBuilder.Append(" }}");
+        stringBuilder.Append(" }");
         return stringBuilder.ToString();
     }
 }

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Dalrirex.Common;
@@ -24,7 +27,7 @@ public abstract class VoiceChordClassShapeBEqualityComparerBase<TChrd, TIntvCls>
         return
 
             _intervalEqualityComparer.Equals(x.IntervalToBass, y.IntervalToBass) &&
-            x.Voices.Order(_intervalComparer).SequenceEqual(y.Voices.Order(_intervalComparer));
+            x.Voices.Order(_intervalComparer).SequenceEqual(y.Voices.Order(_intervalComparer), _intervalEqualityComparer);
     }
 
     public int GetHashCode([DisallowNull] TChrd chord)
@@ -33,7 +36,7 @@ public abstract class VoiceChordClassShapeBEqualityComparerBase<TChrd, TIntvCls>
 
         hash.Add(_intervalEqualityComparer.GetHashCode(chord.IntervalToBass) * 17);
 
-        foreach (var t in chord.Voices)
+        foreach (var t in chord.Voices.Order(_intervalComparer))
             hash.Add(_intervalEqualityComparer.GetHashCode(t));
 
         return hash.ToHashCode();

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
 using System.Text;
 
@@ -41,7 +44,7 @@ public abstract class VoiceChordClassShapeBase<TIntvCls> : ChordClassShapeBase<T
         return 0;
     }
 
-    public IEnumerable<(TIntvCls Tone, int Count)> GetVoiceCounts()
+    public IEnumerable<(TIntvCls Voice, int Count)> GetVoiceCounts()
     {
         return _voiceCounts
             .Select(kv => (kv.Key, kv.Value))
@@ -51,7 +54,7 @@ public abstract class VoiceChordClassShapeBase<TIntvCls> : ChordClassShapeBase<T
     public override string ToString()
     {
         var stringBuilder = new StringBuilder();
-        stringBuilder.Append("{{ ");
+        stringBuilder.Append("{ ");
 
         // When a bass is set, its interval is printed first and then left out of the remaining
         // list.
@@ -66,7 +69,7 @@ public abstract class VoiceChordClassShapeBase<TIntvCls> : ChordClassShapeBase<T
             .Select(t => $"{t}x{GetVoiceCount(t)}");
 
         stringBuilder.Append(string.Join(" ", chordTones));
-        stringBuilder.Append(" }}");
+        stringBuilder.Append(" }");
 
         return stringBuilder.ToString();
     }

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Dalrirex.Common;
@@ -23,14 +26,14 @@ public abstract class VoiceChordClassShapeEqualityComparerBase<TChrd, TIntvCls> 
 
         return
 
-            x.Voices.Order(_intervalComparer).SequenceEqual(y.Voices.Order(_intervalComparer));
+            x.Voices.Order(_intervalComparer).SequenceEqual(y.Voices.Order(_intervalComparer), _intervalEqualityComparer);
     }
 
     public int GetHashCode([DisallowNull] TChrd chord)
     {
         var hash = new HashCode();
 
-        foreach (var t in chord.Voices)
+        foreach (var t in chord.Voices.Order(_intervalComparer))
             hash.Add(_intervalEqualityComparer.GetHashCode(t));
 
         return hash.ToHashCode();

@@ -1,5 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
-using Dalrirex.Common.Interval;
 
 namespace Dalrirex.Common;
 
@@ -19,7 +21,7 @@ public abstract class VoiceChordPrototypeBase<TIntv, TPtchCls>
 
 	protected abstract IEqualityComparer<TIntv> IntervalEqualityComparer { get; }
 
-	public override IVoiceChordShape<TIntv> Shape { get; }
+	public abstract override IVoiceChordShape<TIntv> Shape { get; }
 
 	public IReadOnlyList<TIntv> Voices { get; }
 

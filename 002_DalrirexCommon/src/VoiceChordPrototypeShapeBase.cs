@@ -1,5 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
-using Dalrirex.Common.Interval;
 
 namespace Dalrirex.Common;
 
@@ -19,7 +21,7 @@ public abstract class VoiceChordPrototypeShapeBase<TIntv, TIntvCls>
 
 	protected abstract IEqualityComparer<TIntv> ToneEqualityComparer { get; }
 
-	public override IVoiceChordShape<TIntv> Shape { get; }
+	public abstract override IVoiceChordShape<TIntv> Shape { get; }
 
 	public IReadOnlyList<TIntv> Voices { get; }
 

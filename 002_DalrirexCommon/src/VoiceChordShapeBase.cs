@@ -1,5 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
-using Dalrirex.Common.Interval;
 using Dalrirex.Infra;
 
 namespace Dalrirex.Common;

@@ -4,7 +4,8 @@ namespace Dalrirex.Common
     /// The class form of an interval group, such as an interval class.
     /// </summary>
     public interface IAbstractlyConformedIntervalGroup<TIntv, TIntvCls>
-        : IIntervalGroup<TIntvCls>, IAbstractlyConformedIntervalGSpace<TIntv, TIntv, TIntvCls, TIntvCls>
+        : IIntervalGroup<TIntvCls>,
+          IAbstractlyConformedIntervalGSpace<TIntv, TIntv, TIntvCls, TIntvCls>
         where TIntvCls : IIntervalGroup<TIntvCls>
     {
     }

@@ -1,7 +1,8 @@
 namespace Dalrirex.Common
 {
     /// <summary>
-    /// A value that conforms to its class form under its own, canonical equivalence, so it needs no ratio.
+    /// A value that conforms to its class form under its own, canonical equivalence, so it needs no
+    /// ratio.
     /// </summary>
     public interface ICanonicallyConformable<T, TCls>
         : IAbstractlyConformable<T, TCls>

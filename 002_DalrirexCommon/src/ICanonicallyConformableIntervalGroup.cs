@@ -4,7 +4,9 @@ namespace Dalrirex.Common
     /// An interval group whose intervals conform under their canonical equivalence.
     /// </summary>
     public interface ICanonicallyConformableIntervalGroup<TIntv, TIntvCls>
-        : IAbstractlyConformableIntervalGroup<TIntv, TIntvCls>, ICanonicallyConformable<TIntv, TIntvCls>, ICanonicallyConformableIntervalGSpace<TIntv, TIntv, TIntvCls, TIntvCls>
+        : IAbstractlyConformableIntervalGroup<TIntv, TIntvCls>,
+          ICanonicallyConformable<TIntv, TIntvCls>,
+          ICanonicallyConformableIntervalGSpace<TIntv, TIntv, TIntvCls, TIntvCls>
         where TIntv : ICanonicallyConformableIntervalGroup<TIntv, TIntvCls>
         where TIntvCls : IAbstractlyConformed<TIntv, TIntvCls>
     {

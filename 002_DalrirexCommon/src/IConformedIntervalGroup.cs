@@ -4,7 +4,8 @@ namespace Dalrirex.Common
     /// An interval class conformed under an equivalence ratio.
     /// </summary>
     public interface IConformedIntervalGroup<TIntv, TIntvCls>
-        : IAbstractlyConformedIntervalGroup<TIntv, TIntvCls>, IConformedIntervalGSpace<TIntv, TIntv, TIntvCls, TIntvCls>
+        : IAbstractlyConformedIntervalGroup<TIntv, TIntvCls>,
+          IConformedIntervalGSpace<TIntv, TIntv, TIntvCls, TIntvCls>
         where TIntv : IIntervalGroup<TIntv>
         where TIntvCls : IConformedIntervalGroup<TIntv, TIntvCls>
     {

@@ -1,7 +1,8 @@
 namespace Dalrirex.Common
 {
     /// <summary>
-    /// A voiced chord class whose bass and soprano are given as pitches; the voices are pitch classes.
+    /// A voiced chord class whose bass and soprano are given as pitches; the voices are pitch
+    /// classes.
     /// </summary>
     public interface IVoiceChordClassBxSx<TPtch, TPtchCls>
         : IVoiceChordClassBSx<TPtch, TPtchCls>, IChordClassBxSx<TPtch, TPtchCls>

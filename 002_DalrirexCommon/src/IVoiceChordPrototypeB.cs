@@ -4,7 +4,8 @@ namespace Dalrirex.Common
     /// A voiced chord prototype with a known bass class.
     /// </summary>
     public interface IVoiceChordPrototypeB<TIntv, TPtchCls, TChordShape>
-        : IVoiceChordPrototype<TIntv, TPtchCls, TChordShape>, IChordPrototypeB<TIntv, TPtchCls, TChordShape>
+        : IVoiceChordPrototype<TIntv, TPtchCls, TChordShape>,
+          IChordPrototypeB<TIntv, TPtchCls, TChordShape>
     {
     }
 }

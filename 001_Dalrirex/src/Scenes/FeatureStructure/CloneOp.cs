@@ -24,7 +24,7 @@ namespace Scenes.FeatureStructure
         public INode<TLbl, TVal> Clone()
         {
             // A fresh map per call, so a repeated Clone yields an independent copy.
-            _node2clone = new();
+            _node2clone = new(ReferenceEqualityComparer.Instance);
             return Clone(_node);
         }
 

@@ -28,7 +28,7 @@ namespace Scenes.FeatureStructure
             _path = new();
             // Reset per Run so the op can be reused; _path is the current label trail from the
             // root.
-            _visited = new();
+            _visited = new(ReferenceEqualityComparer.Instance);
 
             return new PartialResult<TLbl, TVal>(
                     CheckNodes(_fst, _snd).ToArray()

@@ -24,7 +24,7 @@ namespace Scenes.FeatureStructure
             Dictionary<TLabel[], INode<TLabel, TValue>> adj_gb = GetAdjacency(_fst);
             Dictionary<TLabel[], INode<TLabel, TValue>> adj_gd = GetAdjacency(_snd);
 
-            var copies = new Dictionary<INode<TLabel, TValue>, INode<TLabel, TValue>>();
+            var copies = new Dictionary<INode<TLabel, TValue>, INode<TLabel, TValue>>(ReferenceEqualityComparer.Instance);
 
             var contradictions = new List<Contradiction<TLabel, TValue>>();
 

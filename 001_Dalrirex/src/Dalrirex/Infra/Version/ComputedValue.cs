@@ -28,9 +28,8 @@ namespace Dalrirex.Infra.Version
         {
             get
             {
-                // Caching relies on null: a func returning null is called again on every read and
-                // bumps the version each time; a non-null value type always counts as cached.
-                if(_value == null)
+                // Computed on the first read only, whatever the result.
+                if(VersionId < 0)
                 {
                     _value = _func();
                     ++VersionId;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Fraction = Dalrirex.Infra.Fraction;
 
 namespace Dalrirex.Continuous;
@@ -18,14 +19,22 @@ public partial class ChordClassRB :
     public Fraction EquivalenceRatio { get; }
     
     /// <summary>
-    /// Builds the chord from tones, a bass class and a root; the constructor is not shown here, so
-    /// the checks it applies are not visible.
+    /// Builds the chord from tones, a bass class and a root; the argument order is tones, bass, root.
     /// </summary>
     public static IChordClassRB New(
         IEnumerable<IPitchClass> tones,
         IPitchClass bassClass,
         IPitchClass root) =>
         new ChordClassRB(tones, bassClass, root);
+
+    /// <summary>
+    /// The base takes the root before the bass; the soprano is null. Only the tones give the ratio.
+    /// </summary>
+    private ChordClassRB(IEnumerable<IPitchClass> tones, IPitchClass bassClass, IPitchClass root)
+        : base(tones, root, bassClass, null)
+    {
+        EquivalenceRatio = Op.GetAndValidateEquivalenceRatio(tones);
+    }
 
     /// <summary>
     /// Explicit implementations expose the root and bass through the shared getter interfaces so

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 namespace Dalrirex.Continuous;
 
 /// <summary>
@@ -48,7 +51,7 @@ public class ChordLogDistributionScorer
 			vals.Add(val);
 		}
 
-		// The first reference value is 0, which the Pitch constructor rejects.
-		return Chord.New(vals.Select(v => (IPitch) new Pitch(v)));
+		// The values are offsets above the bass, where the reference chord starts.
+		return Chord.New(vals.Select(v => (IPitch) new Pitch(chord.Bass.ContinuousValue + v)));
 	}
 }

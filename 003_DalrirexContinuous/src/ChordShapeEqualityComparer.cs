@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Dalrirex.Common;
 
 namespace Dalrirex.Continuous
 {

@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using Fraction = Dalrirex.Infra.Fraction;
 
 namespace Dalrirex.Continuous;

@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using Dalrirex.Common;
 
 namespace Dalrirex.Continuous;
@@ -10,10 +12,10 @@ public interface IRelativeVoiceChord :
     IEquatable<IRelativeVoiceChord>
 {
     /// <summary>
-    /// Builds from Tones, while the other members here build from Voices.
+    /// Builds from Voices, like the other members here, so doubled voices are kept.
     /// </summary>
     IRelativeVoiceChord ITransposable<IInterval, IRelativeVoiceChord>.Transpose(IInterval interval) =>
-        RelativeVoiceChord.New(this.Tones.Select(p => p.Transpose(interval)));
+        RelativeVoiceChord.New(this.Voices.Select(p => p.Transpose(interval)));
 
     /// <summary>
     /// Voices are transposed one by one, so their order and doublings are kept.

@@ -1,3 +1,4 @@
+using System;
 using Dalrirex.Common;
 using Dalrirex.Infra;
 using System.Diagnostics;
@@ -8,7 +9,7 @@ namespace Dalrirex.Continuous;
 /// Intervals are positive frequency ratios, so combining is multiplication, inverting is the
 /// reciprocal and the unison is 1.
 /// </summary>
-public interface IInterval : IConformableIntervalGroup<IInterval, IIntervalClass>, ISetJust<IInterval>
+public interface IInterval : IConformableIntervalGroup<IInterval, IIntervalClass>, ISetJust<IInterval>, IGetContinuousValue
 {
 
 	/// <summary>

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Dalrirex.Common;
 using Dalrirex.Core;
 using Dalrirex.Infra;
@@ -35,13 +38,9 @@ public class ConformableIntervalApproximator<TIntv, TIntvCls> : IConformableInte
 
 	public CentesimalApproximation<TTgt, TIntv>[] Approximate<TTgt>(TTgt target) where TTgt : IGetContinuousValue
     {
-		// Counts how many whole equivalence ratios the target contains, so matches are placed back
-		// in the target's register.
-		var ranges = Interval.New(target.ContinuousValue).ContainedJust(this.EquivalenceRatio);
-
-		// Each matched class is expanded to a concrete interval in the target's range; the order
-		// by difference is kept.
-		return this.ApproximateClass(target).Select(a => a.MapApproximated(cls => cls.SetRange(ranges))).ToArray();
+		// Each matched class is expanded to the concrete interval nearest the target, which may lie
+		// in the span next to the target's when the match wraps around; the order by difference is kept.
+		return this.ApproximateClass(target).Select(a => a.MapApproximated(cls => cls.SetRange((int)Math.Round(Math.Log(target.ContinuousValue / cls.ContinuousValue, this.EquivalenceRatio))))).ToArray();
 	}
     public CentesimalApproximation<TTgtCls, TIntvCls>[] ApproximateClass<TTgtCls>(TTgtCls target) where TTgtCls : IGetContinuousValue
     {
@@ -54,7 +53,7 @@ public class ConformableIntervalApproximator<TIntv, TIntvCls> : IConformableInte
         {
             // The smallest interval either way around the equivalence cycle is used, so a
             // candidate just below the ratio can still be close.
-            var smallestDifference = new IntervalClass(this.EquivalenceRatio, intv.ContinuousValue).GetSmallestIntervalTo(targetClass).GetRatioInCents();
+            var smallestDifference = Math.Abs(new IntervalClass(this.EquivalenceRatio, intv.ContinuousValue).GetSmallestIntervalTo(targetClass).GetRatioInCents());
 			// Inclusive, so a difference exactly at the threshold is accepted.
 			if (smallestDifference <= _threshold)
 			{

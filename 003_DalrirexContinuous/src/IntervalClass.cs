@@ -1,3 +1,4 @@
+using System;
 using Dalrirex.Common;
 using Dalrirex.Infra;
 using System.Diagnostics;
@@ -8,13 +9,13 @@ namespace Dalrirex.Continuous;
 /// Classes with different equivalence ratios must not be mixed; the binary operations check this
 /// before combining.
 /// </summary>
-public interface IIntervalClass : IConformedIntervalGroup<IInterval, IIntervalClass>, IAbstractlyConformedIntervalGroup<IInterval, IIntervalClass>
+public interface IIntervalClass : IConformedIntervalGroup<IInterval, IIntervalClass>, IAbstractlyConformedIntervalGroup<IInterval, IIntervalClass>, IGetConformedContinuousValue
 {
 	/// <summary>
-	/// Identity is judged on the rounded conformed value, so a class whose value rounds to zero
+	/// Identity is judged on the rounded conformed value, so a class whose value rounds to one
 	/// counts as unison.
 	/// </summary>
-	bool IsConformedUnison => this.ConformedRoundedValue == 0;
+	bool IsConformedUnison => this.ConformedRoundedValue == 1;
     bool IHasIdentityElement.IsIdentity => IsConformedUnison;
     IIntervalClass ITransposable<IIntervalClass, IIntervalClass>.Transpose(IIntervalClass interval) => Add(interval);
 	IIntervalClass IIntervalGroup<IIntervalClass>.Add(IIntervalClass other)

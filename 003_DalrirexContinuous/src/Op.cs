@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Dalrirex.Common;
 using Dalrirex.Infra;
 
@@ -14,7 +17,7 @@ public static class Op {
     /// </summary>
     public static readonly double CENT_RATIO = Math.Pow(2, 1.0 / 1200);
     
-    public static double Round(double ratio) => Math.Round(ratio, DOUBLE_ROUNDING);
+    public static double Round(this double ratio) => Math.Round(ratio, DOUBLE_ROUNDING);
     /// <summary>
     /// Tests closeness to an integer within EPSILON, not exact equality.
     /// </summary>
@@ -28,11 +31,12 @@ public static class Op {
     public static double Conform(Fraction justRatio, double continuous) => 
         continuous / FromJust(justRatio, Contained((double)justRatio, continuous));
     /// <summary>
-    /// Floor of the log gives how many whole ratios fit, negative for values below 1. The log needs
-    /// a ratio above 1 and a positive value.
+    /// Floor of the log gives how many whole ratios fit, negative for values below 1; EPSILON keeps
+    /// an exact power that the log puts just short of a whole number (log3(243) = 4.999...) whole.
+    /// The log needs a ratio above 1 and a positive value.
     /// </summary>
     public static int Contained(double justRatio, double continuous) => 
-        (int)Math.Floor(Math.Log(continuous, justRatio));
+        (int)Math.Floor(Math.Log(continuous, justRatio) + EPSILON);
 
     public static double FromJust(Fraction justRatio, int times = 1) => Math.Pow((double)justRatio, times);
 

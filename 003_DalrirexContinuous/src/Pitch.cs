@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using Dalrirex.Common;
 using Dalrirex.Infra;
 using System.Diagnostics;
@@ -8,7 +10,7 @@ namespace Dalrirex.Continuous;
 /// Pitches are positive frequency ratios relative to an arbitrary reference; the difference between
 /// two pitches is their quotient.
 /// </summary>
-public interface IPitch : IConformablePitchSpace<IPitch, IInterval, IPitchClass, IIntervalClass>, ISetJust<IPitch>
+public interface IPitch : IConformablePitchSpace<IPitch, IInterval, IPitchClass, IIntervalClass>, ISetJust<IPitch>, IGetContinuousValue
 {
     int ISetJust<IPitch>.ContainedJust(Fraction justRatio)  => Op.Contained((double)justRatio, ContinuousValue);
     IPitch ISetJust<IPitch>.AddJust(Fraction justRatio, int times) => new Pitch(this.ContinuousValue * Op.FromJust(justRatio, times));

@@ -1,3 +1,4 @@
+using System;
 using Dalrirex.Common;
 using Dalrirex.Infra;
 using System.Diagnostics;
@@ -7,7 +8,7 @@ namespace Dalrirex.Continuous;
 /// <summary>
 /// A pitch reduced by an equivalence ratio; operations stay within one equivalence ratio.
 /// </summary>
-public interface IPitchClass : IConformedPitchSpace<IPitch, IInterval, IPitchClass, IIntervalClass>, IAbstractlyConformedPitchSpace<IPitch, IInterval, IPitchClass, IIntervalClass>
+public interface IPitchClass : IConformedPitchSpace<IPitch, IInterval, IPitchClass, IIntervalClass>, IAbstractlyConformedPitchSpace<IPitch, IInterval, IPitchClass, IIntervalClass>, IGetConformedContinuousValue
 {
 	/// <summary>
 	/// Places the class back into a register by multiplying by the equivalence ratio raised to

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using Dalrirex.Common;
 using Dalrirex.Infra;
 
@@ -28,7 +30,7 @@ public class PitchContinuousMap<TPtch, TPtchCls> where TPtch : IPitch where TPtc
     /// </summary>
     public TPtch Map(IPitch pitch) {
         var contained = pitch.ContainedJust(_equivalenceRatio);
-        return Map(pitch.Conform(_equivalenceRatio)).SetRange(contained);
+        return ((IConformed<TPtch, TPtchCls>)Map(pitch.Conform(_equivalenceRatio))).SetRange(contained);
     }
     public TPtchCls Map(IPitchClass pitchClass) {
         // Throws KeyNotFoundException when the pitch's class was not among those given to Create.

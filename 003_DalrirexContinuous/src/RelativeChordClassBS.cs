@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Fraction = Dalrirex.Infra.Fraction;
 
 namespace Dalrirex.Continuous;

@@ -76,6 +76,15 @@ namespace Dalrirex.Continuous
       return new RelativeChordClassRB(tones, bassClass, root);
     }
 
+    /// <summary>
+    /// The base takes the root before the bass; the soprano is left null.
+    /// </summary>
+    private RelativeChordClassRB(IEnumerable<IIntervalClass> tones, IIntervalClass bassClass, IIntervalClass root)
+      : base(tones, root, bassClass, null)
+    {
+      EquivalenceRatio = Op.GetAndValidateEquivalenceRatio<IIntervalClass>(tones);
+    }
+
     IIntervalClass IGetRoot<IIntervalClass>.Root { get { return this.Root; } }
 
     IIntervalClass IGetBassClass<IIntervalClass>.BassClass { get { return this.BassClass; } }

@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using Dalrirex.Common;
 using Dalrirex.Continuous;
@@ -5,13 +6,9 @@ using Dalrirex.Infra;
 
 namespace Dalrirex.Just;
 
-/// <summary>
-/// Format is not declared on this struct, so the debugger display depends on it being supplied
-/// elsewhere.
-/// </summary>
 [DebuggerDisplay("{Format()}")]
 public struct Interval
-    : IConformableIntervalGroup<Interval, IntervalClass>
+    : IConformableIntervalGroup<Interval, IntervalClass>, ICanonicallyConformable<Interval, IntervalClass>, IGetContinuousValue, IGetJustRatio
 {
     public static readonly Interval Unison = new(1);
 
@@ -66,6 +63,11 @@ public struct Interval
     /// </summary>
     public IntervalClass Conform(Fraction equivalenceRatio) => new(equivalenceRatio, JustRatio);
 
+    /// <summary>
+    /// The canonical equivalence is the octave, the default of IntervalClass.
+    /// </summary>
+    public IntervalClass Conform() => Conform(Just.Octave.JustRatio);
+
     #region Comparison
 
     public int CompareTo(Interval other) => JustRatio.CompareTo(other.JustRatio);
@@ -109,4 +111,5 @@ public struct Interval
     #endregion
 
     public override string ToString() => JustRatio.ToString();
+    public string Format() => ToString();
 }

@@ -1,3 +1,4 @@
+using System;
 using Dalrirex.Common;
 using Dalrirex.Infra;
 
@@ -8,7 +9,7 @@ using Dalrirex.Continuous;
 
 [DebuggerDisplay("{Format()}")]
 public struct IntervalClass
-    : IConformedIntervalGroup<Interval, IntervalClass>
+    : IConformedIntervalGroup<Interval, IntervalClass>, IGetContinuousValue, ISetJustRatio<IntervalClass>
 {
     /// <summary>
     /// Defaults to the octave, so a default-constructed class folds by 2.

@@ -1,3 +1,4 @@
+using System;
 using Dalrirex.Continuous;
 using Dalrirex.Infra;
 

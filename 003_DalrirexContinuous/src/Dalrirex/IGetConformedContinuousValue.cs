@@ -8,7 +8,7 @@ namespace Dalrirex;
 public interface IGetConformedContinuousValue
 {
 	/// <summary>
-	/// Conformed pitch class in represented as a value between 0 and <see cref="EqRatio"/> inclusive, dependent on the EDO number.
+	/// Conformed pitch class represented as a value from 1 up to, not including, the equivalence ratio.
 	/// </summary>
 	double ConformedContinuousValue { get; }
 

@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Dalrirex.Common;
+
 namespace Dalrirex.Generic;
 
 /// <summary>
@@ -7,7 +12,8 @@ namespace Dalrirex.Generic;
 public interface IChordClassBS : 
     IChordClassB,
     IChordClassS,
-    IChordClassBS<IPitchClass>
+    IChordClassBS<IPitchClass>,
+    ITransposable<IIntervalClass, IChordClassBS>, IComparable<IChordClassBS>, IEquatable<IChordClassBS>
 {
     #region Implemented Methods
 

@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Dalrirex.Common;
+
 namespace Dalrirex.Generic;
 
 /// <summary>
@@ -5,7 +10,8 @@ namespace Dalrirex.Generic;
 /// </summary>
 public interface IChordClassR :
     IChordClass,
-    IChordClassR<IPitchClass>
+    IChordClassR<IPitchClass>,
+    ITransposable<IIntervalClass, IChordClassR>, IComparable<IChordClassR>, IEquatable<IChordClassR>
 {
     #region Implemented Properties
 

@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Dalrirex.Common;
+
 namespace Dalrirex.Generic;
 
 /// <summary>
@@ -6,7 +11,8 @@ namespace Dalrirex.Generic;
 public interface IChordClassRB : 
     IChordClassR,
     IChordClassB,
-    IChordClassRB<IPitchClass>
+    IChordClassRB<IPitchClass>,
+    ITransposable<IIntervalClass, IChordClassRB>, IComparable<IChordClassRB>, IEquatable<IChordClassRB>
 {
     #region Implemented Methods
 

@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Dalrirex.Common;
+
 namespace Dalrirex.Generic;
 
 /// <summary>
@@ -5,7 +10,8 @@ namespace Dalrirex.Generic;
 /// </summary>
 public interface IChordClassS :
     IChordClass,
-    IChordClassS<IPitchClass>
+    IChordClassS<IPitchClass>,
+    ITransposable<IIntervalClass, IChordClassS>, IComparable<IChordClassS>, IEquatable<IChordClassS>
 {
     #region Implemented Properties
 

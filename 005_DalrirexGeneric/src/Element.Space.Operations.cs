@@ -29,13 +29,13 @@ internal static class Op
 
     /// <summary>
     /// Splits the new rank into a note name, taken as the remainder mod 7, and a range, taken as t
-    /// / 7. For example, rank 9 plus 3 gives 12, which becomes note index 5 in range 1.
+    /// / 7 rounded down. For example, rank 9 plus 3 gives 12, which becomes note index 5 in range 1.
     /// </summary>
     public static Pitch Transpose(IPitch pitch, IInterval interval)
     {
         var t = pitch.Rank + interval.DegreeChange;
         var noteName = (NoteName)IntExtensions.Modulo(t, 7);
-        var range = t / 7;
+        var range = t.Quotient(7);
         return new(noteName, range);
     }
 }

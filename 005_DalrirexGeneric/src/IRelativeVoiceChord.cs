@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Dalrirex.Common;
 
 namespace Dalrirex.Generic;
@@ -16,23 +19,16 @@ public interface IRelativeVoiceChord :
     new IReadOnlyList<IInterval> Voices => ((IHasVoices<IInterval>)this).Voices;
 
     /// <summary>
-    /// Hides the inherited counts so callers get interval-typed pairs; the explicit member below
-    /// copies them into the generic interface's form.
+    /// Hides the inherited counts so callers get interval-typed pairs.
     /// </summary>
-    new IEnumerable<(IInterval interval, int count)> GetVoiceCounts()
+    new IEnumerable<(IInterval Voice, int Count)> GetVoiceCounts()
         => ((IHasVoices<IInterval>)this).GetVoiceCounts();
-
-    IEnumerable<(IInterval interval, int count)> IHasVoices<IInterval>.GetVoiceCounts()
-    {
-        foreach ((IInterval p, int t) in GetVoiceCounts())
-            yield return (p, t);
-    }
 
     /// <summary>
     /// Every tone moves by the same interval, so the spacing between voices is unchanged.
     /// </summary>
     new IRelativeVoiceChord Transpose(IInterval interval)
-        => RelativeVoiceChord.New(Tones.Select(p => p.Transpose(interval)));
+        => RelativeVoiceChord.New(Voices.Select(p => p.Transpose(interval)));
 
     IRelativeVoiceChord ITransposable<IInterval, IRelativeVoiceChord>.Transpose(IInterval interval)
         => Transpose(interval);

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Dalrirex.Common;
 using Dalrirex.Infra;
 
@@ -7,7 +10,7 @@ namespace Dalrirex.Generic;
 /// An interval counted in scale steps, signed by direction; it is also its own interval class,
 /// whose conformed value comes from the implementing type.
 /// </summary>
-public interface IInterval : IIntervalClass,
+public interface IInterval : IIntervalClass, IAbstractlyConformableIntervalGroup<IInterval, IIntervalClass>,
     IAbstractlyConformableIntervalGSpace<IInterval, IInterval, IIntervalClass, IIntervalClass>, IHasDirection
 {
     int DegreeChange { get; }

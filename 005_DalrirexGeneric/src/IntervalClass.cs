@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Dalrirex.Common;
 using Dalrirex.Infra;
 
@@ -7,6 +10,7 @@ namespace Dalrirex.Generic;
 /// An interval reduced to a single octave, compared and added through ConformedDegreeChange.
 /// </summary>
 public interface IIntervalClass :
+    IAbstractlyConformedIntervalGroup<IInterval, IIntervalClass>,
     IAbstractlyConformedIntervalGSpace<IInterval, IInterval, IIntervalClass, IIntervalClass>
 {
     int ConformedDegreeChange { get; }

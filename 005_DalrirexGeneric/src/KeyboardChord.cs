@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Dalrirex.Common;
+
 namespace Dalrirex.Generic;
 
 /// <summary>
@@ -7,7 +12,8 @@ namespace Dalrirex.Generic;
 public interface IKeyboardChord : 
     IKeyboardChord<IPitch>, 
     IChord,
-    IChordClassBS
+    IChordClassBS,
+    ITransposable<IInterval, IKeyboardChord>, IComparable<IKeyboardChord>, IEquatable<IKeyboardChord>
 {
     #region Implemented Properties
 

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Dalrirex.Common;
 
 namespace Dalrirex.Generic;
@@ -78,6 +81,9 @@ public partial class RelativeChordClassRB : ChordClassBase<IIntervalClass, IInte
     {
         return new RelativeChordClassRB(tones, bassClass, root);
     }
+
+    private RelativeChordClassRB(IEnumerable<IIntervalClass> tones, IIntervalClass bassClass, IIntervalClass root)
+        : base(tones, root: root, bass: bassClass) { }
 
     /// <summary>
     /// All four explicit members read the base's single root and bass, keeping the interface views

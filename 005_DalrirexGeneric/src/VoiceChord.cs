@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Dalrirex.Common;
 
 namespace Dalrirex.Generic;
@@ -22,19 +25,14 @@ public class VoiceChordEqualityComparer : VoiceChordEqualityComparerBase<IVoiceC
 /// Declaring Transpose and RelativelyTo with new hides any inherited versions, so calls through
 /// this interface always return voice-chord types.
 /// </summary>
-public interface IVoiceChord : IChord, IHasVoices<IPitch>, ITransposable<IInterval, IVoiceChord>
+public interface IVoiceChord : IChord, IVoiceChord<IPitch>, ITransposable<IInterval, IVoiceChord>,
+    IComparable<IVoiceChord>, IEquatable<IVoiceChord>
 {
     IReadOnlyList<IPitch> Voices
         => ((IHasVoices<IPitch>)this).Voices;
 
-    IEnumerable<(IPitch pitch, int count)> GetVoiceCounts()
+    IEnumerable<(IPitch Voice, int Count)> GetVoiceCounts()
         => ((IHasVoices<IPitch>)this).GetVoiceCounts();
-
-    IEnumerable<(IPitch pitch, int count)> IHasVoices<IPitch>.GetVoiceCounts()
-    {
-        foreach (var (p, t) in GetVoiceCounts())
-            yield return (p!, t);
-    }
 
     IVoiceChord ITransposable<IInterval, IVoiceChord>.Transpose(IInterval interval)
         => Transpose(interval);

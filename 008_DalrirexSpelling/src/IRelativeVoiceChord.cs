@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Dalrirex.Common;
 using Dalrirex.Generic;
@@ -16,7 +17,7 @@ public interface IRelativeVoiceChord : Generic.IRelativeVoiceChord, IRelativeCho
     /// Each tuple is copied into the generic pitch type; the enumeration is lazy, so it runs on
     /// each pass.
     /// </summary>
-    IEnumerable<(Generic.IInterval Pitch, int Count)> IHasVoices<Generic.IInterval>.GetVoiceCounts()
+    IEnumerable<(Generic.IInterval Voice, int Count)> IHasVoices<Generic.IInterval>.GetVoiceCounts()
     {
         foreach (var (x, y) in GetVoiceCounts())
             yield return (x, y);
@@ -24,7 +25,7 @@ public interface IRelativeVoiceChord : Generic.IRelativeVoiceChord, IRelativeCho
     /// <summary>
     /// Reads through the spelled getter, so an implementer supplies the counts once.
     /// </summary>
-    public new IEnumerable<(IInterval Pitch, int Count)> GetVoiceCounts() => ((IHasVoices<IInterval>)this).GetVoiceCounts();
+    public new IEnumerable<(IInterval Voice, int Count)> GetVoiceCounts() => ((IHasVoices<IInterval>)this).GetVoiceCounts();
     int System.IComparable<IRelativeVoiceChord>.CompareTo(IRelativeVoiceChord? other)
     {
         return RelativeVoiceChordComparer.Instance.Compare(this, other);

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Dalrirex.Common;
 using Dalrirex.Generic;
@@ -14,7 +15,7 @@ public interface IVoiceChord : Generic.IVoiceChord, IChord, IVoiceChord<IPitch>,
     /// <summary>
     /// Lazily copies each spelled count into the generic tuple type on each pass.
     /// </summary>
-    IEnumerable<(Generic.IPitch Pitch, int Count)> IHasVoices<Generic.IPitch>.GetVoiceCounts()
+    IEnumerable<(Generic.IPitch Voice, int Count)> IHasVoices<Generic.IPitch>.GetVoiceCounts()
     {
         foreach (var (x, y) in GetVoiceCounts())
             yield return (x, y);
@@ -22,7 +23,7 @@ public interface IVoiceChord : Generic.IVoiceChord, IChord, IVoiceChord<IPitch>,
     /// <summary>
     /// Reads through the spelled getter, so an implementer supplies the counts once.
     /// </summary>
-    public new IEnumerable<(IPitch Pitch, int Count)> GetVoiceCounts() => ((IHasVoices<IPitch>)this).GetVoiceCounts();
+    public new IEnumerable<(IPitch Voice, int Count)> GetVoiceCounts() => ((IHasVoices<IPitch>)this).GetVoiceCounts();
     int System.IComparable<IVoiceChord>.CompareTo(IVoiceChord? other)
     {
         return VoiceChordComparer.Instance.Compare(this, other);

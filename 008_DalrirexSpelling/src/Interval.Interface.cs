@@ -1,3 +1,4 @@
+using System;
 using Dalrirex.Common;
 using Dalrirex.Generic;
 
@@ -6,6 +7,7 @@ namespace Dalrirex.Spelling;
 public interface IInterval
     :   Generic.IInterval
     ,   IAbstractlyConformableIntervalGroup<Generic.IInterval, Generic.IIntervalClass>
+    ,   IGetAlterationFraction
     ,   IEquatable<IInterval>
     ,   IComparable<IInterval>
 {

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
 
 namespace Dalrirex.Spelling;
@@ -8,6 +11,8 @@ public partial class Interval : IntervalClass, IInterval
     private static readonly IComparer<IInterval> _defaultComparer = IntervalComparer.Instance;
 
     public bool IsIdentity => DegreeChange == 0 && Alteration == 0;
+    public int DegreeChange { get; }
+    public int Alteration { get; }
 
     /// <summary>
     /// The base constructor reduces the degree change modulo 7; this keeps the signed, unreduced
@@ -44,13 +49,13 @@ public partial class Interval : IntervalClass, IInterval
 
     public override string ToString() => Format();
 
-    public string Format(Infra.IFormatter<Interval> formatter) => formatter.Format(this);
+    public string Format(Infra.IFormatter<IInterval> formatter) => formatter.Format(this);
 
     public string Format()
     {
         // Converts a zero-based step count to the usual one-based number keeping its sign: 2 gives
         // 3, -2 gives -3, 0 gives 1.
-        int n = Math.Abs(DegreeChange) + Math.Sign(DegreeChange);
+        int n = DegreeChange + (DegreeChange < 0 ? -1 : 1);
         // Each unit of alteration becomes one '+' or '-', so 2 gives "++" and 0 gives nothing.
         string alteration = new string(Alteration > 0 ? '+' : '-', Math.Abs(Alteration));
         return $"{n}{alteration}";

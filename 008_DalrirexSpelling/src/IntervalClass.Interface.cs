@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Dalrirex.Common;
 using Dalrirex.Generic;
 
@@ -8,6 +11,7 @@ public interface IIntervalClass
     ,   IAbstractlyConformedIntervalGroup<Generic.IInterval, Generic.IIntervalClass>
     ,   IAbstractlyConformedIntervalGSpace<Generic.IInterval, Generic.IInterval, Generic.IIntervalClass, Generic.IIntervalClass>
     ,   IGetInversionalInvariant<IIntervalClass>
+    ,   IGetAlterationFraction
     ,   IComparable<IIntervalClass>
     ,   IEquatable<IIntervalClass>
 {

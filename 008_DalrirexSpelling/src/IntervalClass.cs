@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using Dalrirex.Common;
 using Dalrirex.Infra;
@@ -8,6 +9,9 @@ namespace Dalrirex.Spelling;
 public partial class IntervalClass : IIntervalClass
 {
     public static IntervalClass Unison { get; } = new(0, 0);
+    public int ConformedDegreeChange { get; }
+    public int ConformedAlteration { get; }
+    public int AlterationFraction { get; protected set; }
 
     public IntervalClass(int degreeChange, int alteration, int alterationFraction = 1)
     {
@@ -18,12 +22,12 @@ public partial class IntervalClass : IIntervalClass
 
     public override string ToString() => Format();
 
-    public string Format(Infra.IFormatter<IntervalClass> formatter) => formatter.Format(this);
+    public string Format(Infra.IFormatter<IIntervalClass> formatter) => formatter.Format(this);
 
     public string Format()
     {
         // The degree is already 0..6 here, so this always yields 1..7.
-        int n = Math.Abs(ConformedDegreeChange) + Math.Sign(ConformedDegreeChange);
+        int n = ConformedDegreeChange + 1;
         string alteration = new string(ConformedAlteration > 0 ? '+' : '-', Math.Abs(ConformedAlteration));
         return $"{n}{alteration}";
     }

@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using Dalrirex.Infra;
 
 namespace Dalrirex.Spelling;

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
 using Dalrirex.Common;
 using Dalrirex.Infra;
@@ -7,6 +10,8 @@ namespace Dalrirex.Spelling;
 [DebuggerDisplay("{Format()}")]
 public partial class Pitch : PitchClass, IPitch
 {
+    public int Range { get; }
+
     /// <summary>
     /// The base constructor normalises the alteration; Range is stored unchanged.
     /// </summary>

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Dalrirex.Common;
 using Dalrirex.Generic;
 
@@ -8,6 +11,7 @@ public interface IPitchClass
     ,   IAbstractlyConformedPitchSpace<Generic.IPitch, Generic.IInterval, Generic.IPitchClass, Generic.IIntervalClass>
     ,   IAbstractlyConformed<IPitch, IPitchClass>
     ,   IGetInversionalInvariant<IPitchClass>
+    ,   IGetAlterationFraction
     ,   IComparable<IPitchClass>
     ,   IEquatable<IPitchClass>
 {

@@ -7,6 +7,10 @@ namespace Dalrirex.Spelling;
 [DebuggerDisplay("{ToString()}")]
 public partial class PitchClass : IPitchClass
 {
+    public NoteName NoteName { get; }
+    public int Alteration { get; }
+    public int AlterationFraction { get; }
+
     /// <summary>
     /// Alteration and fraction are normalised together, so equal values given in different forms
     /// are stored alike.

@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Scenes.FeatureStructure;
+
+// Unify two small feature structures: {cat: noun} and {num: singular} give {cat: noun, num: singular};
+// {num: singular} and {num: plural} clash and give nothing.
+var unification = new UnificationOp<string, string>(new SameValueUnifier());
+var noun = Structure(("cat", "noun"));
+var singular = Structure(("num", "singular"));
+Console.WriteLine($"unify: {Show(unification.Unify(noun, singular))}");
+Console.WriteLine($"clash: {Show(unification.Unify(singular, Structure(("num", "plural"))))}");
+
+static ParentNode<string, string> Structure(params (string Label, string Value)[] features)
+    => new(features.ToDictionary(f => f.Label, f => new Edge<string, string>(f.Label, new LeafNode<string, string>(f.Value))));
+
+static string Show(INode<string, string> node) => node switch
+{
+    ParentNode<string, string> parent => "{ " + string.Join(", ", parent.EdgeDictionary.Values.OrderBy(e => e.Label).Select(e => $"{e.Label}: {Show(e.Value)}")) + " }",
+    LeafNode<string, string> leaf => leaf.Value,
+    _ => "nothing",
+};
+
+/// <summary>
+/// Leaf values unify only when they are equal.
+/// </summary>
+class SameValueUnifier : IValueUnifier<string>
+{
+    public bool TryUnify(string v1, string v2, out string unified)
+    {
+        unified = v1;
+        return v1 == v2;
+    }
+}

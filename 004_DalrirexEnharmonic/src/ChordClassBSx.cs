@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using Dalrirex.Common;
 using Dalrirex.Continuous;
@@ -10,7 +12,8 @@ namespace Dalrirex.Enharmonic;
 /// A chord of pitch classes whose bass is known only as a class but whose soprano is an exact
 /// pitch.
 /// </summary>
-public interface IChordClassBSx<TEdo> : IChordClassBS<TEdo>
+public interface IChordClassBSx<TEdo> : IChordClassBS<TEdo>, Common.IChordClassBSx<IPitch<TEdo>, IPitchClass<TEdo>>,
+    ITransposable<IInterval<TEdo>, IChordClassBSx<TEdo>>, IComparable<IChordClassBSx<TEdo>>, IEquatable<IChordClassBSx<TEdo>>
     where TEdo : IEdo<TEdo>
 {
     /// <summary>

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using Dalrirex.Common;
 using Dalrirex.Continuous;
@@ -10,7 +12,8 @@ namespace Dalrirex.Enharmonic;
 /// Like the class-bass chord, but the bass is an exact pitch too, so both outer voices keep their
 /// register.
 /// </summary>
-public interface IChordClassBxSx<TEdo> : IChordClassBSx<TEdo>
+public interface IChordClassBxSx<TEdo> : IChordClassBSx<TEdo>, Common.IChordClassBxSx<IPitch<TEdo>, IPitchClass<TEdo>>,
+    ITransposable<IInterval<TEdo>, IChordClassBxSx<TEdo>>, IComparable<IChordClassBxSx<TEdo>>, IEquatable<IChordClassBxSx<TEdo>>
     where TEdo : IEdo<TEdo>
 {
     /// <summary>

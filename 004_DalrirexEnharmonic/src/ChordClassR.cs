@@ -1,3 +1,6 @@
+using System.Linq;
+using System;
+using System.Collections.Generic;
 using Dalrirex.Common;
 using Dalrirex.Continuous;
 using Dalrirex.Core;

@@ -1,3 +1,6 @@
+using System.Linq;
+using System;
+using System.Collections.Generic;
 using Dalrirex.Common;
 using Dalrirex.Continuous;
 using Dalrirex.Core;
@@ -66,6 +69,8 @@ public partial class ChordClassRB<TEdo> : ChordClassBase<IPitchClass<TEdo>, IInt
     public Dalrirex.Infra.Fraction EquivalenceRatio { get; }
     public static IChordClassRB<TEdo> New(IEnumerable<IPitchClass<TEdo>> tones, IPitchClass<TEdo> bassClass, IPitchClass<TEdo> root)
         => new ChordClassRB<TEdo>(tones, bassClass, root);
+    private ChordClassRB(IEnumerable<IPitchClass<TEdo>> tones, IPitchClass<TEdo> bassClass, IPitchClass<TEdo> root)
+        : base(tones, root, bassClass, null) => EquivalenceRatio = Op.GetAndValidateEquivalenceRatio(tones);
     IPitchClass<TEdo> IChordClassRB<TEdo>.BassClass => BassClass;
     IPitchClass<TEdo> IChordClassR<TEdo>.Root => Root;
     IPitchClass<TEdo> IChordClassB<TEdo>.BassClass => BassClass;

@@ -151,7 +151,7 @@ public class ChordClassRShape<TEdo>
 	private ChordClassRShape(IEnumerable<IIntervalClass<TEdo>> tones)
 		:
 		base(tones)
-		=> EquivalenceRatio = tones.GetAndValidateEquivalenceRatio();
+		=> EquivalenceRatio = Op.GetAndValidateEquivalenceRatio(tones);
 
 
 	/// <summary>

@@ -130,7 +130,7 @@ public class ChordClassRShapeB<TEdo> :
 	private ChordClassRShapeB(IEnumerable<IIntervalClass<TEdo>> tones, IIntervalClass<TEdo> bass)
 		:
 		base(tones, bass)
-		=> EquivalenceRatio = tones.GetAndValidateEquivalenceRatio();
+		=> EquivalenceRatio = GetAndValidateEquivalenceRatio(tones);
 
 	/// <summary>
 	/// Explicit forwarding so that the interface's IntervalToBass resolves to the value stored in

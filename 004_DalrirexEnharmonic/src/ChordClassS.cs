@@ -125,7 +125,7 @@ public class ChordClassS<TEdo>
 		IPitchClass<TEdo> soprano)
 		:
 		base(tones, soprano: soprano)
-		=> EquivalenceRatio = tones.GetAndValidateEquivalenceRatio();
+		=> EquivalenceRatio = Op.GetAndValidateEquivalenceRatio(tones);
 
 	// explicit interface members
 

@@ -1,6 +1,8 @@
+using System.Linq;
+using System;
+using System.Collections.Generic;
 using Dalrirex.Common;
 using Dalrirex.Core;
-using Dalrirex.Infra.Extension;
 
 namespace Dalrirex.Enharmonic;
 

@@ -1,3 +1,4 @@
+using System;
 using Dalrirex.Infra;
 
 namespace Dalrirex.Enharmonic;

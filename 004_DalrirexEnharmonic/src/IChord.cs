@@ -1,5 +1,9 @@
+using System.Linq;
+using System;
+using System.Collections.Generic;
 using Dalrirex.Common;
 using Dalrirex.Continuous;
+using Dalrirex.Core;
 
 namespace Dalrirex.Enharmonic;
 
@@ -9,7 +13,7 @@ namespace Dalrirex.Enharmonic;
 /// </summary>
 public interface IChord<TEdo> : IChordClassBxSx<TEdo>,
     Continuous.IChord, Common.IChord<IPitch<TEdo>>,
-    ITransposable<IInterval<TEdo>, IChord<TEdo>>
+    ITransposable<IInterval<TEdo>, IChord<TEdo>>, IComparable<IChord<TEdo>>, IEquatable<IChord<TEdo>>
     where TEdo : IEdo<TEdo>
 {
     IReadOnlyList<Continuous.IPitch> Common.IChord<Continuous.IPitch>.Tones => Tones;

@@ -14,7 +14,7 @@ namespace Dalrirex.Enharmonic
     public interface IRelativeChordClassR<TEdo>
         : IRelativeChordClass<TEdo>, IChordClassRShape<TEdo>, IRelativeChordClassR,
           IGetRoot<Dalrirex.Continuous.IIntervalClass>,
-          IChordClassR<IIntervalClass<TEdo>>, IGetRoot<IIntervalClass<TEdo>>,
+          Common.IChordClassR<IIntervalClass<TEdo>>, IGetRoot<IIntervalClass<TEdo>>,
           ITransposable<IIntervalClass<TEdo>, IRelativeChordClassR<TEdo>>,
           IComparable<IRelativeChordClassR<TEdo>>, IEquatable<IRelativeChordClassR<TEdo>>
         where TEdo : IEdo<TEdo>
@@ -27,7 +27,7 @@ namespace Dalrirex.Enharmonic
         IIntervalClass<TEdo> Root => ((IGetRoot<IIntervalClass<TEdo>>)this).Root;
 
         new bool Contains(IIntervalClass<TEdo> intervalClass)
-            => ((IChordClass<IIntervalClass<TEdo>>)this).Contains(intervalClass);
+            => ((Common.IChordClass<IIntervalClass<TEdo>>)this).Contains(intervalClass);
 
         /// <summary>
         /// Shifts every tone and the root by the same interval, so the chord's shape is unchanged.

@@ -11,7 +11,7 @@ namespace Dalrirex.Enharmonic
     /// </summary>
     public interface IRelativeChordClassRB<TEdo>
         : IRelativeChordClassR<TEdo>, IRelativeChordClassB<TEdo>, IChordClassRShapeB<TEdo>, IRelativeChordClassRB,
-          IChordClassRB<IIntervalClass<TEdo>>, IGetBassClass<IIntervalClass<TEdo>>, IGetIntervalToBass<IIntervalClass<TEdo>>,
+          Common.IChordClassRB<IIntervalClass<TEdo>>, IGetBassClass<IIntervalClass<TEdo>>, IGetIntervalToBass<IIntervalClass<TEdo>>,
           ITransposable<IIntervalClass<TEdo>, IRelativeChordClassRB<TEdo>>,
           IComparable<IRelativeChordClassRB<TEdo>>, IEquatable<IRelativeChordClassRB<TEdo>>
         where TEdo : IEdo<TEdo>
@@ -35,7 +35,7 @@ namespace Dalrirex.Enharmonic
         new IIntervalClass<TEdo> BassClass => ((IGetBassClass<IIntervalClass<TEdo>>)this).BassClass;
 
         new bool Contains(IIntervalClass<TEdo> intervalClass)
-            => ((IChordClass<IIntervalClass<TEdo>>)this).Contains(intervalClass);
+            => ((Common.IChordClass<IIntervalClass<TEdo>>)this).Contains(intervalClass);
 
         /// <summary>
         /// Root is read first so the root, the bass and all tones are shifted by the same interval.

@@ -33,13 +33,13 @@ public interface IRelativeVoiceChord<TEdo>
     new IReadOnlyList<IInterval<TEdo>> Voices
         => ((IHasVoices<IInterval<TEdo>>)this).Voices;
 
-    new IEnumerable<(IInterval<TEdo> Pitch, int Count)> GetVoiceCounts()
+    new IEnumerable<(IInterval<TEdo> Voice, int Count)> GetVoiceCounts()
         => ((IHasVoices<IInterval<TEdo>>)this).GetVoiceCounts();
 
     /// <summary>
     /// Re-yields each typed pair as a continuous one, keeping counts and order unchanged.
     /// </summary>
-    IEnumerable<(Continuous.IInterval Pitch, int Count)> IHasVoices<Continuous.IInterval>.GetVoiceCounts()
+    IEnumerable<(Continuous.IInterval Voice, int Count)> IHasVoices<Continuous.IInterval>.GetVoiceCounts()
     {
         foreach (var (interval, count) in GetVoiceCounts())
             yield return (interval, count);
@@ -50,10 +50,10 @@ public interface IRelativeVoiceChord<TEdo>
         => Transpose(interval);
 
     /// <summary>
-    /// Builds a new chord from the transposed tones; this chord is left unchanged.
+    /// Builds a new chord from the transposed voices; this chord is left unchanged.
     /// </summary>
     new IRelativeVoiceChord<TEdo> Transpose(IInterval<TEdo> interval)
-        => RelativeVoiceChord<TEdo>.New(((IRelativeChord<TEdo>)this).Tones.Select(p => p.Transpose(interval)));
+        => RelativeVoiceChord<TEdo>.New(Voices.Select(p => p.Transpose(interval)));
 
     /// <summary>
     /// Places each voice on the given pitch in voice order, giving an absolute chord.

@@ -1,3 +1,8 @@
+using System.Linq;
+using System;
+using System.Collections.Generic;
+using Dalrirex.Common;
+using Dalrirex.Core;
 using DalrirexIntervalClass = Dalrirex.Continuous.IIntervalClass;
 
 using DalrirexPitch = Dalrirex.Continuous.IPitch;
@@ -9,14 +14,10 @@ using DalrirexChordClass = Dalrirex.Continuous.IChordClass;
 using DalrirexChordClassB = Dalrirex.Continuous.IChordClassB;
 using DalrirexChordClassS = Dalrirex.Continuous.IChordClassS;
 using DalrirexChordClassBS = Dalrirex.Continuous.IChordClassBS;
-using DalrirexChordClassBSx = Dalrirex.Common.IChordClassBSx<Dalrirex.Continuous.IPitch, Dalrirex.Continuous.IPitchClass>;
-using DalrirexChordClassBxSx = Dalrirex.Common.IChordClassBxSx<Dalrirex.Continuous.IPitch, Dalrirex.Continuous.IPitchClass>;
 using DalrirexVoiceChordClass = Dalrirex.Continuous.IVoiceChordClass;
 using DalrirexVoiceChordClassB = Dalrirex.Continuous.IVoiceChordClassB;
 using DalrirexVoiceChordClassS = Dalrirex.Continuous.IVoiceChordClassS;
 using DalrirexVoiceChordClassBS = Dalrirex.Continuous.IVoiceChordClassBS;
-using DalrirexVoiceChordClassBSx = Dalrirex.Common.IVoiceChordClassBSx<Dalrirex.Continuous.IPitch, Dalrirex.Continuous.IPitchClass>;
-using DalrirexVoiceChordClassBxSx = Dalrirex.Common.IVoiceChordClassBxSx<Dalrirex.Continuous.IPitch, Dalrirex.Continuous.IPitchClass>;
 using DalrirexContinuous = Dalrirex.Continuous.Op;
 
 namespace Dalrirex.Enharmonic;
@@ -67,7 +68,7 @@ where TEdo : IEdo<TEdo>
     /// between the pitch and pitch-class views.
     /// </summary>
     new IReadOnlyList<IPitch<TEdo>> Voices => ((IHasVoices<IPitch<TEdo>>)this).Voices;
-    new IEnumerable<(IPitch<TEdo>, int)> GetVoiceCounts() => ((IHasVoices<IPitch<TEdo>>)this).GetVoiceCounts();
+    new IEnumerable<(IPitch<TEdo> Voice, int Count)> GetVoiceCounts() => ((IHasVoices<IPitch<TEdo>>)this).GetVoiceCounts();
 
     #region DalrirexVoiceChord
     IReadOnlyList<DalrirexPitch> IHasVoices<DalrirexPitch>.Voices => Voices;

@@ -1,3 +1,5 @@
+using System.Linq;
+using System;
 using Dalrirex.Common;
 using Dalrirex.Continuous;
 using Dalrirex.Core;

@@ -10,6 +10,9 @@ namespace Dalrirex.Enharmonic
     public partial class Interval<TEdo> : IntervalClass<TEdo>, IInterval<TEdo>, IGetEnharmonicValue, IGetRange
         where TEdo : IEdo<TEdo>
     {
+        public int EnharmonicValue { get; }
+        public double ContinuousValue { get; }
+
         // IGetRange
         public int Range => (EnharmonicValue).Quotient(TuningSystem.OctaveDivision);
 

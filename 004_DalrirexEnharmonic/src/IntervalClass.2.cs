@@ -10,6 +10,9 @@ namespace Dalrirex.Enharmonic
     public partial class IntervalClass<TEdo> : IIntervalClass<TEdo>, IGetConformedEnharmonicValue where TEdo : IEdo<TEdo>
     {
         public Fraction EquivalenceRatio => TuningSystem.EquivalenceRatio;
+        public TEdo TuningSystem { get; }
+        public int ConformedEnharmonicValue { get; }
+        public double ConformedContinuousValue { get; }
 
         /// <summary>
         /// The value is folded into 0 to OctaveDivision-1, so intervals an octave apart compare

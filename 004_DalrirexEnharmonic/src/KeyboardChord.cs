@@ -1,8 +1,10 @@
+using System.Linq;
+using System;
+using System.Collections.Generic;
 using Dalrirex.Common;
 using Dalrirex.Continuous;
 using Dalrirex.Core;
 using Dalrirex.Infra;
-using Dalrirex.Infra.Extension;
 
 namespace Dalrirex.Enharmonic;
 

@@ -1,7 +1,7 @@
+using System.Collections.Generic;
 using Dalrirex.Common;
 using Dalrirex.Continuous;
 using Dalrirex.Core;
-using Dalrirex.Infra.Extension;
 
 namespace Dalrirex.Enharmonic;
 

@@ -11,6 +11,9 @@ namespace Dalrirex.Enharmonic
     public partial class Pitch<TEdo> : PitchClass<TEdo>, IPitch<TEdo>, IGetEnharmonicValue, IGetRange
         where TEdo : IEdo<TEdo>
     {
+        public int EnharmonicValue { get; }
+        public double ContinuousValue { get; }
+
         /// <summary>
         /// Keeps the unfolded value for height and octave, while the base holds the folded pitch
         /// class.

@@ -1,4 +1,7 @@
+using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 using Dalrirex.Common;
 using Dalrirex.Continuous;
 using Dalrirex.Core;

@@ -11,6 +11,9 @@ namespace Dalrirex.Enharmonic
     public partial class PitchClass<TEdo> : IPitchClass<TEdo>, IGetConformedEnharmonicValue where TEdo : IEdo<TEdo>
     {
         public Fraction EquivalenceRatio => TuningSystem.EquivalenceRatio;
+        public TEdo TuningSystem { get; }
+        public int ConformedEnharmonicValue { get; }
+        public double ConformedContinuousValue { get; }
 
         /// <summary>
         /// Negative values are folded too, so with 12 steps -1 becomes 11.

@@ -1,3 +1,6 @@
+using System.Linq;
+using System;
+using System.Collections.Generic;
 using Dalrirex.Common;
 using Dalrirex.Core;
 using Dalrirex.Infra;
@@ -8,7 +11,7 @@ namespace Dalrirex.Enharmonic;
 /// Pitch class in an equal division of the octave. Arithmetic works on conformed values, so results
 /// stay within one octave.
 /// </summary>
-public interface IPitchClass<TEdo> : Continuous.IPitchClass, IConformedPitchSpace<IPitch<TEdo>, IInterval<TEdo>, IPitchClass<TEdo>, IIntervalClass<TEdo>>, IGetConformedContinuousValue, IGetTuningSystem<TEdo>
+public interface IPitchClass<TEdo> : Continuous.IPitchClass, IConformedPitchSpace<IPitch<TEdo>, IInterval<TEdo>, IPitchClass<TEdo>, IIntervalClass<TEdo>>, IGetConformedContinuousValue, IGetConformedEnharmonicValue, IGetTuningSystem<TEdo>
     where TEdo : IEdo<TEdo>
 {
     /// <summary>

@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using Dalrirex.Common;
 using Dalrirex.Continuous;
 using Dalrirex.Infra;
+using Dalrirex.Core;
 
 namespace Dalrirex.Enharmonic;
 
@@ -24,6 +26,9 @@ public class RelativeChordClassRB<TEdo> : ChordClassBase<IIntervalClass<TEdo>, I
     {
         return new RelativeChordClassRB<TEdo>(tones, bassClass, root);
     }
+
+    private RelativeChordClassRB(IEnumerable<IIntervalClass<TEdo>> tones, IIntervalClass<TEdo> bassClass, IIntervalClass<TEdo> root)
+        : base(tones, root, bassClass, null) => EquivalenceRatio = Op.GetAndValidateEquivalenceRatio(tones);
 #pragma warning disable IDE0051 // Remove unused private members
     /// <summary>
     /// These explicit interface members forward to the base properties, so every inherited

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using Dalrirex.Common;
+using Dalrirex.Core;
 
 namespace Dalrirex.Enharmonic;
 

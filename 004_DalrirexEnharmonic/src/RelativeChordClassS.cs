@@ -1,6 +1,10 @@
+using System.Linq;
+using System;
+using System.Collections.Generic;
 using Dalrirex.Common;
 using Dalrirex.Continuous;
 using Dalrirex.Infra;
+using Dalrirex.Core;
 
 namespace Dalrirex.Enharmonic;
 
@@ -8,7 +12,8 @@ namespace Dalrirex.Enharmonic;
 /// A relative chord class with only its top (soprano) class marked. The default members here build
 /// new instances and leave the receiver unchanged.
 /// </summary>
-public interface IRelativeChordClassS<TEdo> : IRelativeChordClassS, IRelativeChordClass<TEdo>, Common.IChordClassS<IIntervalClass<TEdo>>, ITransposable<IIntervalClass<TEdo>, IRelativeChordClassS<TEdo>>
+public interface IRelativeChordClassS<TEdo> : IRelativeChordClassS, IRelativeChordClass<TEdo>, Common.IChordClassS<IIntervalClass<TEdo>>, ITransposable<IIntervalClass<TEdo>, IRelativeChordClassS<TEdo>>,
+    IComparable<IRelativeChordClassS<TEdo>>, IEquatable<IRelativeChordClassS<TEdo>>
     where TEdo : IEdo<TEdo>
 {
     Continuous.IIntervalClass IGetSopranoClass<Continuous.IIntervalClass>.SopranoClass => SopranoClass;

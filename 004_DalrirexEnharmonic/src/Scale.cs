@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using Dalrirex.Common;
 using Dalrirex.Continuous;
 using Dalrirex.Core;
@@ -17,10 +19,10 @@ public interface IScale<TEdo> : IScaleShape<TEdo>, Dalrirex.Common.IScale<IInter
 
     new IScale<TEdo> Transpose(IIntervalClass<TEdo> interval) => Scale<TEdo>.New(Shape, Root.Transpose(interval));
     /// <summary>
-    /// Root is the interval from the scale root to the pitch. It is the inverse of
+    /// Root is the interval from the pitch to the scale root. It is the inverse of
     /// IRelativeScale.AbsolutelyFrom.
     /// </summary>
-    IRelativeScale<TEdo> RelativelyTo(IPitch<TEdo> pitch) => RelativeScale<TEdo>.New(Shape, pitch.GetIntervalFrom(Root));
+    IRelativeScale<TEdo> RelativelyTo(IPitch<TEdo> pitch) => RelativeScale<TEdo>.New(Shape, pitch.GetIntervalTo(Root));
 
     int IComparable<IScale<TEdo>>.CompareTo(IScale<TEdo>? other) => ScaleComparer<TEdo>.Instance.Compare(this, other);
     bool IEquatable<IScale<TEdo>>.Equals(IScale<TEdo>? other) => ScaleEqualityComparer<TEdo>.Instance.Equals(this, other);

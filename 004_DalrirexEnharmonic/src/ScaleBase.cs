@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Collections.Generic;
 using System.Diagnostics;
 using Dalrirex.Common;
 using Dalrirex.Continuous;
@@ -28,6 +30,11 @@ public abstract partial class ScaleBase<TEdo, TPtchCls> : Dalrirex.Common.IScale
     /// <summary>
     /// Validation runs only on first read, so an invalid shape goes undetected until then.
     /// </summary>
+    /// <summary>
+    /// The shape's interval degrees applied to the root, built on first read and cached.
+    /// </summary>
+    public IReadOnlyCollection<TPtchCls> Degrees => _degrees ??= [.. Shape.IntervalDegrees.Select(Root.Transpose)];
+
     public Fraction EquivalenceRatio => _equivalenceRatio ??= Op.GetAndValidateEquivalenceRatio(Shape.IntervalDegrees);
 
     /// <summary>

@@ -1,3 +1,6 @@
+using System.Linq;
+using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using Dalrirex.Common;
 using Dalrirex.Core;

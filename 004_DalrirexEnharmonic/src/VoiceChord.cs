@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Dalrirex.Common;
 using Dalrirex.Continuous;
 using Dalrirex.Core;
@@ -42,6 +43,6 @@ VoiceChord<TEdo> : ConformableVoiceChordBase<
 	{
 		// Runs after the base constructor has built ToneClasses from the voices.
 		EquivalenceRatio = 
-			this.ToneClasses.GetAndValidateEquivalenceRatio();
+			Op.GetAndValidateEquivalenceRatio(this.ToneClasses);
 	}
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Dalrirex.Common;
 using Dalrirex.Core;
 

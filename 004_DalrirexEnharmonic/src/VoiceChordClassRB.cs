@@ -29,6 +29,12 @@ public partial class VoiceChordClassRB<TEdo> : VoiceChordClassBase<IPitchClass<T
         return new VoiceChordClassRB<TEdo>(tones, bassClass, root);
     }
 
+    private VoiceChordClassRB(IEnumerable<IPitchClass<TEdo>> tones, IPitchClass<TEdo> bassClass, IPitchClass<TEdo> root)
+        : base(tones, root, bassClass, null)
+    {
+        EquivalenceRatio = Dalrirex.Continuous.Op.GetAndValidateEquivalenceRatio(tones);
+    }
+
     #region interface implementations
 
     /// <summary>

@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using Dalrirex.Common;
+using Dalrirex.Core;
+using Dalrirex.Infra;
 using DalrirexIntervalClass = Dalrirex.Continuous.IIntervalClass;
 
 using DalrirexPitch = Dalrirex.Continuous.IPitch;
@@ -13,10 +17,6 @@ using DalrirexVoiceChordClass = Dalrirex.Continuous.IVoiceChordClass;
 using DalrirexVoiceChordClassB = Dalrirex.Continuous.IVoiceChordClassB;
 using DalrirexVoiceChordClassS = Dalrirex.Continuous.IVoiceChordClassS;
 using DalrirexVoiceChordClassBS = Dalrirex.Continuous.IVoiceChordClassBS;
-using DalrirexChordClassBSx = Dalrirex.Common.IChordClassBSx<Dalrirex.Continuous.IPitch, Dalrirex.Continuous.IPitchClass>;
-using DalrirexChordClassBxSx = Dalrirex.Common.IChordClassBxSx<Dalrirex.Continuous.IPitch, Dalrirex.Continuous.IPitchClass>;
-using DalrirexVoiceChordClassBSx = Dalrirex.Common.IVoiceChordClassBSx<Dalrirex.Continuous.IPitch, Dalrirex.Continuous.IPitchClass>;
-using DalrirexVoiceChordClassBxSx = Dalrirex.Common.IVoiceChordClassBxSx<Dalrirex.Continuous.IPitch, Dalrirex.Continuous.IPitchClass>;
 using DalrirexContinuous = Dalrirex.Continuous.Op;
 
 

@@ -1,3 +1,9 @@
+using System.Linq;
+using System;
+using System.Collections.Generic;
+using Dalrirex.Common;
+using Dalrirex.Core;
+using Dalrirex.Infra;
 using DalrirexIntervalClass = Dalrirex.Continuous.IIntervalClass;
 
 using DalrirexPitch = Dalrirex.Continuous.IPitch;
@@ -9,14 +15,10 @@ using DalrirexChordClass = Dalrirex.Continuous.IChordClass;
 using DalrirexChordClassB = Dalrirex.Continuous.IChordClassB;
 using DalrirexChordClassS = Dalrirex.Continuous.IChordClassS;
 using DalrirexChordClassBS = Dalrirex.Continuous.IChordClassBS;
-using DalrirexChordClassBSx = Dalrirex.Common.IChordClassBSx<Dalrirex.Continuous.IPitch, Dalrirex.Continuous.IPitchClass>;
-using DalrirexChordClassBxSx = Dalrirex.Common.IChordClassBxSx<Dalrirex.Continuous.IPitch, Dalrirex.Continuous.IPitchClass>;
 using DalrirexVoiceChordClass = Dalrirex.Continuous.IVoiceChordClass;
 using DalrirexVoiceChordClassB = Dalrirex.Continuous.IVoiceChordClassB;
 using DalrirexVoiceChordClassS = Dalrirex.Continuous.IVoiceChordClassS;
 using DalrirexVoiceChordClassBS = Dalrirex.Continuous.IVoiceChordClassBS;
-using DalrirexVoiceChordClassBSx = Dalrirex.Common.IVoiceChordClassBSx<Dalrirex.Continuous.IPitch, Dalrirex.Continuous.IPitchClass>;
-using DalrirexVoiceChordClassBxSx = Dalrirex.Common.IVoiceChordClassBxSx<Dalrirex.Continuous.IPitch, Dalrirex.Continuous.IPitchClass>;
 using DalrirexContinuous = Dalrirex.Continuous.Op;
 
 namespace Dalrirex.Enharmonic;

@@ -1,3 +1,6 @@
+using System.Linq;
+using System;
+using System.Collections.Generic;
 using Dalrirex.Common;
 using Dalrirex.Core;
 
@@ -27,16 +30,16 @@ public interface IVoiceChordBShape<TEdo>
 	AbsolutelyFrom(IPitch<TEdo> pitch)
 	{
 		return VoiceChord<TEdo>.New(
-			this.Intervals.Select(  pitch.Transpose));
+			this.Voices.Select(  pitch.Transpose));
 	}
 
 	/// <summary>
 	/// Adds the given interval to each interval, shifting the whole shape.
 	/// </summary>
-	public IRelativeChord<TEdo> RelativelyTo(IInterval<TEdo> interval)
+	public IRelativeVoiceChord<TEdo> RelativelyTo(IInterval<TEdo> interval)
 	{
-		return RelativeChord<TEdo>.New(
-			this.Intervals.Select(interval.Add));
+		return RelativeVoiceChord<TEdo>.New(
+			this.Voices.Select(interval.Add));
 	}
 		
 	/// <summary>

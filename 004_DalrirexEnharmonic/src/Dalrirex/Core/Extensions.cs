@@ -3,7 +3,7 @@ using Dalrirex.Enharmonic;
 
 namespace Dalrirex.Core;
 
-public static class Extensions
+public static class EdoExtensions
 {
     /// <summary>
     /// Adds EPSILON before locating the step, so a value just short of a whole step through

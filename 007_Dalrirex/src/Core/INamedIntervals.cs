@@ -1,6 +1,6 @@
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Core;
+using Dalrirex.Spelled;
 
 /// <summary>
 /// Named spelled intervals for one EDO. Compound names (9th, 10th, 11th) are separate members from

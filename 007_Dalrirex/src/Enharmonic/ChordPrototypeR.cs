@@ -14,7 +14,8 @@ namespace Dalrirex.Enharmonic;
 /// A chord shape placed on a root pitch class. Default members build new instances rather than
 /// changing this one, so transposing or adding a bass always yields a fresh prototype.
 /// </summary>
-public interface IChordPrototype<TEdo> : IChordPrototypeShape<TEdo>, IChordClassR<TEdo>, Common.IChordPrototype<IInterval<TEdo>, IPitchClass<TEdo>, IChordBShape<TEdo>>
+public interface IChordPrototype<TEdo> : IChordPrototypeShape<TEdo>, IChordClassR<TEdo>, Common.IChordPrototype<IInterval<TEdo>, IPitchClass<TEdo>, IChordBShape<TEdo>>,
+  Common.ITransposable<IIntervalClass<TEdo>, IChordPrototype<TEdo>>, IComparable<IChordPrototype<TEdo>>, IEquatable<IChordPrototype<TEdo>>
 where TEdo : IEdo<TEdo> {
 
 
@@ -43,11 +44,11 @@ where TEdo : IEdo<TEdo> {
   );
   
   /// <summary>
-  /// The stored interval is measured from the root to the given pitch, so the result is restated
-  /// relative to that pitch, not to the root.
+  /// The stored interval is measured from the given pitch to the root, so the result is restated
+  /// relative to that pitch, and AbsolutelyFrom that pitch gives this prototype back.
   /// </summary>
   public IRelativeChordPrototype<TEdo> RelativelyTo(IPitch<TEdo> pitch) => 
-    RelativeChordPrototype<TEdo>.New(Shape, pitch.GetIntervalFrom(this.Root));
+    RelativeChordPrototype<TEdo>.New(Shape, pitch.GetIntervalTo(this.Root));
   /// <summary>
   /// Ordering and equality go through the shared singleton comparers, so every implementation of
   /// this interface compares the same way.
@@ -79,13 +80,18 @@ public class ChordPrototype<TEdo> : ChordPrototypeBase<IInterval<TEdo>, IPitchCl
     base(root, shape.Intervals.Select(root.Transpose), null!) {
     this.gc = shape;
   }
+
+  /// <summary>
+  /// Looks the interval class up among the shape's intervals, by interval class equality.
+  /// </summary>
+  public bool ContainsInterval(IIntervalClass<TEdo> interval) => Shape.Intervals.Contains(interval, IntervalClassEqualityComparer<TEdo>.Instance);
   
   /// <summary>
   /// These explicit members all forward to the base, so every interface view sees one tone
   /// collection.
   /// </summary>
   IReadOnlyCollection<IPitchClass<TEdo>> IChordClass<TEdo>.ToneClasses => ToneClasses;
-  Fraction IChordClass.EquivalenceRatio => EquivalenceRatio;
+  Fraction Continuous.IChordClass.EquivalenceRatio => EquivalenceRatio;
   IReadOnlyCollection<IPitchClass<TEdo>> Common.IChordClass<IPitchClass<TEdo>>.ToneClasses => ToneClasses;
   bool Common.IChordClass<IPitchClass<TEdo>>.Contains(IPitchClass<TEdo> pitchClass) => Contains(pitchClass);
 }

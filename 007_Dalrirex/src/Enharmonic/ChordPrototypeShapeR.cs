@@ -15,7 +15,8 @@ namespace Dalrirex.Enharmonic;
 /// </summary>
 public interface IChordPrototypeShape<TEdo> : 
   IChordClassRShape<TEdo>, 
-  Common.IChordPrototypeShape<IInterval<TEdo>, IIntervalClass<TEdo>, IChordBShape<TEdo>>
+  Common.IChordPrototypeShape<IInterval<TEdo>, IIntervalClass<TEdo>, IChordBShape<TEdo>>,
+  IComparable<IChordPrototypeShape<TEdo>>, IEquatable<IChordPrototypeShape<TEdo>>
   where TEdo : IEdo<TEdo> 
 {
 
@@ -69,6 +70,11 @@ public class ChordPrototypeShape<TEdo> : ChordPrototypeShapeBase<IInterval<TEdo>
   public ChordPrototypeShape(IChordBShape<TEdo> shape) : base(null!) {
     this.ge = shape;
   }
+
+  /// <summary>
+  /// Looks the interval class up among the shape's intervals, by interval class equality.
+  /// </summary>
+  public bool ContainsInterval(IIntervalClass<TEdo> interval) => Shape.Intervals.Contains(interval, IntervalClassEqualityComparer<TEdo>.Instance);
 }
 public class ChordPrototypeShapeComparer<TEdo> : ChordPrototypeShapeComparerBase<IChordPrototypeShape<TEdo>, IChordBShape<TEdo>, IInterval<TEdo>, IIntervalClass<TEdo>> where TEdo : IEdo<TEdo> {
 

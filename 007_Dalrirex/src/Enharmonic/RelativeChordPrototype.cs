@@ -34,4 +34,9 @@ public class RelativeChordPrototype<TEdo> :
 
     private readonly IChordBShape<TEdo> shape;
     public override IChordBShape<TEdo> Shape => shape;
+
+    /// <summary>
+    /// Looks the interval class up among the shape's intervals, by interval class equality.
+    /// </summary>
+    public bool ContainsInterval(IIntervalClass<TEdo> interval) => Shape.Intervals.Contains(interval, IntervalClassEqualityComparer<TEdo>.Instance);
 }

@@ -9,7 +9,7 @@ namespace Dalrirex.Enharmonic;
 /// a B-shape; tone matching goes through interval-class equality.
 /// </summary>
 public class RelativeChordPrototypeB<TEdo>(IChordBShape<TEdo> shape, IIntervalClass<TEdo> root, IIntervalClass<TEdo> bass) : 
-    ChordPrototypeBase<IInterval<TEdo>, IIntervalClass<TEdo>>(root, bass), 
+    ChordPrototypeBase<IInterval<TEdo>, IIntervalClass<TEdo>>(root, shape.Intervals.Select(root.Transpose), bass), 
     IRelativeChordPrototypeB<TEdo>
     where TEdo : IEdo<TEdo>
 {
@@ -41,7 +41,7 @@ public class RelativeChordPrototypeB<TEdo>(IChordBShape<TEdo> shape, IIntervalCl
     IIntervalClass<TEdo> IRelativeChordClassB<TEdo>.BassClass => base.BassClass;
     IReadOnlyCollection<IIntervalClass<TEdo>> IRelativeChordClass<TEdo>.ToneClasses => base.ToneClasses;
     Fraction Continuous.IRelativeChordClass.EquivalenceRatio => base.EquivalenceRatio;
-    IReadOnlyCollection<IIntervalClass<TEdo>> IChordClass<IIntervalClass<TEdo>>.ToneClasses => ToneClasses;
-    bool IChordClass<IIntervalClass<TEdo>>.Contains(IIntervalClass<TEdo> pitchClass) => base.Contains(pitchClass);
+    IReadOnlyCollection<IIntervalClass<TEdo>> Common.IChordClass<IIntervalClass<TEdo>>.ToneClasses => ToneClasses;
+    bool Common.IChordClass<IIntervalClass<TEdo>>.Contains(IIntervalClass<TEdo> pitchClass) => base.Contains(pitchClass);
     IIntervalClass<TEdo> IGetBassClass<IIntervalClass<TEdo>>.BassClass => base.BassClass;
 }

@@ -13,7 +13,8 @@ namespace Dalrirex.Enharmonic;
 /// A chord prototype with a bass pitch class kept apart from the root. Transposing moves root and
 /// bass together, so the interval between them is kept.
 /// </summary>
-public interface IChordPrototypeB<TEdo> : IChordPrototypeShapeB<TEdo>, IChordClassRB<TEdo>, IChordPrototype<TEdo>, Common.IChordPrototypeB<IInterval<TEdo>, IPitchClass<TEdo>, IChordBShape<TEdo>>
+public interface IChordPrototypeB<TEdo> : IChordPrototypeShapeB<TEdo>, IChordClassRB<TEdo>, IChordPrototype<TEdo>, Common.IChordPrototypeB<IInterval<TEdo>, IPitchClass<TEdo>, IChordBShape<TEdo>>,
+  Common.ITransposable<IIntervalClass<TEdo>, IChordPrototypeB<TEdo>>, IComparable<IChordPrototypeB<TEdo>>, IEquatable<IChordPrototypeB<TEdo>>
 where TEdo : IEdo<TEdo> {
 
   /// <summary>
@@ -40,12 +41,12 @@ where TEdo : IEdo<TEdo> {
   );
   
   /// <summary>
-  /// Both intervals take the given pitch as their reference point, but the root uses
-  /// GetIntervalFrom and the bass uses GetIntervalTo, so their directions differ.
+  /// Both intervals are measured from the given pitch, so AbsolutelyFrom that pitch gives this
+  /// prototype back.
   /// </summary>
   public IRelativeChordPrototypeB<TEdo> RelativelyTo(IPitch<TEdo> pitch) => RelativeChordPrototypeB<TEdo>.New(
     Shape,
-    pitch.GetIntervalFrom(this.Root),
+    pitch.GetIntervalTo(this.Root),
     pitch.GetIntervalTo(this.BassClass));
 
   int IComparable<IChordPrototypeB<TEdo>>.CompareTo(IChordPrototypeB<TEdo>? other) => 
@@ -68,6 +69,10 @@ public partial class ChordPrototypeB<TEdo> : ChordPrototypeBase<IInterval<TEdo>,
   /// </summary>
   public static IChordPrototypeB<TEdo> New(IChordBShape<TEdo> shape, IPitchClass<TEdo> root, IPitchClass<TEdo> bass) 
     => new ChordPrototypeB<TEdo>(shape, root, bass);
+  private ChordPrototypeB(IChordBShape<TEdo> shape, IPitchClass<TEdo> root, IPitchClass<TEdo> bass) :
+    base(root, shape.Intervals.Select(root.Transpose), bass) {
+    this.gd = shape;
+  }
   
   /// <summary>
   /// Several interfaces declare BassClass; each explicit member forwards to the base property so
@@ -78,7 +83,7 @@ public partial class ChordPrototypeB<TEdo> : ChordPrototypeBase<IInterval<TEdo>,
   IPitchClass<TEdo> IChordClassB<TEdo>.BassClass => BassClass;
 
   IReadOnlyCollection<IPitchClass<TEdo>> IChordClass<TEdo>.ToneClasses => ToneClasses;
-  Fraction IChordClass.EquivalenceRatio => EquivalenceRatio;
+  Fraction Continuous.IChordClass.EquivalenceRatio => EquivalenceRatio;
   IReadOnlyCollection<IPitchClass<TEdo>> Common.IChordClass<IPitchClass<TEdo>>.ToneClasses => ToneClasses;
   bool Common.IChordClass<IPitchClass<TEdo>>.Contains(IPitchClass<TEdo> pitchClass) => Contains(pitchClass);
   IPitchClass<TEdo> IGetBassClass<IPitchClass<TEdo>>.BassClass => BassClass;

@@ -20,7 +20,7 @@ public class ChordClass<TEdo> : ChordClassBase<IPitchClass<TEdo>, IIntervalClass
 		new ChordClass<TEdo>(tones);
 
 	private ChordClass(IEnumerable<IPitchClass<TEdo>> tones)
-		: base(tones, rootClass: null, bassClass: null, sopranoClass: null)
+		: base(tones, null, null, null)
 	{
 		// Reads the equivalence ratio from the tones themselves, so a mixed or invalid tone set is
 		// rejected at construction through this call.

@@ -24,7 +24,7 @@ public class ChordClassB<TEdo> : ChordClassBase<IPitchClass<TEdo>, IIntervalClas
 	private ChordClassB(
 		IEnumerable<IPitchClass<TEdo>> tones,
 		IPitchClass<TEdo> bass)
-		: base(tones, rootClass: null, bassClass: bass, sopranoClass: null)
+		: base(tones, null, bass, null)
 	{
 		// Ratio is taken from the tones only, not the bass.
 		EquivalenceRatio = Continuous.Op.GetAndValidateEquivalenceRatio(tones);

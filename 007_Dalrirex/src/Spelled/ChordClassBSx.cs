@@ -23,7 +23,7 @@ public class ChordClassBSx<TEdo> :
 	/// base slots unset as well.
 	/// </summary>
 	private ChordClassBSx(IEnumerable<IPitchClass<TEdo>> tones, IPitchClass<TEdo> bassClass, IPitch<TEdo> soprano)
-		: base(tones, bass: null, bassClass, null, null, soprano)
+		: base(tones, null, bassClass, null, null, soprano)
 	{
 		// The ratio comes from the tones and is stored here, so a tone set that fails validation
 		// never yields a chord.

@@ -24,7 +24,7 @@ public class ChordClassBxSx<TEdo> : ChordClassBase<IPitch<TEdo>, IPitchClass<TEd
     public static IChordClassBxSx<TEdo> New(IEnumerable<IPitchClass<TEdo>> tones, IPitch<TEdo> bass, IPitch<TEdo> soprano)
         => new ChordClassBxSx<TEdo>(tones, bass, soprano);
     private ChordClassBxSx(IEnumerable<IPitchClass<TEdo>> tones, IPitch<TEdo> bass, IPitch<TEdo> soprano)
-        : base(tones, bassClass: null, sopranoClass: null, rootClass: null, bass, soprano)
+        : base(tones, null, null, null, bass, soprano)
     {
         // Runs after the base constructor has already taken the tones, so an invalid equivalence
         // ratio fails the construction only after the base has seen them.

@@ -21,7 +21,7 @@ public class ChordClassR<TEdo> : ChordClassBase<IPitchClass<TEdo>, IIntervalClas
     public static IChordClassR<TEdo> New(IEnumerable<IPitchClass<TEdo>> tones, IPitchClass<TEdo> root)
         => new ChordClassR<TEdo>(tones, root);
     private ChordClassR(IEnumerable<IPitchClass<TEdo>> tones, IPitchClass<TEdo> root)
-        : base(tones, root: root, bass: null, soprano: null) {
+        : base(tones, root, null, null) {
         // The tones go to the base first, then the equivalence ratio is read from them and
         // checked, so mixed or invalid tunings throw here.
         EquivalenceRatio = Dalrirex.Continuous.Op.GetAndValidateEquivalenceRatio<IPitchClass<TEdo>>(tones);

@@ -16,13 +16,12 @@ namespace Dalrirex.Spelled
         protected override IEqualityComparer<IIntervalClass<TEdo>> IntervalEqualityComparer => IntervalClassEqualityComparer<TEdo>.Instance;
         protected override IComparer<IPitchClass<TEdo>> Comparer => PitchClassComparer<TEdo>.Instance;
 
-        /// <summary>
-        /// Only ever read here; nothing in this class assigns it.
-        /// </summary>
         public Fraction EquivalenceRatio { get; }
 
         public static IChordClassRB<TEdo> New(IEnumerable<IPitchClass<TEdo>> tones, IPitchClass<TEdo> bassClass, IPitchClass<TEdo> root)
             => new ChordClassRB<TEdo>(tones, bassClass, root);
+        private ChordClassRB(IEnumerable<IPitchClass<TEdo>> tones, IPitchClass<TEdo> bassClass, IPitchClass<TEdo> root)
+            : base(tones, root, bassClass, null) => EquivalenceRatio = Op.GetAndValidateEquivalenceRatio(tones);
 
         #region Interface redeclarations
         #region BassClass for B

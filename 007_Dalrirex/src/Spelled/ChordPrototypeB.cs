@@ -20,6 +20,7 @@ namespace Dalrirex.Spelled {
         /// tones as far as this factory is concerned.
         /// </summary>
         public static IChordPrototypeB<TEdo> New(IChordBShape<TEdo> shape, IPitchClass<TEdo> root, IPitchClass<TEdo> bass) { return new ChordPrototypeB<TEdo>(shape, root, bass); }
+        private ChordPrototypeB(IChordBShape<TEdo> shape, IPitchClass<TEdo> root, IPitchClass<TEdo> bass) : base(root, shape.Intervals.Select(root.Transpose), bass) { _shape = shape; }
 
         #region Explicit
 

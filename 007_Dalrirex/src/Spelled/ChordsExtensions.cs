@@ -65,20 +65,20 @@ public static class ChordsExtensions
             .ToList();
         INamedIntervals<TEdo> ivls = NamedIntervals.Get<TEdo>();
 
-        if (secondSuspension == SecondSuspension.Major)
+        if (secondSuspension == SecondSuspension.Sus2)
         {
             // The ninth is removed so the suspended second does not double the same degree an
             // octave up.
             intervals.Remove(ivls.Major9th);
             intervals.Add(ivls.Major2nd);
         }
-        else if (secondSuspension == SecondSuspension.Minor)
+        else if (secondSuspension == SecondSuspension.SusFlat2)
         {
             intervals.Remove(ivls.Minor9th);
             intervals.Add(ivls.Minor2nd);
         }
 
-        if (fourthSuspension == FourthSuspension.Perfect)
+        if (fourthSuspension == FourthSuspension.Sus4)
         {
             // Likewise the eleventh gives way to the fourth; the second and fourth checks are
             // independent, so both may apply.
@@ -86,7 +86,7 @@ public static class ChordsExtensions
             intervals.Add(ivls.Perfect4th);
         }
 
-        if (fourthSuspension == FourthSuspension.Augmented)
+        if (fourthSuspension == FourthSuspension.SusSharp4)
         {
             intervals.Remove(ivls.Augmented11th);
             intervals.Add(ivls.Augmented4th);

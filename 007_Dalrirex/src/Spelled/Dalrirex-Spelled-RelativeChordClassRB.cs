@@ -8,7 +8,7 @@ using Dalrirex.Core;
 
 namespace Dalrirex.Spelled
 {
-    public interface IRelativeChordClassRB<TEdo> : IRelativeChordClassR<TEdo>, IRelativeChordClassB<TEdo>, IChordClassRShapeB<TEdo>, Enharmonic.IRelativeChordClassRB<TEdo>, Continuous.IRelativeChordClassRB, Spelling.IRelativeChordClassRB, Generic.IRelativeChordClassRB, IChordClassRB<IIntervalClass<TEdo>>, ITransposable<IIntervalClass<TEdo>, IRelativeChordClassRB<TEdo>>, IComparable<IRelativeChordClassRB<TEdo>>, IEquatable<IRelativeChordClassRB<TEdo>> where TEdo : IEdo<TEdo>
+    public interface IRelativeChordClassRB<TEdo> : IRelativeChordClassR<TEdo>, IRelativeChordClassB<TEdo>, IChordClassRShapeB<TEdo>, Enharmonic.IRelativeChordClassRB<TEdo>, Continuous.IRelativeChordClassRB, Spelling.IRelativeChordClassRB, Generic.IRelativeChordClassRB, Common.IChordClassRB<IIntervalClass<TEdo>>, ITransposable<IIntervalClass<TEdo>, IRelativeChordClassRB<TEdo>>, IComparable<IRelativeChordClassRB<TEdo>>, IEquatable<IRelativeChordClassRB<TEdo>> where TEdo : IEdo<TEdo>
     {
         Enharmonic.IIntervalClass<TEdo> IGetIntervalToBass<Enharmonic.IIntervalClass<TEdo>>.IntervalToBass => IntervalToBass;
         IIntervalClass<TEdo> IGetIntervalToBass<IIntervalClass<TEdo>>.IntervalToBass => IntervalToBass;
@@ -16,13 +16,13 @@ namespace Dalrirex.Spelled
 
         Enharmonic.IIntervalClass<TEdo> IGetBassClass<Enharmonic.IIntervalClass<TEdo>>.BassClass => BassClass;
         IIntervalClass<TEdo> IGetBassClass<IIntervalClass<TEdo>>.BassClass => BassClass;
-        new IIntervalClass<TEdo> BassClass => Root.GetIntervalTo(BassClass);
+        new IIntervalClass<TEdo> BassClass => ((IRelativeChordClassB<TEdo>)this).BassClass;
 
         /// <summary>
         /// The cast sends the call to the chord-class membership test, so this new member does not
         /// call itself.
         /// </summary>
-        new bool Contains(IIntervalClass<TEdo> intervalClass) => ((IChordClass<IIntervalClass<TEdo>>)this).Contains(intervalClass);
+        new bool Contains(IIntervalClass<TEdo> intervalClass) => ((Common.IChordClass<IIntervalClass<TEdo>>)this).Contains(intervalClass);
         IRelativeChordClassRB<TEdo> ITransposable<IIntervalClass<TEdo>, IRelativeChordClassRB<TEdo>>.Transpose(IIntervalClass<TEdo> interval) => Transpose(interval);
         /// <summary>
         /// Tones, bass and root all move by the same interval, so the distances between them stay
@@ -80,6 +80,8 @@ namespace Dalrirex.Spelled
 
 
         public static new IRelativeChordClassRB<TEdo> New(IEnumerable<IIntervalClass<TEdo>> tones, IIntervalClass<TEdo> bassClass, IIntervalClass<TEdo> root) => new RelativeChordClassRB<TEdo>(tones, bassClass, root);
+        private RelativeChordClassRB(IEnumerable<IIntervalClass<TEdo>> tones, IIntervalClass<TEdo> bassClass, IIntervalClass<TEdo> root)
+            : base(tones, root, bassClass, null) => EquivalenceRatio = Op.GetAndValidateEquivalenceRatio(tones);
         /// <summary>
         /// These explicit implementations point each interface member at the base class's stored
         /// values, so the interface's default bodies are not used for this class.

@@ -10,6 +10,7 @@ global using Dalrirex.Enharmonic;
 global using Dalrirex.Generic;
 global using Dalrirex.Infra;
 global using Dalrirex.Spelling;
+global using Op = Dalrirex.Continuous.Op;
 namespace Dalrirex.Spelled
 {
     public class VoiceChordClassRShapeB<TEdo> : VoiceChordClassShapeBase<IIntervalClass<TEdo>>, IVoiceChordClassRShapeB<TEdo>

@@ -22,7 +22,7 @@ public interface IPitchClass<TEdo> : Spelling.IPitchClass, Enharmonic.IPitchClas
     int IGetAlterationFraction.AlterationFraction => TuningSystem.AlterationFraction;
 
     double IGetConformedContinuousValue.ConformedContinuousValue => Enh.GetContinuousValue(this.EquivalenceRatio, TuningSystem.OctaveDivision, this.ConformedEnharmonicValue);
-    double IGetConformedContinuousValue.ConformedRoundedValue => ((IGetConformedContinuousValue)this).ConformedContinuousValue.Round();
+    double IGetConformedContinuousValue.ConformedRoundedValue => Continuous.Op.Round(((IGetConformedContinuousValue)this).ConformedContinuousValue);
 
     /// <summary>
     /// Transposes at range 0 and conforms back, so the result is again a pitch class.

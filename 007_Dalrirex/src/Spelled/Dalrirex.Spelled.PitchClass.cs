@@ -11,4 +11,10 @@ public static class PitchClass
     /// </summary>
     public static IPitchClass<TEdo> New<TEdo>(NoteName noteName, int alteration) where TEdo : IEdo<TEdo>
         => new PitchClass<TEdo>(noteName, alteration);
+
+    /// <summary>
+    /// Keeps the note name and rescales the alteration to the alteration fraction of TEdo.
+    /// </summary>
+    public static IPitchClass<TEdo> InterpretIn<TEdo>(Spelling.IPitchClass pitchClass) where TEdo : IEdo<TEdo>
+        => New<TEdo>(pitchClass.NoteName, Edo.GetSingleton<TEdo>().ScaleAlteration(pitchClass.AlterationFraction, pitchClass.Alteration));
 }

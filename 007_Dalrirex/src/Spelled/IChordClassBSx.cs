@@ -6,7 +6,8 @@ namespace Dalrirex.Spelled;
 /// <summary>
 /// Soprano here is a full spelled pitch, not only a class, while the bass stays a class.
 /// </summary>
-public interface IChordClassBSx<TEdo> : Enharmonic.IChordClassBSx<TEdo>, IChordClassBS<TEdo>
+public interface IChordClassBSx<TEdo> : Enharmonic.IChordClassBSx<TEdo>, IChordClassBS<TEdo>, Common.IChordClassBSx<IPitch<TEdo>, IPitchClass<TEdo>>,
+    ITransposable<IInterval<TEdo>, IChordClassBSx<TEdo>>, IComparable<IChordClassBSx<TEdo>>, IEquatable<IChordClassBSx<TEdo>>
     where TEdo : IEdo<TEdo>
 {
     new IPitch<TEdo> Soprano { get; }

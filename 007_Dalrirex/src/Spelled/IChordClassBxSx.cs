@@ -8,7 +8,9 @@ public interface IChordClassBxSx<TEdo> :
 	Enharmonic.IChordClassBxSx<TEdo>,
 	Spelled.IChordClassBSx<TEdo>,
 	Spelling.IChordClassBS,
-	Generic.IChordClassBS
+	Generic.IChordClassBS,
+	Common.IChordClassBxSx<IPitch<TEdo>, IPitchClass<TEdo>>,
+	ITransposable<IInterval<TEdo>, IChordClassBxSx<TEdo>>, IComparable<IChordClassBxSx<TEdo>>, IEquatable<IChordClassBxSx<TEdo>>
 	where TEdo : IEdo<TEdo>
 {
 	IPitch<TEdo> Soprano { get; }

@@ -9,7 +9,8 @@ namespace Dalrirex.Spelled
     /// Chord class that has both a root and a bass class; combines the root-only and bass-only
     /// chord contracts and supplies shared defaults for them.
     /// </summary>
-    public interface IChordClassRB<TEdo> : IChordClassR<TEdo>, IChordClassB<TEdo>
+    public interface IChordClassRB<TEdo> : IChordClassR<TEdo>, IChordClassB<TEdo>, Enharmonic.IChordClassRB<TEdo>, IChordClassRShapeB<TEdo>, Spelling.IChordClassRB, Common.IChordClassRB<IPitchClass<TEdo>>,
+        ITransposable<IIntervalClass<TEdo>, IChordClassRB<TEdo>>, IComparable<IChordClassRB<TEdo>>, IEquatable<IChordClassRB<TEdo>>
         where TEdo : Core.IEdo<TEdo>
     {
         /// <summary>

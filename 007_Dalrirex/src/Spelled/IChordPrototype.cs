@@ -42,11 +42,11 @@ public interface IChordPrototype<TEdo> :
 	}
 
 	/// <summary>
-	/// The stored offset is taken from the root to the given pitch, so the relative prototype keeps
-	/// its position against that pitch.
+	/// The stored offset is taken from the given pitch to the root, so AbsolutelyFrom that pitch
+	/// gives this prototype back.
 	/// </summary>
 	IRelativeChordPrototype<TEdo> RelativelyTo(IPitch<TEdo> pitch) {
-		return RelativeChordPrototype<TEdo>.New(Shape, pitch.GetIntervalFrom(Root));
+		return RelativeChordPrototype<TEdo>.New(Shape, pitch.GetIntervalTo(Root));
 	}
 
 	int IComparable<IChordPrototype<TEdo>>.CompareTo(IChordPrototype<TEdo> other) =>

@@ -39,12 +39,12 @@ public interface IChordPrototypeB<TEdo>
 	}
 
 	/// <summary>
-	/// The root interval is measured from the pitch but the bass interval to it; the two run in
-	/// opposite directions.
+	/// The root and bass intervals are both measured from the pitch, so AbsolutelyFrom that pitch
+	/// gives this prototype back.
 	/// </summary>
 	IRelativeChordPrototypeB<TEdo> RelativelyTo(IPitch<TEdo> pitch)
 	{
-		return RelativeChordPrototypeB<TEdo>.New(Shape, pitch.GetIntervalFrom(Root), pitch.GetIntervalTo(BassClass));
+		return RelativeChordPrototypeB<TEdo>.New(Shape, pitch.GetIntervalTo(Root), pitch.GetIntervalTo(BassClass));
 	}
 
 	/// <summary>

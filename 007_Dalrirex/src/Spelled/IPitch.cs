@@ -146,6 +146,13 @@ namespace Dalrirex.Spelled {
       return new Pitch<TEdo>(range, noteName, alteration);
     }
 
+    /// <summary>
+    /// Keeps the range and note name and rescales the alteration to the alteration fraction of TEdo.
+    /// </summary>
+    public static IPitch<TEdo> InterpretIn<TEdo>(Spelling.IPitch pitch) where TEdo : IEdo<TEdo> {
+      return New<TEdo>(pitch.Range, pitch.NoteName, Edo.GetSingleton<TEdo>().ScaleAlteration(pitch.AlterationFraction, pitch.Alteration));
+    }
+
     public static IPitch<TEdo> Max<TEdo>(params IPitch<TEdo>[] pitches) where TEdo : IEdo<TEdo> {
       return Max<TEdo>(PitchComparer<TEdo>.Instance, pitches);
     }

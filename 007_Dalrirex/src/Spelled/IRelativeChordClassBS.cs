@@ -12,6 +12,10 @@ namespace Dalrirex.Spelled
 		, Spelling.IRelativeChordClassBS
 		, IRelativeChordClassB<TEdo>
 		, IRelativeChordClassS<TEdo>
+		, Common.IChordClassBS<IIntervalClass<TEdo>>
+		, Common.ITransposable<IIntervalClass<TEdo>, IRelativeChordClassBS<TEdo>>
+		, IComparable<IRelativeChordClassBS<TEdo>>
+		, IEquatable<IRelativeChordClassBS<TEdo>>
 		where TEdo : Core.IEdo<TEdo>
 	{	
 		IRelativeChordClassBS<TEdo> Common.ITransposable<IIntervalClass<TEdo>, IRelativeChordClassBS<TEdo>>.Transpose(IIntervalClass<TEdo> interval) => Transpose(interval);

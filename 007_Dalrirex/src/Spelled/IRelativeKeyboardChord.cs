@@ -1,6 +1,6 @@
 using Dalrirex.Continuous;
 using Dalrirex.Core;
-using Dalrirex.Spelled.Utility;
+
 
 namespace Dalrirex.Spelled
 {

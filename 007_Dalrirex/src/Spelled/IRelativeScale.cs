@@ -34,6 +34,17 @@ public interface IRelativeScale<TEdo>
         Enharmonic.IIntervalClass<TEdo>
     > Enharmonic.IRelativeScale<TEdo>.Degrees => Degrees;
 
+    /// <summary>
+    /// Membership for an enharmonic degree is decided by the interval from the root, so any
+    /// spelling of a sounding degree counts.
+    /// </summary>
+    bool IScale<
+            Enharmonic.IIntervalClass<TEdo>,
+            Enharmonic.IIntervalClass<TEdo>,
+            Enharmonic.IScaleShape<TEdo>
+        >.Contains(Enharmonic.IIntervalClass<TEdo> degree) =>
+        Shape.ContainsInterval(Root.GetIntervalTo(degree));
+
     IRelativeScale<TEdo> ITransposable<IIntervalClass<TEdo>, IRelativeScale<TEdo>>.Transpose(
         IIntervalClass<TEdo> interval
     ) => Transpose(interval);

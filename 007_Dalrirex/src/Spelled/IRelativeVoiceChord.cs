@@ -28,7 +28,7 @@ public interface IRelativeVoiceChord<TEdo>
     new System.Collections.Generic.IReadOnlyList<IInterval<TEdo>> Voices =>
         ((IHasVoices<IInterval<TEdo>>)this).Voices;
 
-    new System.Collections.Generic.IEnumerable<(IInterval<TEdo>, int)> GetVoiceCounts() =>
+    new System.Collections.Generic.IEnumerable<(IInterval<TEdo> Voice, int Count)> GetVoiceCounts() =>
         ((IHasVoices<IInterval<TEdo>>)this).GetVoiceCounts();
 
     /// <summary>
@@ -59,7 +59,7 @@ public interface IRelativeVoiceChord<TEdo>
     /// </summary>
     new IRelativeVoiceChord<TEdo> Transpose(IInterval<TEdo> interval) =>
         RelativeVoiceChord<TEdo>.New(
-            Tones.Select(p => p.Transpose(interval))
+            Voices.Select(p => p.Transpose(interval))
         );
 
     new IVoiceChord<TEdo> AbsolutelyFrom(IPitch<TEdo> pitch) => 

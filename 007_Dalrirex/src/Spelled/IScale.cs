@@ -51,7 +51,7 @@ public interface IScale<TEdo>
     /// one relative to that pitch.
     /// </summary>
     IRelativeScale<TEdo> RelativelyTo(IPitch<TEdo> pitch) =>
-        RelativeScale<TEdo>.New(Shape, pitch.GetIntervalFrom(Root));
+        RelativeScale<TEdo>.New(Shape, pitch.GetIntervalTo(Root));
 
     /// <summary>
     /// Comparison goes through the shared comparer so all callers get one order.

@@ -41,7 +41,7 @@ public interface IVoiceChord<TEdo> : Enharmonic.IVoiceChord<TEdo>, Spelling.IVoi
     /// Likewise the single source of counts; all the explicit overloads below enumerate this lazily
     /// on each call.
     /// </summary>
-    new IEnumerable<(IPitch<TEdo>, int)> GetVoiceCounts() => ((IHasVoices<IPitch<TEdo>>)this).GetVoiceCounts();
+    new IEnumerable<(IPitch<TEdo> Voice, int Count)> GetVoiceCounts() => ((IHasVoices<IPitch<TEdo>>)this).GetVoiceCounts();
     /// <summary>
     /// Tuple sequences are not covariant, so each pair is re-yielded under the target element type
     /// rather than cast; counts pass through unchanged.

@@ -9,6 +9,7 @@ namespace Dalrirex.Spelled;
 public interface IVoiceChordClassRShape<TEdo>
     : Enharmonic.IVoiceChordClassRShape<TEdo>,
         Common.IVoiceChordClassShape<IIntervalClass<TEdo>>,
+        IChordClassRShape<TEdo>,
         IHasVoices<IIntervalClass<TEdo>>,
         System.IComparable<IVoiceChordClassRShape<TEdo>>,
         System.IEquatable<IVoiceChordClassRShape<TEdo>>
@@ -28,6 +29,12 @@ public interface IVoiceChordClassRShape<TEdo>
 
     IReadOnlyList<Enharmonic.IIntervalClass<TEdo>> Enharmonic.IVoiceChordClassRShape<TEdo>.Voices => Voices;
     IReadOnlyList<IIntervalClass<TEdo>> Common.IHasVoices<IIntervalClass<TEdo>>.Voices => Voices;
+
+    /// <summary>
+    /// The enharmonic view reads the spelled voice counts.
+    /// </summary>
+    IEnumerable<(Enharmonic.IIntervalClass<TEdo> Voice, int Count)> IHasVoices<Enharmonic.IIntervalClass<TEdo>>.GetVoiceCounts()
+        => ((IHasVoices<IIntervalClass<TEdo>>)this).GetVoiceCounts().Select(c => ((Enharmonic.IIntervalClass<TEdo>)c.Voice, c.Count));
 
     /// <summary>
     /// Each interval is moved by the same amount, and the result is a new shape with no bass.

@@ -47,6 +47,14 @@ public interface IVoiceChordPrototype<TEdo>
 
     new IReadOnlyCollection<IIntervalClass<TEdo>> Intervals => Shape.Intervals;
 
+    bool DalrirexCommon.IChordClassShape<IIntervalClass<TEdo>>.ContainsInterval(IIntervalClass<TEdo> intervalClass) => ((IChordBShape<TEdo>)Shape).Contains(intervalClass);
+
+    /// <summary>
+    /// Counts the pitch-class voices, each spelling apart from the others.
+    /// </summary>
+    IEnumerable<(IPitchClass<TEdo> Voice, int Count)> DalrirexCommon.IHasVoices<IPitchClass<TEdo>>.GetVoiceCounts()
+        => ((DalrirexCommon.IHasVoices<IPitchClass<TEdo>>)this).Voices.GroupBy(p => p, PitchClassEqualityComparer<TEdo>.Instance).Select(g => (g.Key, g.Count()));
+
     IVoiceChordPrototype<TEdo> DalrirexCommon.ITransposable<IIntervalClass<TEdo>, IVoiceChordPrototype<TEdo>>.Transpose(IIntervalClass<TEdo> interval) => Transpose(interval);
 
     /// <summary>

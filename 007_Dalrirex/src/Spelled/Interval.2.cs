@@ -28,9 +28,14 @@ public partial class Interval<TEdo> : IntervalClass<TEdo>, IInterval<TEdo>, Dalr
     // negative degree change gives a negative range.
     public int Range => IntExtensions.Quotient(DegreeChange, 7);
 
+    public int DegreeChange { get; }
+    public int Alteration { get; }
+    public int EnharmonicValue { get; }
+    public static new IInterval<TEdo> Unison { get; }
+
     // The base constructor runs first and fills the folded class values from the same arguments,
     // so the folded and unfolded fields of one instance always describe the same spelling.
-    public Interval(int degreeChange, int alteration) : base(degreeChange, alteration)
+    public Interval(int degreeChange, int alteration = 0) : base(degreeChange, alteration)
     {
         DegreeChange = degreeChange;
         Alteration = alteration;
@@ -63,6 +68,12 @@ public partial class IntervalClass<TEdo> : Dalrirex.Spelled.IIntervalClass<TEdo>
         // TEdo singleton must be obtainable when this type is first touched.
         Unison = new IntervalClass<TEdo>(0, 0);
     }
+
+    public TEdo TuningSystem { get; }
+    public int ConformedEnharmonicValue { get; }
+    public int ConformedDegreeChange { get; }
+    public int ConformedAlteration { get; }
+    public static IIntervalClass<TEdo> Unison { get; }
 
     // Stores only the octave-folded form of the spelling; the raw degree change and alteration are
     // not kept at this level.

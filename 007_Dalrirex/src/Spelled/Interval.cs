@@ -28,7 +28,7 @@ public interface IInterval<TEdo> : Dalrirex.Spelling.IInterval, Dalrirex.Enharmo
 
   double IGetContinuousValue.ContinuousValue => EquivalenceRatio.GetContinuousValue(TuningSystem.OctaveDivision, EnharmonicValue);
 
-  double IGetContinuousValue.RoundedValue => ContinuousValue.Round();
+  double IGetContinuousValue.RoundedValue => Continuous.Op.Round(ContinuousValue);
 
   IInterval<TEdo> IIntervalGroup<IInterval<TEdo>>.Add(IInterval<TEdo> other)
   {
@@ -110,6 +110,12 @@ public interface IInterval<TEdo> : Dalrirex.Spelling.IInterval, Dalrirex.Enharmo
 public static class Interval
 {
   public static IInterval<TEdo> New<TEdo>(int degreeChange, int alteration) where TEdo : IEdo<TEdo> => new Interval<TEdo>(degreeChange, alteration);
+
+  /// <summary>
+  /// Keeps the degree change and rescales the alteration to the alteration fraction of TEdo.
+  /// </summary>
+  public static IInterval<TEdo> InterpretIn<TEdo>(Spelling.IInterval interval) where TEdo : IEdo<TEdo>
+    => New<TEdo>(interval.DegreeChange, Edo.GetSingleton<TEdo>().ScaleAlteration(interval.AlterationFraction, interval.Alteration));
 
   public static IInterval<TEdo> Max<TEdo>(params IInterval<TEdo>[] pitches) where TEdo : IEdo<TEdo> => Max(IntervalComparer<TEdo>.Instance, pitches);
 

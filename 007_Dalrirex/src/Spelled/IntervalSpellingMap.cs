@@ -44,4 +44,27 @@ public static partial class IntervalSpellingMap
     {
         return IntervalSpellingMap<TEdo>.Create(GetAllIntervalsPreferringFlats<TEdo>());
     }
+    private static IEnumerable<IInterval<TEdo>> GetAllIntervalsPreferringFlats<TEdo>()
+        where TEdo : IEdo<TEdo>
+    {
+        TEdo edo = Edo.GetSingleton<TEdo>();
+        // Walks down from the octave, so the first natural step met below it becomes degree change 6.
+        int degreeChange = 7;
+        int alteration = 0;
+        for (int i = edo.OctaveDivision - 1; i >= 0; --i)
+        {
+            // A natural step opens a new degree; each following non-natural step below it adds one
+            // more flat to it.
+            if (edo.NaturalSteps.Contains(i))
+            {
+                --degreeChange;
+                alteration = 0;
+            }
+            else
+            {
+                --alteration;
+            }
+            yield return Interval.New<TEdo>(degreeChange, alteration);
+        }
+    }
 }

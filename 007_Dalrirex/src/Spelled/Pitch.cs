@@ -13,8 +13,14 @@ namespace Dalrirex.Spelled;
 
 [DebuggerDisplay("{ToString()}")]
 public partial class Pitch<TEdo> : PitchClass<TEdo>,
-  Dalrirex.Spelling.IPitch<TEdo>
+  Dalrirex.Spelled.IPitch<TEdo>
   where TEdo : IEdo<TEdo> {
+  public int Range { get; }
+  public int EnharmonicValue { get; }
+  public static IPitch<TEdo> MinValue { get; }
+  public static IPitch<TEdo> MaxValue { get; }
+  public static IPitch<TEdo> C0 { get; }
+
   /// <summary>
   /// The value is counted from C0: the letter's value plus the alteration plus whole octaves, so
   /// octave 4 in 12-EDO adds 48 steps. It is not wrapped, unlike the base class's conformed value.

@@ -14,8 +14,14 @@ namespace Dalrirex.Spelled;
 
 [DebuggerDisplay("{ToString()}")]
 public partial class PitchClass<TEdo> :
-  Dalrirex.Spelling.IPitchClass<TEdo>
+  Dalrirex.Spelled.IPitchClass<TEdo>
   where TEdo : IEdo<TEdo> {
+  public TEdo TuningSystem { get; }
+  public NoteName NoteName { get; }
+  public int Alteration { get; }
+  public int ConformedEnharmonicValue { get; }
+  public static IPitchClass<TEdo> C { get; }
+
   public PitchClass(NoteName noteName, int alteration) {
     // The tuning is resolved from the type parameter before the value below is computed, because
     // that computation needs it.

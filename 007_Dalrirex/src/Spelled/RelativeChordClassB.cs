@@ -13,6 +13,10 @@ namespace Dalrirex.Spelled
 		: Enharmonic.IRelativeChordClassB<TEdo>
 		, Spelling.IRelativeChordClassB
 		, IRelativeChordClass<TEdo>
+		, Common.IChordClassB<IIntervalClass<TEdo>>
+		, Common.ITransposable<IIntervalClass<TEdo>, IRelativeChordClassB<TEdo>>
+		, IComparable<IRelativeChordClassB<TEdo>>
+		, IEquatable<IRelativeChordClassB<TEdo>>
 		where TEdo : Core.IEdo<TEdo>
 	{
 		/// <summary>
@@ -86,7 +90,7 @@ namespace Dalrirex.Spelled
 		/// yields a different type.
 		/// </summary>
 		private RelativeChordClassB(IEnumerable<IIntervalClass<TEdo>> tones, IIntervalClass<TEdo> bass)
-			: base(tones, rootClass: null, bass: bass, interval: null)
+			: base(tones, null, bass, null)
 		{
 			// Checked after the base constructor, so mixed equivalence ratios throw only once the
 			// tones have already been stored by the base.

@@ -10,7 +10,7 @@ namespace Dalrirex.Spelled
     /// Root-marked chord class of interval classes, with default implementations for transposing,
     /// re-rooting, shaping and placing on a pitch.
     /// </summary>
-    public interface IRelativeChordClassR<TEdo> : IRelativeChordClassR, IRelativeChordClass<TEdo>, IChordClassRShape<TEdo>, Enharmonic.IRelativeChordClassR<TEdo>, Spelling.IRelativeChordClassR, Common.IChordClassR<IIntervalClass<TEdo>>, ITransposable<IIntervalClass<TEdo>, IRelativeChordClassR<TEdo>>, IComparable<IRelativeChordClassR<TEdo>>, IEquatable<IRelativeChordClassR<TEdo>> where TEdo : IEdo<TEdo>
+    public interface IRelativeChordClassR<TEdo> : Continuous.IRelativeChordClassR, IRelativeChordClass<TEdo>, IChordClassRShape<TEdo>, Enharmonic.IRelativeChordClassR<TEdo>, Spelling.IRelativeChordClassR, Common.IChordClassR<IIntervalClass<TEdo>>, ITransposable<IIntervalClass<TEdo>, IRelativeChordClassR<TEdo>>, IComparable<IRelativeChordClassR<TEdo>>, IEquatable<IRelativeChordClassR<TEdo>> where TEdo : IEdo<TEdo>
     {
         /// <summary>
         /// These three views of Root all return the spelled root, so every tuning layer sees one

@@ -23,6 +23,8 @@ public partial class RelativeChordPrototypeB<TEdo> : ChordPrototypeBase<IInterva
     /// </summary>
     public static IRelativeChordPrototypeB<TEdo> New(IChordBShape<TEdo> shape, IIntervalClass<TEdo> root, IIntervalClass<TEdo> bass) =>
         new RelativeChordPrototypeB<TEdo>(shape, root, bass);
+    private RelativeChordPrototypeB(IChordBShape<TEdo> shape, IIntervalClass<TEdo> root, IIntervalClass<TEdo> bass)
+        : base(root, shape.Intervals.Select(interval => root.Transpose(interval)), bass) => _shape = shape;
 
     /// <summary>
     /// Several interfaces each declare their own BassClass or Contains, so each needs an explicit
@@ -39,8 +41,8 @@ public partial class RelativeChordPrototypeB<TEdo> : ChordPrototypeBase<IInterva
 
     IReadOnlyCollection<IIntervalClass<TEdo>> IRelativeChordClass<TEdo>.ToneClasses => ToneClasses;
     Infra.Fraction Continuous.IRelativeChordClass.EquivalenceRatio => EquivalenceRatio;
-    IReadOnlyCollection<IIntervalClass<TEdo>> IChordClass<IIntervalClass<TEdo>>.ToneClasses => ToneClasses;
-    bool IChordClass<IIntervalClass<TEdo>>.Contains(IIntervalClass<TEdo> pitchClass) => Contains(pitchClass);
+    IReadOnlyCollection<IIntervalClass<TEdo>> Common.IChordClass<IIntervalClass<TEdo>>.ToneClasses => ToneClasses;
+    bool Common.IChordClass<IIntervalClass<TEdo>>.Contains(IIntervalClass<TEdo> pitchClass) => Contains(pitchClass);
 
     IIntervalClass<TEdo> IGetBassClass<IIntervalClass<TEdo>>.BassClass => BassClass;
 }

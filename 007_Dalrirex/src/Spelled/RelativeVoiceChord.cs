@@ -38,7 +38,7 @@ namespace Dalrirex.Spelled
         /// The cast reaches the IHasVoices default implementation. Calling GetVoiceCounts
         /// unqualified here would bind to this same member and recurse.
         /// </summary>
-        new IEnumerable<(IPitchClass<TEdo>, int)> GetVoiceCounts() => ((IHasVoices<IPitchClass<TEdo>>)this).GetVoiceCounts();
+        new IEnumerable<(IPitchClass<TEdo> Voice, int Count)> GetVoiceCounts() => ((IHasVoices<IPitchClass<TEdo>>)this).GetVoiceCounts();
 
         /// <summary>
         /// Value tuples are not covariant, so each (pitch class, count) pair is re-yielded to widen

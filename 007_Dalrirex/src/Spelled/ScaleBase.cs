@@ -36,6 +36,11 @@ public abstract partial class ScaleBase<TEdo, TSplCls, TEnhCls>
         Shape.IntervalDegrees;
 
     public required TSplCls Root { get; init; }
+
+    /// <summary>
+    /// The shape's interval degrees placed on the root, built on first read.
+    /// </summary>
+    public IReadOnlyCollection<TSplCls> Degrees => _degrees ??= Shape.IntervalDegrees.Select(i => Root.Transpose(i)).ToArray();
     /// <summary>
     /// Computed lazily; an invalid set of interval degrees surfaces on first access, not at
     /// construction.

@@ -9,6 +9,7 @@ namespace Dalrirex.Spelled;
 public partial class ScaleShape<TEdo> : IScaleShape<TEdo>, Dalrirex.Enharmonic.IScaleShape<TEdo>
     where TEdo : IEdo<TEdo>
 {
+    private IReadOnlyList<IIntervalClass<TEdo>> _degrees;
 
     public required IReadOnlyList<IIntervalClass<TEdo>> IntervalDegrees {
         get => _degrees;

@@ -97,7 +97,7 @@ namespace Dalrirex.Spelled
 	private VoiceChordClassB(
 	    IEnumerable<IPitchClass<TEdo>> tones,
 	    IPitchClass<TEdo> bassClass)
-	    : base(tones, root: null, bassClass, sopranoClass: null)
+	    : base(tones, null, bassClass, null)
 	{
 	    // Validated at construction, so a chord whose tones fail the tuning's equivalence-ratio
 	    // check is never created.

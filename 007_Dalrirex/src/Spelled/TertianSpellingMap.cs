@@ -66,7 +66,7 @@ public class TertianSpellingMap<TEdo>
     public IChordPrototypeShapeB<TEdo> Spell(Enharmonic.IChordClassRShapeB<TEdo> chordClassShape)
     {
         var bassInterval = Spell(chordClassShape.IntervalToBass);
-        return Spell(chordClassShape).SetBass(bassInterval);
+        return Spell((Enharmonic.IChordClassRShape<TEdo>)chordClassShape).SetBass(bassInterval);
     }
 
     /// <summary>

@@ -99,15 +99,16 @@ public abstract class TertianSpellingMapService<TEdo> : ITertianSpellingMapServi
 		var has9_2 = stackCounts[5] >= stackCounts[6];
 		var has9_3 = stackCounts[6] >= stackCounts[7];
 
-		// Fills every distance from 1 to 23 not already spelled, choosing the degree by the
-		// neighbouring stack counts; for example distance 5 becomes a 4th only when degree 2 holds
-		// at least as many intervals as degree 3.
-		for (int i = 1; i < 24; i++)
+		// Fills every step of the octave not already spelled, choosing the degree from the step
+		// measured in 24ths of the octave and the neighbouring stack counts; for example 5/24
+		// becomes a 3rd only when degree 2 holds at least as many intervals as degree 3.
+		var edo = Edo.GetSingleton<TEdo>();
+		for (int i = 1; i < edo.OctaveDivision; i++)
 		{
 			var toSpell = Dalrirex.Enharmonic.IntervalClass.New<TEdo>(i);
 			if (!spellMap.ContainsKey(toSpell))
 			{
-				var degree = i switch
+				var degree = (int)Math.Round(i * 24.0 / edo.OctaveDivision) switch
 				{
 					<= 4 => 2,
 					<= 7 => has9of11 ? 3 : 2,

@@ -36,21 +36,20 @@ namespace Dalrirex.Spelled
         }
         
         /// <summary>
-        /// The constructor is private, so New is the only way to build one. Bass and soprano
-        /// pitches are passed as null because this chord class keeps only a bass class and a
-        /// soprano.
+        /// The constructor is private, so New is the only way to build one. The bass pitch is
+        /// passed as null because this chord class keeps only a bass class and a soprano pitch.
         /// </summary>
         private VoiceChordClassBSx(
             IEnumerable<IPitchClass<TEdo>> tones,
             IPitchClass<TEdo> bassClass,
             IPitch<TEdo> soprano)
             : base(
-                tones: tones,
-                bass: (IPitchClass<TEdo>)null,
-                bassClass: bassClass,
-                soprano: (IPitchClass<TEdo>)null,
-                soprPitch: (IPitch<TEdo>)null,
-                sopranoClass: soprano)
+                tones,
+                null,
+                bassClass,
+                null,
+                null,
+                soprano)
         {
             // This runs after the base constructor has already received the same tones, so the
             // sequence is enumerated again here. Callers should pass a collection that can be

@@ -35,6 +35,8 @@ public partial class VoiceChordClassRB<TEdo> :
         IPitchClass<TEdo> root
     ) =>
         new VoiceChordClassRB<TEdo>(tones, bassClass, root);
+    private VoiceChordClassRB(IEnumerable<IPitchClass<TEdo>> tones, IPitchClass<TEdo> bassClass, IPitchClass<TEdo> root)
+        : base(tones, root, bassClass, null) => EquivalenceRatio = Op.GetAndValidateEquivalenceRatio(tones);
 
     /// <summary>
     /// These explicit implementations route every inherited Root and BassClass view to the one

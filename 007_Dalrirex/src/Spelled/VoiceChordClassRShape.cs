@@ -28,6 +28,6 @@ public class VoiceChordClassRShape<TEdo> :
     private VoiceChordClassRShape(IEnumerable<IIntervalClass<TEdo>> tones) : base(tones)
     {
         // Every tone must share one equivalence ratio; the validated value is kept.
-        EquivalenceRatio = tones.GetAndValidateEquivalenceRatio();
+        EquivalenceRatio = Op.GetAndValidateEquivalenceRatio(tones);
     }
 }

@@ -43,12 +43,12 @@ public class VoiceChordPrototype<TEdo>
     /// classes sorted; code relying on voice order must pick which view it reads.
     /// </summary>
     public VoiceChordPrototype(IVoiceChordBShape<TEdo> shape, IPitchClass<TEdo> root)
-        : base(root, shape.Intervals, shape.Intervals.Select(root.Transpose))
+        : base(root, shape.Voices, shape.Voices.Select(root.Transpose))
     {
         _shape = shape;
         // Sorting with the pitch class comparer gives one voice order for the same tones, whatever
         // order the shape lists its intervals in.
-        PitchClassVoices = shape.Intervals.Select(root.Transpose).OrderBy(x => x, PitchClassComparer<TEdo>.Instance).ToArray();
+        PitchClassVoices = shape.Voices.Select(root.Transpose).OrderBy(x => x, PitchClassComparer<TEdo>.Instance).ToArray();
     }
 
     IReadOnlyCollection<IPitchClass<TEdo>> IVoiceChordClass<TEdo>.ToneClasses => base.ToneClasses;

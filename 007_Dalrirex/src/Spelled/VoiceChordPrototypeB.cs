@@ -52,6 +52,12 @@ public partial class VoiceChordPrototypeB<TEdo>
     {
         return new VoiceChordPrototypeB<TEdo>(shape, root, bassClass);
     }
+    private VoiceChordPrototypeB(IVoiceChordBShape<TEdo> shape, IPitchClass<TEdo> root, IPitchClass<TEdo> bassClass)
+        : base(root, shape.Voices, shape.Voices.Select(root.Transpose), bassClass)
+    {
+        _shape = shape;
+        PitchClassVoices = shape.Voices.Select(root.Transpose).OrderBy(x => x, PitchClassComparer<TEdo>.Instance).ToArray();
+    }
 
     /// <summary>
     /// Every BassClass view on the interfaces forwards to the same base member, so all of them

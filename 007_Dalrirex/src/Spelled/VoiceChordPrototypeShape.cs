@@ -6,7 +6,9 @@ using System.Collections.Generic;
 namespace Dalrirex.Spelled;
 
 public interface IVoiceChordPrototypeShape<TEdo>
-    : IVoiceChordClassRShape<TEdo>
+    : IVoiceChordClassRShape<TEdo>,
+      Common.IVoiceChordPrototypeShape<IInterval<TEdo>, IIntervalClass<TEdo>, IVoiceChordBShape<TEdo>>,
+      IComparable<IVoiceChordPrototypeShape<TEdo>>, IEquatable<IVoiceChordPrototypeShape<TEdo>>
     where TEdo : IEdo<TEdo>
 {
     /// <summary>
@@ -26,6 +28,11 @@ public interface IVoiceChordPrototypeShape<TEdo>
     IReadOnlyList<IIntervalClass<TEdo>> IHasVoices<IIntervalClass<TEdo>>.Voices { get { return Shape.Voices; } }
 
     IReadOnlyCollection<IIntervalClass<TEdo>> IChordClassShape<IIntervalClass<TEdo>>.Intervals { get { return Shape.Intervals; } }
+    bool IChordClassShape<IIntervalClass<TEdo>>.ContainsInterval(IIntervalClass<TEdo> intervalClass) { return ((IChordBShape<TEdo>)Shape).Contains(intervalClass); }
+    IEnumerable<(IIntervalClass<TEdo> Voice, int Count)> IHasVoices<IIntervalClass<TEdo>>.GetVoiceCounts()
+    {
+        return ((IHasVoices<IInterval<TEdo>>)Shape).GetVoiceCounts().Select(c => ((IIntervalClass<TEdo>)c.Voice, c.Count));
+    }
 
     /// <summary>
     /// Builds a new bass-fixed shape from the same underlying shape; this instance is left
@@ -77,10 +84,11 @@ public class VoiceChordPrototypeShape<TEdo>
     }
 
     /// <summary>
-    /// The shape's intervals become the tones; null is passed as the second base argument.
+    /// The shape's voices, doublings included, become the tones; null is passed as the second base
+    /// argument.
     /// </summary>
     public VoiceChordPrototypeShape(IVoiceChordBShape<TEdo> shape)
-        : base(shape.Intervals, null)
+        : base(shape.Voices, null)
     {
         _shape = shape;
     }

@@ -51,7 +51,7 @@ public abstract partial class ScaleBase<TEdo, TSplCls, TEnhCls>
     /// Exact membership in the spelled degrees; unlike ContainsInterval, a different spelling of
     /// the same sound is not found.
     /// </summary>
-    public bool Contains(TSplCls degree) => Degrees.Contains(degree);
+    public bool Contains(TSplCls degree) => Degrees.Contains(degree, SpelledDegreeEqualityComparer);
 
     public bool ContainsInterval(IIntervalClass<TEdo> interval) => Shape.ContainsInterval(interval);
 

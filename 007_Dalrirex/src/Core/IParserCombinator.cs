@@ -6,7 +6,6 @@ namespace Dalrirex.Core;
 /// <summary>
 /// Exposes the underlying Pidgin parser so it can be composed into larger grammars.
 /// </summary>
-public interface IParserCombinator<T> : IParser<T>
+public partial interface IParserCombinator<T> : IParser<T>
 {
-  Parser<char, T> Combinator { get; }
 }

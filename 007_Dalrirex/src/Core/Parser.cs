@@ -57,7 +57,7 @@ public abstract class ParserBase
     }
 }
 
-public interface IParserCombinator<out T>
+public partial interface IParserCombinator<T>
 {
     Parser<char, T> Combinator { get; }
 }

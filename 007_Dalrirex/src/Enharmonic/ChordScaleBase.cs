@@ -23,23 +23,23 @@ public abstract class ChordScaleBase<TEdo, TPtchCls> : IChordScale<IInterval<TEd
     /// Root as they are then.
     /// </summary>
     public IEnumerable<IChordScaleDegree<IInterval<TEdo>, TPtchCls>> Degrees => _degrees ??=
-        from d in Shape.Degrees select new ChordScaleDegree<IInterval<TEdo>, TPtchCls>(Root.Transpose(d.Interval), d.Function);
+        from d in Shape.Degrees select new ChordScaleDegree<IInterval<TEdo>, TPtchCls>(d.Interval, d.Function, Root.Transpose(d.Interval));
     
     public IReadOnlyList<IIntervalClass<TEdo>> IntervalDegrees => Shape.IntervalDegrees;
 
     /// <summary>
-    /// These filters partition degrees by function; HarmonicTones is the union of Tone and
-    /// Harmonic.
+    /// These filters partition degrees by function; HarmonicTones is the union of ChordTone
+    /// and HarmonicTension.
     /// </summary>
     public IEnumerable<IChordScaleDegree<IInterval<TEdo>, TPtchCls>> ChordTones =>
-        from d in Degrees where d.Function == ChordScaleFunction.Tone select d;
+        from d in Degrees where d.Function == ChordScaleFunction.ChordTone select d;
     public IEnumerable<IChordScaleDegree<IInterval<TEdo>, TPtchCls>> HarmonicTensions =>
-        from d in Degrees where d.Function == ChordScaleFunction.Harmonic select d;
+        from d in Degrees where d.Function == ChordScaleFunction.HarmonicTension select d;
     public IEnumerable<IChordScaleDegree<IInterval<TEdo>, TPtchCls>> HarmonicTones =>
-        from d in Degrees where d.Function == ChordScaleFunction.Tone || 
-                                d.Function == ChordScaleFunction.Harmonic select d;
+        from d in Degrees where d.Function == ChordScaleFunction.ChordTone || 
+                                d.Function == ChordScaleFunction.HarmonicTension select d;
     public IEnumerable<IChordScaleDegree<IInterval<TEdo>, TPtchCls>> MelodicTensions =>
-        from d in Degrees where d.Function == ChordScaleFunction.Melodic select d;
+        from d in Degrees where d.Function == ChordScaleFunction.MelodicTension select d;
 
     /// <summary>
     /// Computed once from the shape's interval degrees; validation happens on first access, so an

@@ -50,7 +50,7 @@ namespace Dalrirex.Enharmonic
             get
             {
                 return this.Degrees
-                    .Where(d => d.Function.Equals(ChordScaleFunction.Chord));
+                    .Where(d => d.Function.Equals(ChordScaleFunction.ChordTone));
             }
         }
 

@@ -58,10 +58,10 @@ public interface IChordScale<TEdo> :
     /// </summary>
     new IChordScale<TEdo> Transpose(IIntervalClass<TEdo> interval) => ChordScale<TEdo>.New(Shape, Root.Transpose(interval));
     /// <summary>
-    /// The result's root is the interval of the given pitch measured from Root, paired with the
-    /// same shape.
+    /// The result's root is the interval from the given pitch to Root, paired with the same shape,
+    /// so AbsolutelyFrom(pitch) gives this scale back.
     /// </summary>
-    IRelativeChordScale<TEdo> RelativelyTo(IPitch<TEdo> pitch) => RelativeChordScale<TEdo>.New(Shape, pitch.GetIntervalFrom(Root));
+    IRelativeChordScale<TEdo> RelativelyTo(IPitch<TEdo> pitch) => RelativeChordScale<TEdo>.New(Shape, pitch.GetIntervalTo(Root));
     IEnumerable<IChordPrototypeShape<TEdo>> IChordScaleShape<TEdo>.GetChordClasses(PlayRootOptions rootPlayed) => GetChordClasses(rootPlayed);
     /// <summary>
     /// Chord classes come from the shape and are anchored at Root; the enumeration is lazy and

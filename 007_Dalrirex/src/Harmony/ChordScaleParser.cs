@@ -2,12 +2,12 @@ using System.Text.RegularExpressions;
 using Pidgin;
 using Dalrirex.Common;
 using Dalrirex.Core;
-using Dalrirex.Spelled;
 using Dalrirex.Spelling;
 using static Pidgin.Parser;
 using static Pidgin.Parser<char>;
 
 namespace Dalrirex.Harmony;
+using Dalrirex.Spelled;
 
 /// <summary>
 /// Reads space-separated degree notation into scale shapes and chord-scale shape sets, always
@@ -56,7 +56,7 @@ public class ChordScaleParser<TEdo> : ParserBase, IChordScaleParser<TEdo>
     }
 
     private static readonly IChordScaleShapeDegree<IInterval<TEdo>> _rootDegree =
-        new ChordScaleShapeDegree<IInterval<TEdo>>(Interval<TEdo>.Unison, ChordScaleFunction.HarmonicTone, Optional: false, NonBass: true);
+        new ChordScaleShapeDegree<IInterval<TEdo>>(Interval<TEdo>.Unison, ChordScaleFunction.ChordTone, isOptional: false, isPossibleBass: true);
 
     /// <summary>
     /// Keys are the interval of each token's first degree, compared enharmonically; two tokens
@@ -104,14 +104,14 @@ public class ChordScaleParser<TEdo> : ParserBase, IChordScaleParser<TEdo>
                 new ChordScaleShapeDegree<IInterval<TEdo>>(
                     parsedInterval,
                     ChordScaleFunction.HarmonicTension,
-                    Optional: false,
-                    NonBass: false), // T
+                    isOptional: false,
+                    isPossibleBass: false), // T
 
                 new ChordScaleShapeDegree<IInterval<TEdo>>(
                     parsedInterval.SetRange(0),
-                    ChordScaleFunction.Scale,
-                    Optional: false,
-                    NonBass: false) // S
+                    ChordScaleFunction.MelodicTension,
+                    isOptional: false,
+                    isPossibleBass: false) // S
             ];
         }
 
@@ -126,8 +126,8 @@ public class ChordScaleParser<TEdo> : ParserBase, IChordScaleParser<TEdo>
                 new ChordScaleShapeDegree<IInterval<TEdo>>(
                     _parser.ParseAlteredDegree(match.Groups[1].Value),
                     ChordScaleFunction.HarmonicTension,
-                    Optional: false,
-                    NonBass: false)
+                    isOptional: false,
+                    isPossibleBass: false)
             ];
         }
 
@@ -139,9 +139,9 @@ public class ChordScaleParser<TEdo> : ParserBase, IChordScaleParser<TEdo>
             [
                 new ChordScaleShapeDegree<IInterval<TEdo>>(
                     _parser.ParseAlteredDegree(match.Groups[1].Value),
-                    ChordScaleFunction.Scale,
-                    Optional: false,
-                    NonBass: false)
+                    ChordScaleFunction.MelodicTension,
+                    isOptional: false,
+                    isPossibleBass: false)
             ];
         }
 
@@ -154,9 +154,9 @@ public class ChordScaleParser<TEdo> : ParserBase, IChordScaleParser<TEdo>
             [
                 new ChordScaleShapeDegree<IInterval<TEdo>>(
                     _parser.ParseAlteredDegree(match.Groups[1].Value),
-                    ChordScaleFunction.HarmonicTone,
-                    Optional: true, // (#9)
-                    NonBass: true)
+                    ChordScaleFunction.ChordTone,
+                    isOptional: true, // (#9)
+                    isPossibleBass: true)
             ];
         }
 
@@ -168,9 +168,9 @@ public class ChordScaleParser<TEdo> : ParserBase, IChordScaleParser<TEdo>
             [
                 new ChordScaleShapeDegree<IInterval<TEdo>>(
                     _parser.ParseAlteredDegree(match.Groups[1].Value),
-                    ChordScaleFunction.HarmonicTone,
-                    Optional: false,
-                    NonBass: false)
+                    ChordScaleFunction.ChordTone,
+                    isOptional: false,
+                    isPossibleBass: false)
             ];
         }
 
@@ -180,9 +180,9 @@ public class ChordScaleParser<TEdo> : ParserBase, IChordScaleParser<TEdo>
         [
             new ChordScaleShapeDegree<IInterval<TEdo>>(
                 parsedDegree,
-                ChordScaleFunction.HarmonicTone,
-                Optional: false,
-                NonBass: true)
+                ChordScaleFunction.ChordTone,
+                isOptional: false,
+                isPossibleBass: true)
         ];
     }
 

@@ -1,7 +1,7 @@
 using Dalrirex.Core;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Harmony;
+using Dalrirex.Spelled;
 
 /// <summary>
 /// Pitch-class query; GetShape turns it into intervals from Root, so Root must be set before

@@ -1,8 +1,8 @@
 using Dalrirex.Common;
 using Dalrirex.Core;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Harmony;
+using Dalrirex.Spelled;
 
 /// <summary>
 /// A single shape set placed on one root; it is never empty and is its own only simple set.
@@ -32,15 +32,15 @@ public class ChordScaleSet<TEdo> : IChordScaleSet<TEdo>
         if (query.Root is not null && !query.Root.Equals(Root))
             return new ChordScaleSetUnion<TEdo>([]);
         return _shapeSet
-            .Match(query.GetShape())
+            .Match(query.SetRoot(Root).GetShape())
             .AbsolutelyFrom(Root);
     }
 
     public IEnumerable<IChordScale<TEdo>> GetChordScales() => _shapeSet.GetChordScales().Select(s => s.AbsolutelyFrom(Root));
-    public IEnumerable<IChordClassR<TEdo>> GetChordClasses(PlayRootOptions playRoot = PlayRootOptions.Endorsed) =>
+    public IEnumerable<IChordClassR<TEdo>> GetChordClasses(PlayRootOptions playRoot = PlayRootOptions.Always) =>
         _shapeSet.GetChordPrototypes(playRoot).Select(s => s.AbsolutelyFrom(Root));
 
-    public IEnumerable<IChordClassRB<TEdo>> GetChordClassesB(PlayRootOptions playRoot = PlayRootOptions.Endorsed) =>
+    public IEnumerable<IChordClassRB<TEdo>> GetChordClassesB(PlayRootOptions playRoot = PlayRootOptions.Always) =>
         _shapeSet.GetChordPrototypesB(playRoot).Select(s => s.AbsolutelyFrom(Root));
 
     public IEnumerable<IChordClassR<TEdo>> GetMinimalChordClasses() => _shapeSet.GetMinimalChordPrototypes().Select(c => c.AbsolutelyFrom(Root));

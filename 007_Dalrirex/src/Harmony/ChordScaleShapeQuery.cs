@@ -1,7 +1,7 @@
 using Dalrirex.Core;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Harmony;
+using Dalrirex.Spelled;
 
 /// <summary>
 /// Interval-only query, relative to an unspecified root.

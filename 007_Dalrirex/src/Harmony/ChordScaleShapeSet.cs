@@ -3,10 +3,10 @@ using System.Linq;
 using Dalrirex.Common;
 using Dalrirex.Core;
 using Dalrirex.Infra;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Harmony
 {
+    using Dalrirex.Spelled;
 
     public class ChordScaleShapeSet<TEdo> : IChordScaleShapeSet<TEdo>
         where TEdo : IEdo<TEdo>
@@ -106,7 +106,7 @@ namespace Dalrirex.Harmony
                     var array = degreeDict[c];
                     // Mandatory chord tones and all tensions count as harmonic here; optional
                     // chord tones and other functions do not.
-                    var existing = array.Where(d => d.Function == ChordScaleFunction.ChordTone && !d.IsOptional || d.Function == ChordScaleFunction.Tension).ToArray();
+                    var existing = array.Where(d => d.Function == ChordScaleFunction.ChordTone && !d.IsOptional || d.Function == ChordScaleFunction.HarmonicTension).ToArray();
                     if(existing.Length == 0)
                     {
                         continue;
@@ -135,7 +135,7 @@ namespace Dalrirex.Harmony
                 {
                     return false;
                 }
-                var possible = array.Where(d => d.Function == ChordScaleFunction.ChordTone || d.Function == ChordScaleFunction.Tension).ToArray();
+                var possible = array.Where(d => d.Function == ChordScaleFunction.ChordTone || d.Function == ChordScaleFunction.HarmonicTension).ToArray();
                 if (possible.Length == 0)
                 {
                     return false;
@@ -173,7 +173,7 @@ namespace Dalrirex.Harmony
                 {
                     return false;
                 }
-                var possible = array.Where(d => d.Function == ChordScaleFunction.Tension).ToArray();
+                var possible = array.Where(d => d.Function == ChordScaleFunction.HarmonicTension).ToArray();
                 if (possible.Length == 0)
                 {
                     return false;
@@ -207,17 +207,28 @@ namespace Dalrirex.Harmony
                 .Select(degrees => new ChordScaleShape<TEdo> { Degrees = degrees.ToArray() });
         }
 
-        public IEnumerable<IChordPrototypeShape<TEdo>> GetChordPrototypes(PlayRootOptions playRoot = PlayRootOptions.IsChordNoteOnly)
+        public IEnumerable<IChordPrototypeShape<TEdo>> GetChordPrototypes(PlayRootOptions playRoot = PlayRootOptions.Always)
         {
             // Different scales often contain the same chord, so prototypes are deduplicated with
             // the shape comparer.
             return this.GetChordScales().SelectMany(c => c.GetChordClasses(playRoot)).Distinct(ChordPrototypeShapeEqualityComparer<TEdo>.Instance);
         }
 
-        public IEnumerable<IChordPrototypeShapeB<TEdo>> GetChordPrototypesB(PlayRootOptions playRoot = PlayRootOptions.IsChordNoteOnly)
+        public IEnumerable<IChordPrototypeShapeB<TEdo>> GetChordPrototypesB(PlayRootOptions playRoot = PlayRootOptions.Always)
         {
             return this.GetChordScales().SelectMany(c => c.GetChordClassesB(playRoot)).Distinct(ChordPrototypeShapeBEqualityComparer<TEdo>.Instance);
         }
+
+        public IEnumerable<IChordPrototypeShape<TEdo>> GetMinimalChordPrototypes()
+            => this.GetChordScales().Select(c => c.GetMinimalChordClass()).Distinct(ChordPrototypeShapeEqualityComparer<TEdo>.Instance);
+
+        public IEnumerable<IChordPrototypeShape<TEdo>> GetMaximalChordPrototypes()
+            => this.GetChordScales().Select(c => c.GetMaximalChordClass()).Distinct(ChordPrototypeShapeEqualityComparer<TEdo>.Instance);
+
+        /// <summary>
+        /// Relative to the root means transposing by a unison.
+        /// </summary>
+        public IRelativeChordScaleSet<TEdo> RelativelyToRoot() => this.RelativelyTo(Interval<TEdo>.Unison);
 
         IRelativeChordScaleSet<TEdo> IChordScaleShapeSet<TEdo>.RelativelyTo(IIntervalClass<TEdo> transposition)
         {

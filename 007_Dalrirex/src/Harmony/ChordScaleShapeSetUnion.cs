@@ -1,7 +1,7 @@
 using Dalrirex.Common;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Harmony;
+using Dalrirex.Spelled;
 
 /// <summary>
 /// A union of chord-scale shape sets; each subset keeps its own shapes, and queries merge results
@@ -77,7 +77,7 @@ public class ChordScaleShapeSetUnion<TEdo> : IChordScaleShapeSet<TEdo>
         return new ChordScaleSetUnion<TEdo>(_subsets.Select(s => s.AbsolutelyFrom(root)));
     }
 
-    public IEnumerable<IChordPrototypeShapeB<TEdo>> GetChordPrototypesB(PlayRootOptions playRoot = PlayRootOptions.Ignore)
+    public IEnumerable<IChordPrototypeShapeB<TEdo>> GetChordPrototypesB(PlayRootOptions playRoot = PlayRootOptions.Sometimes)
     {
         // Prototypes shared between subsets are reported once.
         return _subsets
@@ -85,7 +85,7 @@ public class ChordScaleShapeSetUnion<TEdo> : IChordScaleShapeSet<TEdo>
             .Distinct(ChordPrototypeShapeBEqualityComparer<TEdo>.Instance);
     }
 
-    public IEnumerable<IChordPrototypeShape<TEdo>> GetChordPrototypes(PlayRootOptions playRoot = PlayRootOptions.Ignore)
+    public IEnumerable<IChordPrototypeShape<TEdo>> GetChordPrototypes(PlayRootOptions playRoot = PlayRootOptions.Sometimes)
     {
         return _subsets
             .SelectMany(s => s.GetChordPrototypes(playRoot))
@@ -94,11 +94,15 @@ public class ChordScaleShapeSetUnion<TEdo> : IChordScaleShapeSet<TEdo>
 
     public IEnumerable<IChordPrototypeShape<TEdo>> GetMinimalChordPrototypes()
     {
-        throw new NotImplementedException();
+        return _subsets
+            .SelectMany(s => s.GetMinimalChordPrototypes())
+            .Distinct(ChordPrototypeShapeEqualityComparer<TEdo>.Instance);
     }
 
     public IEnumerable<IChordPrototypeShape<TEdo>> GetMaximalChordPrototypes()
     {
-        throw new NotImplementedException();
+        return _subsets
+            .SelectMany(s => s.GetMaximalChordPrototypes())
+            .Distinct(ChordPrototypeShapeEqualityComparer<TEdo>.Instance);
     }
 }

@@ -8,7 +8,7 @@ using Spelled;
 /// A set of chord scales described as shapes without a root; RelativelyTo and AbsolutelyFrom place
 /// it against an interval or a pitch class.
 /// </summary>
-public interface IChordScaleShapeSet<TEdo> : IMatchable<IChordScaleShapeSet<TEdo>, ChordScaleShapeQuery<TEdo>>
+public partial interface IChordScaleShapeSet<TEdo> : IMatchable<IChordScaleShapeSet<TEdo>, ChordScaleShapeQuery<TEdo>>
     where TEdo : IEdo<TEdo>
 {
     IEnumerable<IChordScaleShape<TEdo>> GetChordScales();
@@ -18,8 +18,8 @@ public interface IChordScaleShapeSet<TEdo> : IMatchable<IChordScaleShapeSet<TEdo
     /// Same as RelativelyTo with a unison transposition.
     /// </summary>
     IRelativeChordScaleSet<TEdo> RelativelyToRoot();
-    IEnumerable<IChordPrototypeShapeB<TEdo>> GetChordPrototypesB(PlayRootOptions playRoot = PlayRootOptions.Ignore);
-    IEnumerable<IChordPrototypeShape<TEdo>> GetChordPrototypes(PlayRootOptions playRoot = PlayRootOptions.Ignore);
+    IEnumerable<IChordPrototypeShapeB<TEdo>> GetChordPrototypesB(PlayRootOptions playRoot = PlayRootOptions.Sometimes);
+    IEnumerable<IChordPrototypeShape<TEdo>> GetChordPrototypes(PlayRootOptions playRoot = PlayRootOptions.Sometimes);
     IEnumerable<IChordPrototypeShape<TEdo>> GetMinimalChordPrototypes();
     IEnumerable<IChordPrototypeShape<TEdo>> GetMaximalChordPrototypes();
 }

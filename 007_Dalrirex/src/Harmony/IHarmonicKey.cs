@@ -1,9 +1,9 @@
 using Dalrirex.Common;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Harmony;
+using Dalrirex.Spelled;
 
-public interface IHarmonicKey<TEdo> : ITransposable<IIntervalClass<TEdo>, IHarmonicKey<TEdo>>,
+public partial interface IHarmonicKey<TEdo> : ITransposable<IIntervalClass<TEdo>, IHarmonicKey<TEdo>>,
     IEquatable<IHarmonicKey<TEdo>>
     where TEdo : IEdo<TEdo>
 {

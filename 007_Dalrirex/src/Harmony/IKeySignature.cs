@@ -1,8 +1,8 @@
 using Dalrirex.Common;
 using Dalrirex.Generic;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Harmony;
+using Dalrirex.Spelled;
 
 public interface IKeySignature<TEdo> : ITransposable<IIntervalClass<TEdo>, IKeySignature<TEdo>>,
     IEquatable<IKeySignature<TEdo>>
@@ -14,7 +14,7 @@ public interface IKeySignature<TEdo> : ITransposable<IIntervalClass<TEdo>, IKeyS
     /// </summary>
     public ITonalKey<TEdo> MajorKey { get; }
     public ITonalKey<TEdo> MinorKey { get; }
-    public IPitchClass<TEdo> Spell(IPitchClass pitchClass);
+    public IPitchClass<TEdo> Spell(Generic.IPitchClass pitchClass);
 
     bool IEquatable<IKeySignature<TEdo>>.Equals(IKeySignature<TEdo>? other)
     {
@@ -22,10 +22,10 @@ public interface IKeySignature<TEdo> : ITransposable<IIntervalClass<TEdo>, IKeyS
         return KeySignatureEqualityComparer<TEdo>.SpelledInstance.Equals(this, other);
     }
 
-    IPitch<TEdo> Spell(IPitch pitch)
+    IPitch<TEdo> Spell(Generic.IPitch pitch)
     {
         // The octave range of the input pitch is kept; only the spelling changes.
-        return Spell((IPitchClass)pitch).SetRange(pitch.Range);
+        return Spell((Generic.IPitchClass)pitch).SetRange(pitch.Range);
     }
 
     bool IsNatural(IPitchClass<TEdo> pitchClass);

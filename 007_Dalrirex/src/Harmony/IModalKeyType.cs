@@ -1,7 +1,7 @@
 using Dalrirex.Common;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Harmony;
+using Dalrirex.Spelled;
 
 public interface IModalKeyType<TEdo> : IKeyType<TEdo>
     where TEdo : IEdo<TEdo>
@@ -19,4 +19,16 @@ public interface IModalKeyType<TEdo> : IKeyType<TEdo>
     /// The general SetTonic forwards to the modal one, so a modal type always yields a modal key.
     /// </summary>
     IHarmonicKey<TEdo> IKeyType<TEdo>.SetTonic(IPitchClass<TEdo> tonic) => SetTonic(tonic);
+}
+
+/// <summary>
+/// A mode on a tonic; transposing moves the tonic and keeps the mode.
+/// </summary>
+public interface IModalKey<TEdo> : IModalKeyType<TEdo>, IHarmonicKey<TEdo>
+    where TEdo : IEdo<TEdo>
+{
+    IKeyType<TEdo> IHarmonicKey<TEdo>.HarmonicKeyType => new ModalKeyType<TEdo>(Mode);
+
+    IHarmonicKey<TEdo> ITransposable<IIntervalClass<TEdo>, IHarmonicKey<TEdo>>.Transpose(IIntervalClass<TEdo> intervalClass) =>
+        new ModalKey<TEdo>(Tonic.Transpose(intervalClass), Mode);
 }

@@ -1,12 +1,12 @@
 using Dalrirex.Common;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Harmony;
+using Dalrirex.Spelled;
 
 /// <summary>
 /// A set of chord scales labeled relative to the root
 /// </summary>
-public interface IRelativeChordScaleSet<TEdo> : IMatchable<IRelativeChordScaleSet<TEdo>, RelativeChordScaleQuery<TEdo>>,
+public partial interface IRelativeChordScaleSet<TEdo> : IMatchable<IRelativeChordScaleSet<TEdo>, RelativeChordScaleQuery<TEdo>>,
     ITransposable<IIntervalClass<TEdo>, IRelativeChordScaleSet<TEdo>>
     where TEdo : IEdo<TEdo>
 {
@@ -18,8 +18,8 @@ public interface IRelativeChordScaleSet<TEdo> : IMatchable<IRelativeChordScaleSe
     /// <summary>
     /// These chord classes come from the set's chord prototypes, shifted by Root.
     /// </summary>
-    IEnumerable<IRelativeChordClassR<TEdo>> GetChordClasses(PlayRootOptions playRoot = PlayRootOptions.Ignore);
-    IEnumerable<IRelativeChordClassRB<TEdo>> GetChordClassesB(PlayRootOptions playRoot = PlayRootOptions.Ignore);
+    IEnumerable<IRelativeChordClassR<TEdo>> GetChordClasses(PlayRootOptions playRoot = PlayRootOptions.Sometimes);
+    IEnumerable<IRelativeChordClassRB<TEdo>> GetChordClassesB(PlayRootOptions playRoot = PlayRootOptions.Sometimes);
     IEnumerable<IRelativeChordClassR<TEdo>> GetMinimalChordClasses();
     IEnumerable<IRelativeChordClassR<TEdo>> GetMaximalChordClasses();
 }

@@ -1,8 +1,8 @@
 using Dalrirex.Core;
-using Dalrirex.Spelled;
 using PlayRootOptions = Dalrirex.Common.PlayRootOptions;
 
 namespace Dalrirex.Harmony;
+using Dalrirex.Spelled;
 /// <summary>
 /// Parses chord-scale shape text into scale shapes, chord-scale shapes and shape sets.
 /// </summary>
@@ -52,7 +52,7 @@ public interface IChordScaleSet<TEdo>
 /// A root-free set of chord-scale shapes. AbsolutelyFrom fixes a root pitch class; RelativelyTo
 /// fixes a transposition interval.
 /// </summary>
-public interface IChordScaleShapeSet<TEdo>
+public partial interface IChordScaleShapeSet<TEdo>
   where TEdo : IEdo<TEdo>
 {
   bool IsEmpty { get; }
@@ -64,33 +64,21 @@ public interface IChordScaleShapeSet<TEdo>
   /// </summary>
   IEnumerable<IChordScaleSet<TEdo>> Match(ChordScaleQuery<TEdo> query);
 
-  IEnumerable<IChordScaleShape<TEdo>> GetChordScales();
-  IEnumerable<IChordPrototypeShapeB<TEdo>> GetChordPrototypesB(PlayRootOptions playRoot = default);
-  IEnumerable<IChordPrototypeShape<TEdo>> GetChordPrototypes(PlayRootOptions playRoot = default);
-  IEnumerable<IChordPrototypeShape<TEdo>> GetMinimalChordPrototypes();
-  IEnumerable<IChordPrototypeShape<TEdo>> GetMaximalChordPrototypes();
   IEnumerable<ChordScaleShapeSet<TEdo>> GetSimpleChordScaleSets();
-  IChordScaleSet<TEdo> AbsolutelyFrom(IPitchClass<TEdo> root);
-  IRelativeChordScaleSet<TEdo> RelativelyTo(IIntervalClass<TEdo> transposition);
 }
 
 /// <summary>
 /// A chord-scale set whose root is an interval class relative to a later reference, resolved
 /// through AbsolutelyFrom.
 /// </summary>
-public interface IRelativeChordScaleSet<TEdo>
+public partial interface IRelativeChordScaleSet<TEdo>
   where TEdo : IEdo<TEdo>
 {
-  IIntervalClass<TEdo> Root { get; }
   bool IsEmpty { get; }
 
   IRelativeChordScaleSet<TEdo> Match(RelativeChordScaleQuery<TEdo> query);
 
   IEnumerable<IRelativeChordScale<TEdo>> GetChordScales();
-  IEnumerable<IRelativeChordClassR<TEdo>> GetChordClasses(PlayRootOptions playRoot = default);
-  IEnumerable<IRelativeChordClassRB<TEdo>> GetChordClassesB(PlayRootOptions playRoot = default);
-  IEnumerable<IRelativeChordClassR<TEdo>> GetMinimalChordClasses();
-  IEnumerable<IRelativeChordClassR<TEdo>> GetMaximalChordClasses();
   IEnumerable<RelativeChordScaleSet<TEdo>> GetSimpleChordScaleSets();
   IChordScaleSet<TEdo> AbsolutelyFrom(IPitchClass<TEdo> root);
   IRelativeChordScaleSet<TEdo> RelativelyTo(IIntervalClass<TEdo> transposition);

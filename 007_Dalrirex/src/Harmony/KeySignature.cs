@@ -1,21 +1,21 @@
 using Dalrirex.Common;
 using Dalrirex.Generic;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Harmony;
+using Dalrirex.Spelled;
 
 [System.Diagnostics.DebuggerDisplay("{ToString()}")]
 public class KeySignature<TEdo> : IKeySignature<TEdo>
     where TEdo : IEdo<TEdo>
 {
     /// <summary>
-    /// Keys are compared by sound, so each of the seven scale degrees is reached from any
-    /// enharmonic spelling of it.
+    /// Keys are compared by note name, so each of the seven scale degrees is reached from any
+    /// alteration of its name.
     /// </summary>
-    private Dictionary<IPitchClass, IPitchClass<TEdo>> _spellingMap;
+    private Dictionary<Generic.IPitchClass, IPitchClass<TEdo>> _spellingMap;
 
     public static KeySignature<TEdo> C = new(PitchClass<TEdo>.C,
-        new PitchClass<TEdo>(NoteName.A, Accidental.Natural));
+        new PitchClass<TEdo>(NoteName.A, 0));
     
     public ITonalKey<TEdo> MajorKey { get; }
     public ITonalKey<TEdo> MinorKey { get; }
@@ -47,10 +47,10 @@ public class KeySignature<TEdo> : IKeySignature<TEdo>
         // Only the seven major-scale degrees are entered, so pitches outside the scale are not
         // keys in the map.
         _spellingMap = Dalrirex.Spelled.ScaleShape.GetMajor<TEdo>().AbsolutelyFrom(majorTonic)
-            .Degrees.ToDictionary(d => (IPitchClass)d, d => d, PitchClassEqualityComparer.Instance);
+            .Degrees.ToDictionary(d => (Generic.IPitchClass)d, d => d, Generic.PitchClassEqualityComparer.Instance);
     }
 
-    public IPitchClass<TEdo> Spell(IPitchClass pitchClass)
+    public IPitchClass<TEdo> Spell(Generic.IPitchClass pitchClass)
     {
         // Throws KeyNotFoundException for a pitch class that is not a degree of the major scale.
         return _spellingMap[pitchClass];

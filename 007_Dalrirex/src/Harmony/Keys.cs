@@ -2,9 +2,9 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using Dalrirex.Common;
 using Dalrirex.Core;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Harmony;
+using Dalrirex.Spelled;
 
 #region ModalKey
 
@@ -120,20 +120,33 @@ public interface ITonalKey<TEdo> :
     IKeySignature<TEdo> KeySignature { get; }
 
     /// <summary>
-    /// Major goes up a fifth to its relative minor and minor goes down a fifth to its relative
-    /// major; interval class 5 is passed to IntervalClass.New as the fifth.
+    /// Picks the tonal form among the inherited Transpose members.
+    /// </summary>
+    new ITonalKey<TEdo> Transpose (IIntervalClass<TEdo> intervalClass);
+
+    /// <summary>
+    /// Major goes up a major sixth to its relative minor and minor goes down a major sixth to its
+    /// relative major; degree change 5 with no alteration is the major sixth.
     /// </summary>
     ITonalKey<TEdo> GetRelativeKey()
     {
-        var fifth = IntervalClass.New<TEdo> (5);
-        var fifthDir = Tonality == Tonality.Major ?
-            fifth : fifth.Reverse();
+        var sixth = Spelled.IntervalClass.New<TEdo> (5, 0);
+        var sixthDir = Tonality == Tonality.Major ?
+            sixth : sixth.Reverse();
         // The relative key of Major is Minor and vice-versa
         Tonality tonality = Tonality == Tonality.Major ?
             Tonality.Minor : Tonality.Major;
         // The new key is always built as TonalKey, whatever type implements this interface.
-        return new TonalKey<TEdo> (Tonic.Transpose (fifthDir), tonality);
+        return new TonalKey<TEdo> (Tonic.Transpose (sixthDir), tonality);
     }
+
+    /// <summary>
+    /// The key type is the tonality without the tonic.
+    /// </summary>
+    IKeyType<TEdo> IHarmonicKey<TEdo>.HarmonicKeyType => new TonalKeyType<TEdo> (Tonality);
+
+    IHarmonicKey<TEdo> ITransposable<IIntervalClass<TEdo>, IHarmonicKey<TEdo>>.Transpose (IIntervalClass<TEdo> intervalClass) =>
+        Transpose (intervalClass);
 
     /// <summary>
     /// Only another ITonalKey can be equal; any other harmonic key returns false.
@@ -282,13 +295,8 @@ public class TonalKeyEqualityComparer<TEdo> : IEqualityComparer<ITonalKey<TEdo>>
 
 #region Mode
 
-public interface IMode<TEdo> : IEquatable<IMode<TEdo>> where TEdo : IEdo<TEdo>
+public partial interface IMode<TEdo> : IEquatable<IMode<TEdo>> where TEdo : IEdo<TEdo>
 {
-    string Name { get; }
-
-    IScaleShape<TEdo> Scale { get; }
-
-    IReadOnlyList<IIntervalClass<TEdo>> CharacteristicDegrees { get; }
 }
 
 /// <summary>

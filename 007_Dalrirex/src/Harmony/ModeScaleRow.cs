@@ -1,7 +1,7 @@
 using Dalrirex.Core;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Harmony;
+using Dalrirex.Spelled;
 
 public enum HarmonyType
 {
@@ -12,10 +12,9 @@ public enum HarmonyType
 /// <summary>
 /// A key type with a fixed tonic; equality may compare tonic as well as type.
 /// </summary>
-public interface IHarmonicKey<TEdo> : IKeyType<TEdo>, IEquatable<IHarmonicKey<TEdo>>
+public partial interface IHarmonicKey<TEdo> : IKeyType<TEdo>, IEquatable<IHarmonicKey<TEdo>>
 where TEdo : IEdo<TEdo>
 {
-  IPitchClass<TEdo> Tonic { get; }
 }
 
 public interface IKeyType<TEdo> : IEquatable<IKeyType<TEdo>>
@@ -29,7 +28,7 @@ where TEdo : IEdo<TEdo>
   public IHarmonicKey<TEdo> SetTonic(IPitchClass<TEdo> tonic);
 }
 
-public interface IMode<TEdo> : IEquatable<IMode<TEdo>>
+public partial interface IMode<TEdo> : IEquatable<IMode<TEdo>>
 where TEdo : IEdo<TEdo>
 {
   public string Name { get; }

@@ -1,7 +1,7 @@
 using Dalrirex.Core;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Harmony;
+using Dalrirex.Spelled;
 
 public class RelativeChordScaleQuery<TEdo> where TEdo : IEdo<TEdo>
 {
@@ -30,6 +30,20 @@ public class RelativeChordScaleQuery<TEdo> where TEdo : IEdo<TEdo>
             PossibleBass = PossibleBass?.GetIntervalFrom(Root)
         };
     }
+
+    /// <summary>
+    /// Copies every constraint but the root.
+    /// </summary>
+    public RelativeChordScaleQuery<TEdo> SetRoot(IIntervalClass<TEdo> root) => new()
+    {
+        Root = root,
+        RequiredChordTones = RequiredChordTones,
+        RequiredHarmonicTensions = RequiredHarmonicTensions,
+        RequiredScaleTones = RequiredScaleTones,
+        RequiredHarmonicTones = RequiredHarmonicTones,
+        PossibleHarmonicTones = PossibleHarmonicTones,
+        PossibleBass = PossibleBass
+    };
 
     /// <summary>
     /// Only the scale degrees are required; harmonic tones are left unrestricted.

@@ -1,8 +1,8 @@
 using Dalrirex.Common;
 using Dalrirex.Generic;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Harmony;
+using Dalrirex.Spelled;
 
 public class RelativeChordScaleSet<TEdo> : IRelativeChordScaleSet<TEdo>
     where TEdo : IEdo<TEdo>
@@ -38,7 +38,7 @@ public class RelativeChordScaleSet<TEdo> : IRelativeChordScaleSet<TEdo>
             return new RelativeChordScaleSetUnion<TEdo>([]);
         
         return _shapeSet
-            .Match(query.GetShape())
+            .Match(query.SetRoot(Root).GetShape())
             .RelativelyTo(Root);
     }
 
@@ -47,30 +47,38 @@ public class RelativeChordScaleSet<TEdo> : IRelativeChordScaleSet<TEdo>
         return _shapeSet.GetChordScales().Select(s => s.RelativelyTo(Root));
     }
 
-    public IEnumerable<IRelativeChordClassR<TEdo>> GetChordClasses(PlayRootOptions playRoot = PlayRootOptions.Ignore)
+    public IEnumerable<IRelativeChordClassR<TEdo>> GetChordClasses(PlayRootOptions playRoot = PlayRootOptions.Sometimes)
     {
         return _shapeSet.GetChordPrototypes(playRoot).Select(s => s.RelativelyTo(Root));
     }
 
-    public IEnumerable<IRelativeChordClassRB<TEdo>> GetChordClassesB(PlayRootOptions playRoot = PlayRootOptions.Ignore)
+    public IEnumerable<IRelativeChordClassRB<TEdo>> GetChordClassesB(PlayRootOptions playRoot = PlayRootOptions.Sometimes)
     {
         return _shapeSet.GetChordPrototypesB(playRoot).Select(s => s.RelativelyTo(Root));
     }
 
     public IEnumerable<IRelativeChordClassR<TEdo>> GetMinimalChordClasses()
     {
-        throw new NotImplementedException();
+        return _shapeSet.GetMinimalChordPrototypes().Select(s => s.RelativelyTo(Root));
     }
 
     public IEnumerable<IRelativeChordClassR<TEdo>> GetMaximalChordClasses()
     {
-        throw new NotImplementedException();
+        return _shapeSet.GetMaximalChordPrototypes().Select(s => s.RelativelyTo(Root));
     }
 
     public IRelativeChordScaleSet<TEdo> RelativelyTo(IIntervalClass<TEdo> newRoot)
     {
         // Re-rooting subtracts the new root: the stored root plus the reverse of newRoot.
         return new RelativeChordScaleSet<TEdo>(Root.Add(newRoot.Reverse()), _shapeSet);
+    }
+
+    /// <summary>
+    /// Only the root moves; the shapes are kept.
+    /// </summary>
+    public IRelativeChordScaleSet<TEdo> Transpose(IIntervalClass<TEdo> interval)
+    {
+        return new RelativeChordScaleSet<TEdo>(Root.Transpose(interval), _shapeSet);
     }
 
     public IChordScaleSet<TEdo> AbsolutelyFrom(IPitchClass<TEdo> root)

@@ -1,7 +1,7 @@
 using Dalrirex.Common;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Harmony;
+using Dalrirex.Spelled;
 
 public class RelativeChordScaleSetUnion<TEdo> : IRelativeChordScaleSet<TEdo>
     where TEdo : IEdo<TEdo>
@@ -27,7 +27,7 @@ public class RelativeChordScaleSetUnion<TEdo> : IRelativeChordScaleSet<TEdo>
 
     public IRelativeChordScaleSet<TEdo> Match(RelativeChordScaleQuery<TEdo> query)
     {
-        throw new NotImplementedException();
+        return new RelativeChordScaleSetUnion<TEdo>(_subsets.SelectMany(s => s.Match(query).GetSimpleChordScaleSets()));
     }
 
     public IEnumerable<Spelled.IRelativeChordScale<TEdo>> GetChordScales()
@@ -37,33 +37,38 @@ public class RelativeChordScaleSetUnion<TEdo> : IRelativeChordScaleSet<TEdo>
             .Distinct(RelativeChordScaleEqualityComparer<TEdo>.Instance);
     }
 
-    public IEnumerable<IRelativeChordClassR<TEdo>> GetChordClasses(PlayRootOptions playRoot = PlayRootOptions.Ignore)
+    public IEnumerable<IRelativeChordClassR<TEdo>> GetChordClasses(PlayRootOptions playRoot = PlayRootOptions.Sometimes)
     {
-        throw new NotImplementedException();
+        return _subsets.SelectMany(s => s.GetChordClasses(playRoot)).Distinct(RelativeChordClassREqualityComparer<TEdo>.Instance);
     }
 
-    public IEnumerable<IRelativeChordClassRB<TEdo>> GetChordClassesB(PlayRootOptions playRoot = PlayRootOptions.Ignore)
+    public IEnumerable<IRelativeChordClassRB<TEdo>> GetChordClassesB(PlayRootOptions playRoot = PlayRootOptions.Sometimes)
     {
-        throw new NotImplementedException();
+        return _subsets.SelectMany(s => s.GetChordClassesB(playRoot)).Distinct(RelativeChordClassRBEqualityComparer<TEdo>.Instance);
     }
 
     public IEnumerable<IRelativeChordClassR<TEdo>> GetMinimalChordClasses()
     {
-        throw new NotImplementedException();
+        return _subsets.SelectMany(s => s.GetMinimalChordClasses()).Distinct(RelativeChordClassREqualityComparer<TEdo>.Instance);
     }
 
     public IEnumerable<IRelativeChordClassR<TEdo>> GetMaximalChordClasses()
     {
-        throw new NotImplementedException();
+        return _subsets.SelectMany(s => s.GetMaximalChordClasses()).Distinct(RelativeChordClassREqualityComparer<TEdo>.Instance);
     }
 
     public IRelativeChordScaleSet<TEdo> RelativelyTo(IIntervalClass<TEdo> transposition)
     {
-        throw new NotImplementedException();
+        return new RelativeChordScaleSetUnion<TEdo>(_subsets.SelectMany(s => s.RelativelyTo(transposition).GetSimpleChordScaleSets()));
+    }
+
+    public IRelativeChordScaleSet<TEdo> Transpose(IIntervalClass<TEdo> interval)
+    {
+        return new RelativeChordScaleSetUnion<TEdo>(_subsets.SelectMany(s => s.Transpose(interval).GetSimpleChordScaleSets()));
     }
 
     public IChordScaleSet<TEdo> AbsolutelyFrom(IPitchClass<TEdo> root)
     {
-        throw new NotImplementedException();
+        return new ChordScaleSetUnion<TEdo>(_subsets.SelectMany(s => s.AbsolutelyFrom(root).GetSimpleChordScaleSets()));
     }
 }

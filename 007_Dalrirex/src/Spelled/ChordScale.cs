@@ -109,13 +109,13 @@ namespace Dalrirex.Spelled
     IEnumerable<IChordPrototypeShape<TEdo>> IChordScaleShape<TEdo>.GetChordClasses(PlayRootOptions rootPlayed)
         => GetChordClasses(rootPlayed);
     // By default the root is not played. Each relative chord from the shape is anchored at Root.
-    new IEnumerable<IChordPrototype<TEdo>> GetChordClasses(PlayRootOptions rootPlayed = PlayRootOptions.DontPlayRoot)
+    new IEnumerable<IChordPrototype<TEdo>> GetChordClasses(PlayRootOptions rootPlayed = PlayRootOptions.Never)
         => Shape.GetChordClasses(rootPlayed).Select(c => c.AbsolutelyFrom(Root));
 
     IEnumerable<IChordPrototypeShapeB<TEdo>> IChordScaleShape<TEdo>.GetChordClassesB(PlayRootOptions rootPlayed)
         => GetChordClassesB(rootPlayed);
     // Same as GetChordClasses, for the B chord-prototype variants.
-    new IEnumerable<IChordPrototypeB<TEdo>> GetChordClassesB(PlayRootOptions rootPlayed = PlayRootOptions.DontPlayRoot)
+    new IEnumerable<IChordPrototypeB<TEdo>> GetChordClassesB(PlayRootOptions rootPlayed = PlayRootOptions.Never)
         => Shape.GetChordClassesB(rootPlayed).Select(c => c.AbsolutelyFrom(Root));
 
     IChordPrototypeShape<TEdo> IChordScaleShape<TEdo>.GetMinimalChordClass()
@@ -129,8 +129,9 @@ namespace Dalrirex.Spelled
     new IChordPrototype<TEdo> GetMaximalChordClass()
         => Shape.GetMaximalChordClass().AbsolutelyFrom(Root);
 
-    // Takes the interval from Root to the given pitch and pairs it with the same shape.
-    IRelativeChordScale<TEdo> RelativelyTo(IPitch<TEdo> pitch) => RelativeChordScale<TEdo>.New(Shape, pitch.GetIntervalFrom(Root));
+    // Takes the interval from the given pitch to Root and pairs it with the same shape, so
+    // AbsolutelyFrom(pitch) gives this scale back.
+    IRelativeChordScale<TEdo> RelativelyTo(IPitch<TEdo> pitch) => RelativeChordScale<TEdo>.New(Shape, pitch.GetIntervalTo(Root));
 
     // Ordering and equality go through shared singleton comparers, so every implementer compares
     // alike.

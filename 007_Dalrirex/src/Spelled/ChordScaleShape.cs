@@ -14,6 +14,13 @@ using Dalrirex.Infra;
 public partial class ChordScaleShape<TEdo>
     : IChordScaleShape<TEdo> where TEdo : IEdo<TEdo>
 {
+    private static ChordScaleShapeDegreeComparer<IInterval<TEdo>> _degreeComparer;
+    private static ChordScaleShapeDegreeEqualityComparer<IInterval<TEdo>> _degreeEqualityComparer;
+    private IReadOnlyList<IChordScaleShapeDegree<IInterval<TEdo>>> _degrees;
+    private IReadOnlyList<IIntervalClass<TEdo>> _intervalDegrees;
+
+    public TEdo TuningSystem { get; }
+
     public ChordScaleShape()
     {
         this.TuningSystem = Edo.GetSingleton<TEdo>();
@@ -39,11 +46,11 @@ public partial class ChordScaleShape<TEdo>
         init => this._degrees = [.. value.OrderBy(d => (Enharmonic.IIntervalClass<TEdo>)d.Interval, Enharmonic.IntervalClassComparer<TEdo>.Instance).Distinct(_degreeEqualityComparer)];
     }
 
-    public IEnumerable<IChordScaleShapeDegree<IInterval<TEdo>>> ChordTones => this.Degrees.Where(d => d.Function.Equals(ChordScaleFunction.Chord));
+    public IEnumerable<IChordScaleShapeDegree<IInterval<TEdo>>> ChordTones => this.Degrees.Where(d => d.Function.Equals(ChordScaleFunction.ChordTone));
 
-    public IEnumerable<IChordScaleShapeDegree<IInterval<TEdo>>> HarmonicTensions => this.Degrees.Where(d => d.Function.Equals(ChordScaleFunction.Harmonic));
+    public IEnumerable<IChordScaleShapeDegree<IInterval<TEdo>>> HarmonicTensions => this.Degrees.Where(d => d.Function.Equals(ChordScaleFunction.HarmonicTension));
 
-    public IEnumerable<IChordScaleShapeDegree<IInterval<TEdo>>> MelodicTensions => this.Degrees.Where(d => d.Function.Equals(ChordScaleFunction.Melodic));
+    public IEnumerable<IChordScaleShapeDegree<IInterval<TEdo>>> MelodicTensions => this.Degrees.Where(d => d.Function.Equals(ChordScaleFunction.MelodicTension));
 
     public IEnumerable<IChordScaleShapeDegree<IInterval<TEdo>>> HarmonicTones => this.ChordTones.Concat(this.HarmonicTensions);
 
@@ -95,7 +102,7 @@ public partial class ChordScaleShape<TEdo>
     IEnumerable<Enharmonic.IChordPrototypeShapeB<TEdo>> Enharmonic.IChordScaleShape<TEdo>
         .GetChordClassesB(PlayRootOptions rootPlayed) => GetChordClassesB(rootPlayed);
 
-    public IEnumerable<IChordPrototypeShapeB<TEdo>> GetChordClassesB(PlayRootOptions playRoot = PlayRootOptions.RootOnly)
+    public IEnumerable<IChordPrototypeShapeB<TEdo>> GetChordClassesB(PlayRootOptions playRoot = PlayRootOptions.Always)
     {
         foreach (var chordClass in this.GetChordClasses(playRoot))
         {
@@ -114,11 +121,11 @@ public partial class ChordScaleShape<TEdo>
     IEnumerable<Enharmonic.IChordPrototypeShape<TEdo>> Dalrirex.Enharmonic.IChordScaleShape<TEdo>
         .GetChordClasses(PlayRootOptions rootPlayed) => GetChordClasses(rootPlayed);
 
-    public IEnumerable<IChordPrototypeShape<TEdo>> GetChordClasses(PlayRootOptions playRoot = PlayRootOptions.RootOnly)
+    public IEnumerable<IChordPrototypeShape<TEdo>> GetChordClasses(PlayRootOptions playRoot = PlayRootOptions.Always)
     {
-        // With the default RootOnly, only variants that keep the root are produced. Omit yields
+        // With the default Always, only variants that keep the root are produced. Never yields
         // only rootless variants, and any other option yields both, root variants first.
-        if (playRoot != PlayRootOptions.Omit)
+        if (playRoot != PlayRootOptions.Never)
         {
             foreach (var chordClass in this.GetChordClasses(false))
             {
@@ -126,7 +133,7 @@ public partial class ChordScaleShape<TEdo>
             }
         }
 
-        if (playRoot != PlayRootOptions.RootOnly)
+        if (playRoot != PlayRootOptions.Always)
         {
             foreach (var chordClass in this.GetChordClasses(true))
             {
@@ -184,17 +191,17 @@ public partial class ChordScaleShape<TEdo>
             return "R";
         }
 
-        if (degree.Function == ChordScaleFunction.Harmonic)
+        if (degree.Function == ChordScaleFunction.HarmonicTension)
         {
             return "T" + intervalFormatted;
         }
 
-        if (degree.Function == ChordScaleFunction.Melodic)
+        if (degree.Function == ChordScaleFunction.MelodicTension)
         {
             return "S" + intervalFormatted;
         }
 
-        if (degree.Function == ChordScaleFunction.Chord)
+        if (degree.Function == ChordScaleFunction.ChordTone)
         {
             // Optional takes precedence over bass restriction. An optional tone that cannot be the
             // bass prints as "(x)", not "*x".
@@ -211,7 +218,7 @@ public partial class ChordScaleShape<TEdo>
             return intervalFormatted ?? "";
         }
 
-        // The only functions handled are Chord, Harmonic and Melodic. Any other value reaches this
+        // The only functions handled are ChordTone, HarmonicTension and MelodicTension. Any other value reaches this
         // throw.
         throw new NotSupportedException();
     }

@@ -14,8 +14,8 @@ namespace Dalrirex.Spelled;
 public interface IChordScaleShape<TEdo> : IScaleShape<TEdo>, Dalrirex.Enharmonic.IChordScaleShape<TEdo>, Dalrirex.Common.IChordScaleShape<IInterval<TEdo>>, IComparable<IChordScaleShape<TEdo>>, IEquatable<IChordScaleShape<TEdo>>
   where TEdo : IEdo<TEdo>
 {
-  IEnumerable<IChordPrototypeShapeB<TEdo>> GetChordClassesB(PlayRootOptions rootPlayed = PlayRootOptions.No);
-  IEnumerable<IChordPrototypeShape<TEdo>> GetChordClasses(PlayRootOptions rootPlayed = PlayRootOptions.No);
+  IEnumerable<IChordPrototypeShapeB<TEdo>> GetChordClassesB(PlayRootOptions rootPlayed = PlayRootOptions.Never);
+  IEnumerable<IChordPrototypeShape<TEdo>> GetChordClasses(PlayRootOptions rootPlayed = PlayRootOptions.Never);
 
   ///<summary>Most spare vertical pitch collection associated with this ChordScaleShape</summary>
   IChordPrototypeShape<TEdo> GetMinimalChordClass();
@@ -163,5 +163,11 @@ public abstract partial class ChordScaleBase<TEdo, TSplCls, TEnhCls> : IChordSca
   /// <summary>
   /// Assumes Shape is a ChordScaleShape; any other IChordScaleShape makes the cast yield null.
   /// </summary>
+  /// <summary>
+  /// Places a shape degree on Root, keeping its interval and function.
+  /// </summary>
+  private IChordScaleDegree<IInterval<TEdo>, TSplCls> ToDegree(IChordScaleShapeDegree<IInterval<TEdo>> d)
+    => new ChordScaleDegree<IInterval<TEdo>, TSplCls>(d.Interval, d.Function, Root.Transpose(d.Interval));
+
   public override string ToString() => $"❬ [{Root}] {(Shape as ChordScaleShape<TEdo>).FormatDegrees()} ❭";
 }

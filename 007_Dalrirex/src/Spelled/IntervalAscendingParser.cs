@@ -9,7 +9,7 @@ namespace Dalrirex.Spelled
     {
         public override Parser<char, Interval<TEdo>> Combinator => _parser;
 
-        private static readonly Parser<char, Interval<TEdo>> _parser = Map(
+        internal static readonly Parser<char, Interval<TEdo>> _parser = Map(
            (
                alt,
                degree

@@ -25,14 +25,11 @@ public class RelativeChordScale<TEdo> : ChordScaleBase<TEdo, IIntervalClass<TEdo
     protected override IEqualityComparer<Dalrirex.Enharmonic.IIntervalClass<TEdo>> EnharmonicToneEqualityComparer => Dalrirex.Enharmonic.IntervalClassEqualityComparer<TEdo>.Instance;
 
     /// <summary>
-    /// Shape and Root are assigned after construction; the instance is never observed without both
-    /// set here.
+    /// Shape and Root are set in the initializer, so the instance is never observed without both.
     /// </summary>
     public static IRelativeChordScale<TEdo> New(IChordScaleShape<TEdo> shape, IIntervalClass<TEdo> root)
     {
-        RelativeChordScale<TEdo> value = new RelativeChordScale<TEdo>();
-        value.Shape = shape;
-        value.Root = root;
+        RelativeChordScale<TEdo> value = new RelativeChordScale<TEdo>() { Shape = shape, Root = root };
         return value;
     }
 }

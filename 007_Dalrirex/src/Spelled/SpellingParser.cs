@@ -12,7 +12,7 @@ namespace Dalrirex.Spelled
   public class SpellingParser<TEdo> : ParserBase, ISpellingParser<TEdo>
       where TEdo : IEdo<TEdo>
   {
-    private readonly IParserCombinator<IIntervalClass<TEdo>> _conformedIntervalParser;
+    private readonly IParserCombinator<IntervalClass<TEdo>> _conformedIntervalParser;
     private readonly IParserCombinator<IPitchClass<TEdo>> _pitchClassParser;
     private readonly IParserCombinator<IPitchClass<TEdo>[]> _pitchClassListParser;
     private readonly IParserCombinator<IPitch<TEdo>> _pitchParser;
@@ -20,7 +20,7 @@ namespace Dalrirex.Spelled
     private readonly IParserCombinator<IIntervalClass<TEdo>> _romanNumeralDegreeParser;
     private readonly IParserCombinator<IInterval<TEdo>> _accidentalIntervalParser;
     private readonly IParser<IInterval<TEdo>> _intervalParser;
-    private readonly IParserCombinator<IInterval<TEdo>> _ascendingIntervalParser;
+    private readonly IParserCombinator<Interval<TEdo>> _ascendingIntervalParser;
     private readonly IParser<IRelativeChord<TEdo>> _chordShapeParser;
     private readonly IParserCombinator<ITonalKey<TEdo>> _tonalKeyParser;
 

@@ -1,8 +1,8 @@
 using Pidgin;
 using Dalrirex.Core;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Spelling;
+using Dalrirex.Spelled;
 
 public class AccidentalIntervalParser<TEdo>
     : ParserCombinatorBase<IInterval<TEdo>>
@@ -12,7 +12,7 @@ public class AccidentalIntervalParser<TEdo>
         // one-based in the text and zero-based in the result.
         Combinator =
             Parser.Map(
-                (maybeAlt, degree) => Interval.New<TEdo>(degree - 1,
+                (maybeAlt, degree) => Spelled.Interval.New<TEdo>(degree - 1,
                     maybeAlt.HasValue ? maybeAlt.Value : 0),
                 Parser.OneOf(Parser.String("maj").WithResult(0), accidentalParser.Combinator)
                     .Optional(),

@@ -1,8 +1,8 @@
 using Pidgin;
 using Dalrirex.Core;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Spelling;
+using Dalrirex.Spelled;
 
 /// <summary>
 /// Separate parsers for altered and unaltered names let grammars accept only natural pitch classes

@@ -1,8 +1,8 @@
 using Pidgin;
 using Dalrirex.Core;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Spelling;
+using Dalrirex.Spelled;
 
 public class PitchClassParser<TEdo>
     : ParserCombinatorBase<IPitchClass<TEdo>>, IPitchClassParser<TEdo>
@@ -10,11 +10,11 @@ public class PitchClassParser<TEdo>
     public PitchClassParser(IParserCombinator<int> accidentalParser) {
         // Used when no accidental follows the note name; its alteration is 0.
         UnalteredParser = Parser.Map(
-            noteName => PitchClass.New<TEdo>(noteName, 0),
+            noteName => Spelled.PitchClass.New<TEdo>(noteName, 0),
             _noteName);
 
         AlteredParser = Parser.Map(
-            PitchClass.New<TEdo>,
+            Spelled.PitchClass.New<TEdo>,
             _noteName,
             accidentalParser.Combinator);
 

@@ -1,9 +1,9 @@
 using System.Linq;
 using Pidgin;
 using Dalrirex.Core;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Spelling;
+using Dalrirex.Spelled;
 
 public class PitchListParser<TEdo>
     : ParserCombinatorBase<IPitch<TEdo>[]> where TEdo : IEdo<TEdo> {

@@ -1,8 +1,8 @@
 using Pidgin;
 using Dalrirex.Core;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Spelling;
+using Dalrirex.Spelled;
 
 public class PitchParser<TEdo>
     : ParserCombinatorBase<IPitch<TEdo>> where TEdo : IEdo<TEdo> {

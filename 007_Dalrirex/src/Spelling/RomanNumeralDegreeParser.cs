@@ -1,9 +1,9 @@
 using Pidgin;
 using Dalrirex.Core;
-using Dalrirex.Spelled;
 using static Pidgin.Parser;
 
 namespace Dalrirex.Spelling;
+using Dalrirex.Spelled;
 
 public class RomanNumeralDegreeParser<TEdo> : ParserCombinatorBase<IIntervalClass<TEdo>>
     where TEdo : IEdo<TEdo> {
@@ -11,7 +11,7 @@ public class RomanNumeralDegreeParser<TEdo> : ParserCombinatorBase<IIntervalClas
         // The accidental is read before the numeral, as in "bVII"; a missing accidental means 0
         // and the degree becomes zero-based, so "I" gives class 0.
         Combinator =
-            Map((maybeAlt, degree) => IntervalClass.New<TEdo>(degree - 1,
+            Map((maybeAlt, degree) => Spelled.IntervalClass.New<TEdo>(degree - 1,
                     maybeAlt.HasValue ? maybeAlt.Value : 0),
                 accidentalParser.Combinator.Optional(),
                 _romanDegree);

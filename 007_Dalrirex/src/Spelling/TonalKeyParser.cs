@@ -1,9 +1,9 @@
 using Pidgin;
 using Dalrirex.Core;
 using Dalrirex.Harmony;
-using Dalrirex.Spelled;
 
 namespace Dalrirex.Spelling;
+using Dalrirex.Spelled;
 
 public class TonalKeyParser<TEdo>
     : ParserCombinatorBase<ITonalKey<TEdo>> where TEdo : IEdo<TEdo> {
@@ -11,7 +11,7 @@ public class TonalKeyParser<TEdo>
         // A trailing 'm' selects minor and anything else leaves it major, so "Am" is A minor and
         // "A" is A major.
         Combinator = Parser.Map(
-            (t, m) => new TonalKey<TEdo>(t, m.HasValue ? Tonality.Minor : Tonality.Major),
+            (t, m) => (ITonalKey<TEdo>) new TonalKey<TEdo>(t, m.HasValue ? Tonality.Minor : Tonality.Major),
             pitchClassParser.Combinator,
             Parser.Char('m').Optional());
     }

@@ -34,4 +34,27 @@ public class SpellingMapTests
         var q = IntervalSpellingMap.PreferFlats<Edo24>().Spell(Enh.IntervalClass.New<Edo24>(3));
         Assert.Equal((1, -1), (q.ConformedDegreeChange, q.ConformedAlteration));
     }
+
+    [Fact]
+    public void TertianSpellingMaps_SpellChordDegreesAndTheOtherDistances()
+    {
+        var service = new Edo12TertianSpellingMapService();
+        var dominant = Enh.ChordClassRShape<Edo12>.New(new[] { 0, 4, 7, 10 }.Select(Enh.IntervalClass.New<Edo12>));
+        var map = service.GetSpellingMaps(dominant).First();
+        Assert.Equal([(0, 0), (2, 0), (4, 0), (6, -1)], map.Spell(dominant).Shape.Intervals.Select(Spelling).Order());
+        // a ninth and an eleventh above the third
+        Assert.Equal(((8, 0), (10, 0)), (Spelling(map.Spell(Enh.IntervalClass.New<Edo12>(2))), Spelling(map.Spell(Enh.IntervalClass.New<Edo12>(5)))));
+        var prototype = service.GetPrototype(ChordClassRShape<Edo12>.New([IntervalClass.New<Edo12>(0, 0), IntervalClass.New<Edo12>(2, -1), IntervalClass.New<Edo12>(4, 0)]));
+        Assert.Equal([(0, 0), (2, -1), (4, 0)], prototype.Shape.Intervals.Select(Spelling).Order());
+        // 7 steps missing from the spelled intervals is still a fifth in 12-EDO
+        var fromThird = service.GetSpellingMap([IntervalClass.New<Edo12>(0, 0), IntervalClass.New<Edo12>(2, 0)]);
+        Assert.Equal((4, 0), Spelling(fromThird.Spell(Enh.IntervalClass.New<Edo12>(7))));
+
+        Assert.Empty(new Edo24TertianSpellingMapService().GetSpellingMaps(Enh.ChordClassRShape<Edo24>.New([Enh.IntervalClass.New<Edo24>(0)])));
+        Assert.Empty(new Edo31TertianSpellingMapService().GetSpellingMaps(Enh.ChordClassRShape<Edo31>.New([Enh.IntervalClass.New<Edo31>(0)])));
+        var fifth31 = new Edo31TertianSpellingMapService()
+            .GetSpellingMap([IntervalClass.New<Edo31>(0, 0), IntervalClass.New<Edo31>(2, 0)])
+            .Spell(Enh.IntervalClass.New<Edo31>(18));
+        Assert.Equal((4, 0), (fifth31.DegreeChange, fifth31.Alteration));
+    }
 }

@@ -30,7 +30,7 @@ public class ChordScaleShapeSetUnion<TEdo> : IChordScaleShapeSet<TEdo>
         // Results are grouped by root so each root yields one set: a lone match is returned as is,
         // several are wrapped in a union of their simple sets.
         return _subsets.SelectMany(s => s.Match(query))
-            .GroupBy(s => s.Root)
+            .GroupBy(s => s.Root, PitchClassEqualityComparer<TEdo>.Instance)
             .Select(g =>
             {
                 if (g.Count() == 1)

@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Dalrirex.Common;
+using Dalrirex.Core;
+using Dalrirex.Harmony;
+using Dalrirex.Spelled;
+using Xunit;
+
+namespace Dalrirex.Tests;
+
+public class ChordScaleTests
+{
+    static readonly ISpellingParser<Edo12> P = SpellingParser<Edo12>.Semitone();
+    static readonly ChordScaleParser<Edo12> C = new(P, new Edo12TertianSpellingMapService());
+    static IPitchClass<Edo12> Pc(string s) => P.ParsePitchClass(s);
+    static string Names(IEnumerable<IPitchClass<Edo12>> pcs) => string.Join(" ", pcs.Select(p => p.ToString()));
+
+    [Fact]
+    public void ChordScaleShapeOnARoot()
+    {
+        var shape = C.ParseChordScaleShape("T9 3 S4 5 T13 b7");
+        var scale = shape.AbsolutelyFrom(Pc("C"));
+        Assert.Equal("C D E F G A Bb", Names(((IScale<Edo12>)scale).Degrees));
+        Common.IChordScale<IInterval<Edo12>, IPitchClass<Edo12>, Spelled.IChordScaleShape<Edo12>> degrees = scale;
+        Assert.Equal("C E G Bb", Names(degrees.ChordTones.Select(d => d.Tone)));
+        Assert.Equal("D A", Names(degrees.HarmonicTensions.Select(d => d.Tone)));
+        Assert.Equal("R T9 3 S4 5 T13 b7", ((ChordScaleShape<Edo12>)shape).FormatDegrees());
+        Assert.Single(shape.GetChordClasses());
+        var optional = C.ParseChordScaleShape("3 5 (b7) (9)");
+        Assert.Equal(4, optional.GetChordClasses().Count());
+        Assert.Equal(3, optional.GetMinimalChordClass().Intervals.Count());
+        Assert.Equal(5, optional.GetMaximalChordClass().Intervals.Count());
+        Assert.Equal(8, optional.GetChordClasses(PlayRootOptions.Sometimes).Count());
+        Assert.Equal("R (9) 3 T11 *5 S13", ((ChordScaleShape<Edo12>)C.ParseChordScaleShape("3 *5 (9) T11 S13")).FormatDegrees());
+    }
+
+    [Fact]
+    public void ScaleShapeOnARoot()
+    {
+        var scale = C.ParseScaleShape("2 b3 4 5 6 b7").AbsolutelyFrom(Pc("D"));
+        Assert.Equal("D E F G A B C", Names(scale.Degrees));
+    }
+
+    [Fact]
+    public void RelativeChordScaleAndBack()
+    {
+        var scale = C.ParseChordScaleShape("3 5 b7").AbsolutelyFrom(Pc("C"));
+        var a = P.ParsePitch("A3");
+        var relative = scale.RelativelyTo(a);
+        Assert.Equal(3, relative.Root.ConformedEnharmonicValue);
+        Assert.Equal("C", relative.AbsolutelyFrom(a).Root.ToString());
+    }
+
+    static ChordScaleQuery<Edo12> Query(IPitchClass<Edo12> root, params string[] tones)
+        => new() { Root = root, RequiredChordTones = tones.Select(t => (Enharmonic.IPitchClass<Edo12>)Pc(t)).ToArray() };
+
+    [Fact]
+    public void MatchingShapeSets()
+    {
+        var union = C.ParseChordScaleShapeSet("3 5 7", "3 5 b7");
+        var match = Assert.Single(union.Match(Query(Pc("C"), "C", "E", "G", "Bb")));
+        Assert.Equal("R 3 5 b7", ((ChordScaleShape<Edo12>)Assert.Single(match.GetChordScales()).Shape).FormatDegrees());
+        var roots = union.Match(Query(null, "E", "G")).Select(s => s.Root.ToString()).Order();
+        Assert.Equal(["A", "C"], roots);
+    }
+
+    [Fact]
+    public void SetsMatchAndList()
+    {
+        var shapes = C.ParseChordScaleShapeSet("3 5 [T9] b7");
+        Assert.Equal(2, shapes.GetChordScales().Count());
+        Assert.Equal(2, shapes.GetChordPrototypes().Count());
+        var set = shapes.AbsolutelyFrom(Pc("C"));
+        Assert.Equal(2, set.GetChordScales().Count());
+        Assert.Equal(2, set.GetChordClasses().Count());
+        // A query without a root matches on the set's own root.
+        var tension = new ChordScaleQuery<Edo12> { RequiredHarmonicTensions = [Pc("D")] };
+        Assert.Single(set.Match(tension).GetChordScales());
+        Assert.True(set.Match(Query(Pc("D"), "D")).IsEmpty);
+        var relative = shapes.RelativelyToRoot();
+        Assert.Equal(2, relative.GetChordScales().Count());
+        Assert.Equal(4, relative.GetChordClasses().Count()); // Sometimes: with and without the root
+        var relQuery = new RelativeChordScaleQuery<Edo12> { RequiredHarmonicTensions = [P.ParseIntervalClass("M2")] };
+        Assert.Single(relative.Match(relQuery).GetChordScales());
+    }
+
+    [Fact]
+    public void UnionOfSetsOnDifferentRootsHasNoRoot()
+    {
+        var shapes = C.ParseChordScaleShapeSet("3 5");
+        var union = new ChordScaleSetUnion<Edo12>([shapes.AbsolutelyFrom(Pc("C")), shapes.AbsolutelyFrom(Pc("D"))]);
+        Assert.Null(union.Root);
+        Assert.Equal(2, union.GetChordScales().Count());
+    }
+
+    [Fact]
+    public void UnreadTokensThrowParseException()
+    {
+        Assert.Throws<ParseException>(() => C.ParseChordScaleShape("3 ()"));
+        Assert.Throws<ParseException>(() => C.ParseChordScaleShape("3 x9"));
+        Assert.Throws<ParseException>(() => C.ParseChordScaleShapeSet("3 []"));
+    }
+}

@@ -95,6 +95,18 @@ public class ChordScaleTests
     }
 
     [Fact]
+    public void EnharmonicChordScale()
+    {
+        Common.ChordScaleShapeDegree<Enharmonic.IInterval<Edo12>> D(int steps, ChordScaleFunction f) => new(Enharmonic.Interval.New<Edo12>(steps), f);
+        Enharmonic.IChordScaleShape<Edo12> shape = new Enharmonic.ChordScaleShape<Edo12> { Degrees = [D(4, ChordScaleFunction.ChordTone), D(7, ChordScaleFunction.ChordTone), D(2, ChordScaleFunction.HarmonicTension)] };
+        var scale = shape.AbsolutelyFrom(Enharmonic.PitchClass.New<Edo12>(2));
+        Common.IChordScale<Enharmonic.IInterval<Edo12>, Enharmonic.IPitchClass<Edo12>, Enharmonic.IChordScaleShape<Edo12>> view = scale;
+        Assert.Equal([6, 9], view.ChordTones.Select(d => d.Tone.ConformedEnharmonicValue));
+        Assert.Equal([4], view.HarmonicTensions.Select(d => d.Tone.ConformedEnharmonicValue));
+        Assert.Equal(2, shape.GetChordClasses(PlayRootOptions.Sometimes).Count());
+    }
+
+    [Fact]
     public void UnreadTokensThrowParseException()
     {
         Assert.Throws<ParseException>(() => C.ParseChordScaleShape("3 ()"));

@@ -22,15 +22,13 @@ namespace Dalrirex.Enharmonic
         IIntervalClass<TEdo> IGetIntervalToBass<IIntervalClass<TEdo>>.IntervalToBass
             => ((IIntervalGSpace<IIntervalClass<TEdo>, IIntervalClass<TEdo>>)((IRelativeChordClassR<TEdo>)this).Root).GetIntervalTo(BassClass);
         /// <summary>
-        /// The generic bass getter also gives the interval from the root to the bass, not the
-        /// stored bass class itself.
+        /// The generic bass getter gives the stored bass class, read through the bass view.
         /// </summary>
         IIntervalClass<TEdo> IGetBassClass<IIntervalClass<TEdo>>.BassClass
-            => ((IIntervalGSpace<IIntervalClass<TEdo>, IIntervalClass<TEdo>>)((IRelativeChordClassR<TEdo>)this).Root).GetIntervalTo(BassClass);
+            => ((IRelativeChordClassB<TEdo>)this).BassClass;
 
         /// <summary>
-        /// Reads the bass through the generic getter above, so it inherits that root-relative
-        /// value.
+        /// Reads the bass through the generic getter above.
         /// </summary>
         new IIntervalClass<TEdo> BassClass => ((IGetBassClass<IIntervalClass<TEdo>>)this).BassClass;
 

@@ -28,13 +28,13 @@ public abstract partial class ScaleBase<TEdo, TPtchCls> : Dalrirex.Common.IScale
     public virtual required TPtchCls Root { get; init; }
 
     /// <summary>
-    /// Validation runs only on first read, so an invalid shape goes undetected until then.
-    /// </summary>
-    /// <summary>
     /// The shape's interval degrees applied to the root, built on first read and cached.
     /// </summary>
     public IReadOnlyCollection<TPtchCls> Degrees => _degrees ??= [.. Shape.IntervalDegrees.Select(Root.Transpose)];
 
+    /// <summary>
+    /// Validation runs only on first read, so an invalid shape goes undetected until then.
+    /// </summary>
     public Fraction EquivalenceRatio => _equivalenceRatio ??= Op.GetAndValidateEquivalenceRatio(Shape.IntervalDegrees);
 
     /// <summary>

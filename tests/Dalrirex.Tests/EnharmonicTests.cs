@@ -87,6 +87,10 @@ public class EnharmonicTests
         Assert.Equal([48, 55, 60, 60], Values(shape.AbsolutelyFrom(P(48)).Voices));
         Assert.Equal([2, 9, 14, 14], Values(shape.RelativelyTo(I(2)).Voices));
 
+        // voice chord classes keep doubled classes; RB takes (tones, bass, root)
+        var vrb = VoiceChordClassRB<Edo12>.New([Pc(0), Pc(4), Pc(7), Pc(0)], Pc(4), Pc(0));
+        Assert.Equal((4, 0, 4), (vrb.Voices.Count, vrb.Root.ConformedEnharmonicValue, vrb.BassClass.ConformedEnharmonicValue));
+
         var keys = KeyboardChord<Edo12>.New([P(36), P(43)], [P(60), P(64), P(67)]);
         Assert.Equal(36, keys.Bass.EnharmonicValue);
         Assert.Equal(7, keys.GetLeftHandRange().EnharmonicValue);

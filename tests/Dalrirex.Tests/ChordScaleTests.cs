@@ -33,6 +33,8 @@ public class ChordScaleTests
         Assert.Equal(5, optional.GetMaximalChordClass().Intervals.Count());
         Assert.Equal(8, optional.GetChordClasses(PlayRootOptions.Sometimes).Count());
         Assert.Equal("R (9) 3 T11 *5 S13", ((ChordScaleShape<Edo12>)C.ParseChordScaleShape("3 *5 (9) T11 S13")).FormatDegrees());
+        // Slash chords: the root once, and not on the *5.
+        Assert.Equal(3, ((ChordScaleShape<Edo12>)C.ParseChordScaleShape("3 *5 b7")).GetChordClassesB(PlayRootOptions.Always).Count());
     }
 
     [Fact]
@@ -63,6 +65,19 @@ public class ChordScaleTests
         Assert.Equal("R 3 5 b7", ((ChordScaleShape<Edo12>)Assert.Single(match.GetChordScales()).Shape).FormatDegrees());
         var roots = union.Match(Query(null, "E", "G")).Select(s => s.Root.ToString()).Order();
         Assert.Equal(["A", "C"], roots);
+    }
+
+    [Fact]
+    public void MatchingAChord()
+    {
+        // The chord's tones are the only harmonic tones, so the optional 9 stays a scale tone.
+        var c7 = (Spelled.IChordClassR<Edo12>)P.ParseChordClass("C E G Bb").SetRoot(Pc("C"));
+        var set = Assert.Single(C.ParseChordScaleShapeSet("3 5 b7 [T9]").Match(ChordScaleQuery<Edo12>.Create(c7)));
+        Assert.Equal("R S2 3 5 b7", ((ChordScaleShape<Edo12>)Assert.Single(set.GetChordScales()).Shape).FormatDegrees());
+        // A bass on *5 is not allowed.
+        var c7OverG = P.ParseChordClass("G C E Bb").SetRoot(Pc("C"));
+        set = Assert.Single(C.ParseChordScaleShapeSet("3 *5 b7", "3 5 b7").Match(ChordScaleQuery<Edo12>.Create(c7OverG)));
+        Assert.Equal("R 3 5 b7", ((ChordScaleShape<Edo12>)Assert.Single(set.GetChordScales()).Shape).FormatDegrees());
     }
 
     [Fact]

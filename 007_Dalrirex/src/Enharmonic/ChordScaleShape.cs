@@ -149,8 +149,8 @@ namespace Dalrirex.Enharmonic
         }
 
         /// <summary>
-        /// With the default option both branches run: chords that include the root come first, then
-        /// the same shapes with the root omitted.
+        /// With the default option (Always) only chords that include the root are given; Sometimes
+        /// gives them first, then the same shapes with the root omitted.
         /// </summary>
         public IEnumerable<IChordPrototypeShape<TEdo>> GetChordClasses(PlayRootOptions playRoot = default)
         {

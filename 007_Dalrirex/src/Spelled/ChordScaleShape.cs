@@ -55,10 +55,10 @@ public partial class ChordScaleShape<TEdo>
     public IEnumerable<IChordScaleShapeDegree<IInterval<TEdo>>> HarmonicTones => this.ChordTones.Concat(this.HarmonicTensions);
 
     /// <summary>
-    /// Unison is always prepended, so the root is a bass candidate even though it is not marked
-    /// IsPossibleBass. Only chord tones flagged IsPossibleBass are added after it.
+    /// Unison is always prepended, so the root is a bass candidate even when it is not marked
+    /// IsPossibleBass, and is listed once when it is. Only chord tones flagged IsPossibleBass follow.
     /// </summary>
-    public IEnumerable<IInterval<TEdo>> BassTones => this.ChordTones.Where(d => d.IsPossibleBass).Select(d => d.Interval).Prepend(Interval<TEdo>.Unison);
+    public IEnumerable<IInterval<TEdo>> BassTones => this.ChordTones.Where(d => d.IsPossibleBass).Select(d => d.Interval).Prepend(Interval<TEdo>.Unison).Distinct(IntervalEqualityComparer<TEdo>.Instance);
 
     public IEnumerable<IInterval<TEdo>> MandatoryChordTones => this.HarmonicTones.Where(d => !d.IsOptional).Select(d => d.Interval);
 

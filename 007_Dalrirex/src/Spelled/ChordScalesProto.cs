@@ -161,13 +161,13 @@ public abstract partial class ChordScaleBase<TEdo, TSplCls, TEnhCls> : IChordSca
   #endregion
 
   /// <summary>
-  /// Assumes Shape is a ChordScaleShape; any other IChordScaleShape makes the cast yield null.
-  /// </summary>
-  /// <summary>
   /// Places a shape degree on Root, keeping its interval and function.
   /// </summary>
   private IChordScaleDegree<IInterval<TEdo>, TSplCls> ToDegree(IChordScaleShapeDegree<IInterval<TEdo>> d)
     => new ChordScaleDegree<IInterval<TEdo>, TSplCls>(d.Interval, d.Function, Root.Transpose(d.Interval));
 
+  /// <summary>
+  /// Assumes Shape is a ChordScaleShape; any other IChordScaleShape makes the cast yield null.
+  /// </summary>
   public override string ToString() => $"❬ [{Root}] {(Shape as ChordScaleShape<TEdo>).FormatDegrees()} ❭";
 }

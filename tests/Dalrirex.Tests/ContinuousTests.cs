@@ -63,6 +63,9 @@ public class ContinuousTests
         Assert.ThrowsAny<System.Exception>(() => PC(1).Transpose(IntervalClass.New(3, 2)));
         Assert.Equal(1.5, PC(1.25).GetNextConformed(new[] { PC(1), PC(1.25), PC(1.5) }).ConformedRoundedValue);
         Assert.Equal(1, PC(1.25).GetPreviousConformed(new[] { PC(1), PC(1.25), PC(1.5) }).ConformedRoundedValue);
+        // the own class scores above any other in a non-octave span (slip: scored 2, so 1 followed itself)
+        Assert.Equal(2.5, PitchClass.New(3, 1).GetNextConformed(new[] { PitchClass.New(3, 1), PitchClass.New(3, 2.5) }).ConformedRoundedValue);
+        Assert.Equal(new[] { 0.75, 1.2 }, new[] { PC(1.5).GetSmallestIntervalTo(PC(1.125)), PC(1.875).GetSmallestIntervalFrom(PC(1.125)).Reverse() }.Select(i => i.RoundedValue));
         Assert.Equal(1200, I(2).GetRatioInCents(), 9);
         Assert.Equal(0.75, Dalrirex.Core.Extensions.GetSmallestIntervalTo(IC(1.5), IC(1.125)).ContinuousValue);
     }

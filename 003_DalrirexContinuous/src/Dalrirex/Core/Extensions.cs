@@ -112,10 +112,10 @@ public static class Extensions
 		return classes.ArgMin(p =>
 		{
 			double ratio = p.ConformedContinuousValue / value;
-			// A class equal to the value is scored 2 instead of its conformed ratio, so the
-			// input's own class does not win as its own successor.
+			// A class equal to the value is scored the equivalence ratio, above any conformed ratio,
+			// so the input's own class does not win as its own successor.
 			return Op.RoundedEquals(ratio, 1)
-				? 2
+				? eqRatio
 				: Op.Conform(eqRatio, ratio);
 		});
 	}

@@ -13,16 +13,12 @@ public readonly struct Fraction : IEquatable<Fraction>, IComparable<Fraction>
 
     public Fraction(int numerator, int denominator)
     {
-        if (denominator == 0)
-            throw new DivideByZeroException("A fraction's denominator can't be 0.");
         Numerator = numerator;
         Denominator = denominator;
     }
 
     private static Fraction Reduced(long numerator, long denominator)
     {
-        if (denominator == 0)
-            throw new DivideByZeroException("A fraction's denominator can't be 0.");
         if (denominator < 0)
             (numerator, denominator) = (-numerator, -denominator);
         long gcd = Gcd(Math.Abs(numerator), denominator);

@@ -129,6 +129,10 @@ public class SpelledTests
         Assert.Equal([(0, 0), (1, -1), (4, 0), (6, -1)], dom7.Suspend(SecondSuspension.SusFlat2).Shape.Intervals.Select(Spelling).Order());
         var compact = Chord<Edo12>.New([c4, P(5, NoteName.G), P(6, NoteName.E)]).Compactify();
         Assert.Equal([(NoteName.C, 0, 4), (NoteName.G, 0, 4), (NoteName.E, 0, 5)], compact.Tones.Select(Name));
+        // voice prototypes keep a doubled root: 4 voices over 3 tone classes
+        var doubled = VoiceChordBShape<Edo12>.New([I(0), I(2), I(4)]);
+        Assert.Equal(4, ((IHasVoices<IInterval<Edo12>>)VoiceChordPrototypeShape<Edo12>.New(doubled)).Voices.Count);
+        Assert.Equal(2, ((IHasVoices<IPitchClass<Edo12>>)VoiceChordPrototype<Edo12>.New(doubled, Pc(NoteName.D))).Voices.Count(v => v.NoteName == NoteName.D));
 
         // the 007 Enharmonic prototypes: step values
         var major = Dalrirex.Enharmonic.ChordPrototypeShape<Edo12>.New([Dalrirex.Enharmonic.Interval.New<Edo12>(0), Dalrirex.Enharmonic.Interval.New<Edo12>(4), Dalrirex.Enharmonic.Interval.New<Edo12>(7)]);

@@ -17,8 +17,7 @@ public class SpellingMapTests
     {
         var sharps = IntervalSpellingMap.PreferSharps<Edo12>();
         var flats = IntervalSpellingMap.PreferFlats<Edo12>();
-        // 3 steps: a minor third with flats, an augmented second with sharps; 15 steps: a minor tenth
-        Assert.Equal((2, -1), Spelling(flats.Spell(Enh.IntervalClass.New<Edo12>(3))));
+        // 3 steps: an augmented second with sharps (a minor third with flats, below); 15 steps: a minor tenth
         Assert.Equal((1, 1), Spelling(sharps.Spell(Enh.IntervalClass.New<Edo12>(3))));
         Assert.Equal((9, -1), Spelling(flats.Spell(Enh.Interval.New<Edo12>(15))));
         Assert.Equal([(0, 0), (1, -1), (1, 0), (2, -1), (2, 0), (3, 0), (4, -1), (4, 0), (5, -1), (5, 0), (6, -1), (6, 0)],

@@ -13,7 +13,6 @@ public interface IChordPrototypeShapeB<TEdo> :
     IEquatable<IChordPrototypeShapeB<TEdo>>
     where TEdo : IEdo<TEdo>
 {
-    IIntervalClass<TEdo> Dalrirex.Common.IGetIntervalToBass<IIntervalClass<TEdo>>.IntervalToBass => ((Dalrirex.Common.IGetIntervalToBass<IIntervalClass<TEdo>>)this).IntervalToBass;
     /// <summary>
     /// Intervals are read from Shape, so containment checks see exactly the shape's interval
     /// classes.

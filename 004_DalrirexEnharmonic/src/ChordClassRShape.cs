@@ -38,13 +38,13 @@ public interface IChordClassRShape<TEdo>
 			root);
 
 	/// <summary>
-	/// Each member is re-expressed as the interval from root to it. Passing root on lets the result
-	/// be placed again later.
+	/// Each interval is applied to root as an offset, as in AbsolutelyFrom. Passing root on lets the
+	/// result be placed again later.
 	/// </summary>
 	IRelativeChordClassR<TEdo> RelativelyTo(IIntervalClass<TEdo> root)
 		=> RelativeChordClassR<TEdo>.New(
 			from i in Intervals
-			select root.GetIntervalTo(i),
+			select root.Transpose(i),
 			root);
 
 	/// <summary>

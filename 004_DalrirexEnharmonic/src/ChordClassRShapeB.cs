@@ -33,13 +33,13 @@ public interface IChordClassRShapeB<TEdo>
 
 
 	/// <summary>
-	/// The bass is re-expressed relative to root in the same way as the tones.
+	/// The bass is placed on root in the same way as the tones.
 	/// </summary>
 	new IRelativeChordClassRB<TEdo> RelativelyTo(IIntervalClass<TEdo> root)
 		=> RelativeChordClassRB<TEdo>.New(
 			from i in Intervals
-			select root.GetIntervalTo(i),
-			root.GetIntervalTo(IntervalToBass),
+			select root.Transpose(i),
+			root.Transpose(IntervalToBass),
 			root);
 
 

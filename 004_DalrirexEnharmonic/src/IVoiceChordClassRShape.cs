@@ -38,9 +38,8 @@ public interface IVoiceChordClassRShape<TEdo> : Dalrirex.Common.IVoiceChordClass
 
     IRelativeChordClassR<TEdo> RelativelyTo(IIntervalClass<TEdo> root)
     {
-        // Each interval becomes the distance from the given root interval, so the result is
-        // relative to that root.
-        return RelativeChordClassR<TEdo>.New(this.Intervals.Select(root.GetIntervalTo), root);
+        // Each interval is added to the given root interval, so the root is among the tones.
+        return RelativeChordClassR<TEdo>.New(this.Intervals.Select(root.Transpose), root);
     }
 
     new IVoiceChordClassRShapeB<TEdo> SetBass(IIntervalClass<TEdo> bass)

@@ -1,10 +1,11 @@
 using System.Collections.Generic;
+using Dalrirex.Infra;
 
 namespace Dalrirex.Spelling;
 
 /// <summary>
 /// Orders interval classes by conformed degree change, then by conformed alteration; null sorts
-/// first.
+/// first. Alterations compare as ratios to their fractions.
 /// </summary>
 public class IntervalClassComparer : System.Collections.Generic.IComparer<IIntervalClass>
 {
@@ -25,6 +26,6 @@ public class IntervalClassComparer : System.Collections.Generic.IComparer<IInter
         var cmp = ((Generic.IIntervalClass)x).ConformedDegreeChange.CompareTo(((Generic.IIntervalClass)y).ConformedDegreeChange);
         if (cmp != 0)
             return cmp;
-        return x.ConformedAlteration.CompareTo(y.ConformedAlteration);
+        return new Fraction(x.ConformedAlteration, x.AlterationFraction).CompareTo(new Fraction(y.ConformedAlteration, y.AlterationFraction));
     }
 }

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
+using Dalrirex.Infra;
 
 namespace Dalrirex.Spelling;
 
 /// <summary>
-/// Equality on conformed degree change and conformed alteration, matching IntervalClassComparer, so
+/// Equality on conformed degree change and conformed alteration (as a ratio to its fraction), matching IntervalClassComparer, so
 /// equal items hash alike.
 /// </summary>
 public class IntervalClassEqualityComparer : System.Collections.Generic.IEqualityComparer<IIntervalClass>
@@ -21,7 +22,7 @@ public class IntervalClassEqualityComparer : System.Collections.Generic.IEqualit
         if (!left && !right)
         {
             if (((Generic.IIntervalClass)x).ConformedDegreeChange.Equals(((Generic.IIntervalClass)y).ConformedDegreeChange))
-                return x.ConformedAlteration.Equals(y.ConformedAlteration);
+                return new Fraction(x.ConformedAlteration, x.AlterationFraction).Equals(new Fraction(y.ConformedAlteration, y.AlterationFraction));
             return false;
         }
         return false;
@@ -33,6 +34,6 @@ public class IntervalClassEqualityComparer : System.Collections.Generic.IEqualit
     /// </summary>
     public int GetHashCode([System.Diagnostics.CodeAnalysis.DisallowNull] IIntervalClass obj)
     {
-        return System.HashCode.Combine(((Generic.IIntervalClass)obj).ConformedDegreeChange, obj.ConformedAlteration);
+        return System.HashCode.Combine(((Generic.IIntervalClass)obj).ConformedDegreeChange, new Fraction(obj.ConformedAlteration, obj.AlterationFraction));
     }
 }

@@ -1,9 +1,10 @@
 using System.Collections.Generic;
+using Dalrirex.Infra;
 
 namespace Dalrirex.Spelling;
 
 /// <summary>
-/// Orders intervals by degree change, then alteration; null sorts first.
+/// Orders intervals by degree change, then alteration as a ratio to its fraction; null sorts first.
 /// </summary>
 public class IntervalComparer : System.Collections.Generic.IComparer<IInterval>
 {
@@ -23,6 +24,6 @@ public class IntervalComparer : System.Collections.Generic.IComparer<IInterval>
         var cmp = ((Generic.IInterval)x).DegreeChange.CompareTo(((Generic.IInterval)y).DegreeChange);
         if (cmp != 0)
             return cmp;
-        return x.Alteration.CompareTo(y.Alteration);
+        return new Fraction(x.Alteration, x.AlterationFraction).CompareTo(new Fraction(y.Alteration, y.AlterationFraction));
     }
 }

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
+using Dalrirex.Infra;
 
 namespace Dalrirex.Spelling;
 
 /// <summary>
-/// Equality on degree change and alteration, matching IntervalComparer.
+/// Equality on degree change and alteration as a ratio to its fraction, matching IntervalComparer.
 /// </summary>
 public class IntervalEqualityComparer : System.Collections.Generic.IEqualityComparer<IInterval>
 {
@@ -19,7 +20,7 @@ public class IntervalEqualityComparer : System.Collections.Generic.IEqualityComp
         if (!left && !right)
         {
             if (((Generic.IInterval)x).DegreeChange.Equals(((Generic.IInterval)y).DegreeChange))
-                return x.Alteration.Equals(y.Alteration);
+                return new Fraction(x.Alteration, x.AlterationFraction).Equals(new Fraction(y.Alteration, y.AlterationFraction));
             return false;
         }
         return false;
@@ -30,6 +31,6 @@ public class IntervalEqualityComparer : System.Collections.Generic.IEqualityComp
     /// </summary>
     public int GetHashCode([System.Diagnostics.CodeAnalysis.DisallowNull] IInterval obj)
     {
-        return System.HashCode.Combine(((Generic.IInterval)obj).DegreeChange, obj.Alteration);
+        return System.HashCode.Combine(((Generic.IInterval)obj).DegreeChange, new Fraction(obj.Alteration, obj.AlterationFraction));
     }
 }

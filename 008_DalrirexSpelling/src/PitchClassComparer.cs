@@ -1,9 +1,10 @@
 using System.Collections.Generic;
+using Dalrirex.Infra;
 
 namespace Dalrirex.Spelling;
 
 /// <summary>
-/// Orders pitch classes by note name, then alteration; null sorts first.
+/// Orders pitch classes by note name, then alteration as a ratio to its fraction; null sorts first.
 /// </summary>
 public class PitchClassComparer : System.Collections.Generic.IComparer<IPitchClass>
 {
@@ -22,6 +23,6 @@ public class PitchClassComparer : System.Collections.Generic.IComparer<IPitchCla
         var cmp = ((Generic.IPitchClass)x).NoteName.CompareTo(((Generic.IPitchClass)y).NoteName);
         if (cmp != 0)
             return cmp;
-        return x.Alteration.CompareTo(y.Alteration);
+        return new Fraction(x.Alteration, x.AlterationFraction).CompareTo(new Fraction(y.Alteration, y.AlterationFraction));
     }
 }

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
+using Dalrirex.Infra;
 
 namespace Dalrirex.Spelling;
 
 /// <summary>
-/// Equality on note name and alteration, matching PitchClassComparer.
+/// Equality on note name and alteration as a ratio to its fraction, matching PitchClassComparer.
 /// </summary>
 public class PitchClassEqualityComparer : System.Collections.Generic.IEqualityComparer<IPitchClass>
 {
@@ -19,7 +20,7 @@ public class PitchClassEqualityComparer : System.Collections.Generic.IEqualityCo
         if (!left && !right)
         {
             if (((Generic.IPitchClass)x).NoteName.Equals(((Generic.IPitchClass)y).NoteName))
-                return x.Alteration.Equals(y.Alteration);
+                return new Fraction(x.Alteration, x.AlterationFraction).Equals(new Fraction(y.Alteration, y.AlterationFraction));
             return false;
         }
         return false;
@@ -31,6 +32,6 @@ public class PitchClassEqualityComparer : System.Collections.Generic.IEqualityCo
     /// </summary>
     public int GetHashCode([System.Diagnostics.CodeAnalysis.DisallowNull] IPitchClass obj)
     {
-        return System.HashCode.Combine(((Generic.IPitchClass)obj).NoteName, obj.Alteration);
+        return System.HashCode.Combine(((Generic.IPitchClass)obj).NoteName, new Fraction(obj.Alteration, obj.AlterationFraction));
     }
 }

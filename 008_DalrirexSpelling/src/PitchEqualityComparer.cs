@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
+using Dalrirex.Infra;
 using Dalrirex.Common;
 
 namespace Dalrirex.Spelling;
 
 /// <summary>
-/// Pitches are equal only when range, note name and alteration all match, as in PitchComparer.
+/// Pitches are equal only when range, note name and alteration (as a ratio to its fraction) all match, as in PitchComparer.
 /// </summary>
 public class PitchEqualityComparer : System.Collections.Generic.IEqualityComparer<IPitch>
 {
@@ -23,7 +24,7 @@ public class PitchEqualityComparer : System.Collections.Generic.IEqualityCompare
             if (((IGetRange)x).Range.Equals(((IGetRange)y).Range))
             {
                 if (((Generic.IPitchClass)x).NoteName.Equals(((Generic.IPitchClass)y).NoteName))
-                    return ((IPitchClass)x).Alteration.Equals(((IPitchClass)y).Alteration);
+                    return new Fraction(((IPitchClass)x).Alteration, ((IPitchClass)x).AlterationFraction).Equals(new Fraction(((IPitchClass)y).Alteration, ((IPitchClass)y).AlterationFraction));
                 return false;
             }
             return false;
@@ -37,6 +38,6 @@ public class PitchEqualityComparer : System.Collections.Generic.IEqualityCompare
     /// </summary>
     public int GetHashCode([System.Diagnostics.CodeAnalysis.DisallowNull] IPitch obj)
     {
-        return System.HashCode.Combine(((IGetRange)obj).Range, ((Generic.IPitchClass)obj).NoteName, ((IPitchClass)obj).Alteration);
+        return System.HashCode.Combine(((IGetRange)obj).Range, ((Generic.IPitchClass)obj).NoteName, new Fraction(((IPitchClass)obj).Alteration, ((IPitchClass)obj).AlterationFraction));
     }
 }

@@ -107,6 +107,8 @@ public class ChordScaleTests
         var union = new ChordScaleSetUnion<Edo12>([shapes.AbsolutelyFrom(Pc("C")), shapes.AbsolutelyFrom(Pc("D"))]);
         Assert.Null(union.Root);
         Assert.Equal(2, union.GetChordScales().Count());
+        var back = union.RelativelyTo(Pc("C")).AbsolutelyFrom(Pc("C"));
+        Assert.Equal(["C", "D"], back.GetSimpleChordScaleSets().Select(s => s.Root.ToString()).Order());
     }
 
     [Fact]

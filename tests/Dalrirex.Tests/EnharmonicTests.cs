@@ -136,6 +136,10 @@ public class EnharmonicTests
         Assert.Equal([0, 3, 8], Classes(rep.Intervals));
         Assert.Equal(7, by.ConformedEnharmonicValue);
         Assert.Equal(4, major.SetBass(Ic(4)).IntervalToBass.ConformedEnharmonicValue);
+        // RelativelyTo a root places the shape there, bass and all
+        var onE = major.SetBass(Ic(7)).RelativelyTo(Ic(4)).AbsolutelyFrom(Pc(0));
+        Assert.Equal((4, 11), (onE.Root.ConformedEnharmonicValue, onE.BassClass.ConformedEnharmonicValue));
+        Assert.Equal([4, 8, 11], Classes(major.RelativelyTo(Ic(4)).AbsolutelyFrom(Pc(0)).ToneClasses));
 
         Assert.True(ChordClassEqualityComparer<Edo12>.Instance.Equals(c, c.Transpose(Ic(12))));
         Assert.True(ChordClassComparer<Edo12>.Instance.Compare(c, c.Transpose(Ic(1))) != 0);

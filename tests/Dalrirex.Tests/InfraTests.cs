@@ -52,6 +52,9 @@ public class InfraTests
         Assert.Equal(8, new[] { 1, 2, 3 }.PowerSet().Count());
         Assert.Equal(new[] { "ac", "ad", "bc", "bd" }, new[] { "ab", "cd" }.CartesianProduct().Select(p => string.Concat(p)));
         Assert.Equal("bb", new[] { "a", "bb", "c" }.ArgMax(s => s.Length));
+        // char and short comparers return differences, not just -1 or 1.
+        Assert.Equal(("C", "G#"), (new[] { "Eb", "C", "G#", "F" }.ArgMin(s => s[0]), new[] { "Eb", "C", "G#", "F" }.ArgMax(s => s[0])));
+        Assert.Equal(9, new short[] { 5, 1, 9 }.ArgMax(x => x));
         Assert.Equal(new[] { 1, 2 }, new[] { 1, 2, 4 }.ConsecutivePairs((a, b) => b - a));
         Assert.Equal(new[] { (1, 2), (2, 4) }, new[] { 1, 2, 4 }.ConsecutivePairs());
         Assert.Equal(new[] { 3, 10 }, new[] { 1, 2, 10 }.Coalesce((a, b) => b - a == 1, g => g.Sum()));
@@ -106,6 +109,15 @@ public class InfraTests
         Assert.Equal(new[] { "cat", "num" }, merged.EdgeDictionary.Keys.Order());
         Assert.Null(op.Unify(Node(("num", Leaf("sg"))), Node(("num", Leaf("pl")))));
 
+        // Unify leaves its inputs as they were, even where a node is shared.
+        var shared = Node(("s", Leaf("0")));
+        var withShared = Node(("a", shared), ("b", shared));
+        static ParentNode<string, string> P(string label, string value) => Node(("p", Node((label, Leaf(value)))));
+        var other = Node(("a", P("u", "1")), ("b", P("v", "2")));
+        Assert.NotNull(op.Unify(withShared, other));
+        Assert.Equal(new[] { "s" }, shared.EdgeDictionary.Keys);
+        Assert.NotNull(op.Unify(other, Node(("a", P("v", "3")))));
+
         var target = Node(("num", Leaf("sg")));
         Assert.True(op.DestructiveUnify(Node(("cat", Leaf("n"))), target));
         Assert.True(target.TryGetEdge("cat", out _));
@@ -125,6 +137,11 @@ public class InfraTests
 
         var compat = new CompatibilityOp<string, string>(Node(("a", Leaf("x")), ("b", Leaf("x"))), Node(("a", Leaf("x")), ("b", Leaf("y")), ("c", Leaf("z")))).Run();
         Assert.Equal("b", Assert.Single(compat.Contradictions).Path.ArcLabels.Single());
+
+        // A node shared on the first side is compared with each of its partners.
+        var sharedX = Node(("x", Leaf("1")));
+        var clashOnB = Assert.Single(new CompatibilityOp<string, string>(Node(("a", sharedX), ("b", sharedX)), Node(("a", Node(("x", Leaf("1")))), ("b", Node(("x", Leaf("2")))))).Run().Contradictions);
+        Assert.Equal(("b.x", "1", "2"), (string.Join(".", clashOnB.Path.ArcLabels), clashOnB.Fst, clashOnB.Snd));
     }
 
     [Fact]

@@ -30,6 +30,12 @@ public class SpelledTests
         Assert.Equal((-2, -1), Spelling(c4.GetIntervalTo(P(3, NoteName.A))));
         Assert.Equal((NoteName.E, -1, 4), Name(c4.Transpose(I(2, -1))));
         Assert.Equal((NoteName.A, 0, 3), Name(c4.Transpose(I(-2, -1))));
+        // letters up and sound down: E#4 to Fb4 is a minor second lowered twice, and leads back to Fb4
+        var eSharp4 = P(4, NoteName.E, 1);
+        var toFb4 = eSharp4.GetIntervalTo(P(4, NoteName.F, -1));
+        Assert.Equal((1, -3), Spelling(toFb4));
+        Assert.Equal((NoteName.F, -1, 4), Name(eSharp4.Transpose(toFb4)));
+        Assert.Equal((1, -3), Spelling(I(1, -1).Add(I(0, -2))));
         // conform and back, compare
         Assert.Equal((NoteName.E, -1, 5), Name(eb4.Conform().SetRange(5)));
         Assert.Same(eb4, Pitch.Max(c4, eb4));
@@ -89,6 +95,11 @@ public class SpelledTests
         var d = shape.AbsolutelyFrom(Pc(NoteName.D));
         Assert.Equal(((NoteName.D, 0), (NoteName.F, 1)), (Name(d.Root), Name(d.BassClass)));
         Assert.Equal([(NoteName.C, 1), (NoteName.D, 0), (NoteName.F, 1), (NoteName.A, 0)], d.ToneClasses.Select(Name).Order());
+        // RelativelyTo a root places the shape there: C7 on D is D F# A C, the inversion's bass F#
+        var c7OnD = ChordClassRShape<Edo12>.New([Ic(0), Ic(2), Ic(4), Ic(6, -1)]).RelativelyTo(Ic(1)).AbsolutelyFrom(Pc(NoteName.C));
+        Assert.Equal((NoteName.D, 0), Name(c7OnD.Root));
+        Assert.Equal([(NoteName.C, 0), (NoteName.D, 0), (NoteName.F, 1), (NoteName.A, 0)], c7OnD.ToneClasses.Select(Name).Order());
+        Assert.Equal((NoteName.F, 1), Name(shape.RelativelyTo(Ic(1)).AbsolutelyFrom(Pc(NoteName.C)).BassClass));
         var rel = rb.RelativelyTo(Pc(NoteName.A));
         Assert.Equal(((2, -1), (4, 0)), (Spelling(rel.Root), Spelling(((Dalrirex.Common.IGetBassClass<IIntervalClass<Edo12>>)rel).BassClass)));
         Assert.Equal((NoteName.E, 0), Name(rel.AbsolutelyFrom(Pc(NoteName.A)).BassClass));

@@ -26,6 +26,12 @@ public class SpellingTests
         Assert.False(PitchEqualityComparer.Instance.Equals(Pitch.C0, new Pitch(1, NoteName.C, 0)));
         Assert.False(PitchClassEqualityComparer.Instance.Equals(PitchClass.C, cSharp));
         Assert.True(PitchClassComparer.Instance.Compare(PitchClass.C, cSharp) < 0);
+
+        // the alteration fraction counts: D half-sharp is below D#, and a third lowered by half is not minor
+        var dSharp4 = new Pitch(4, NoteName.D, 1);
+        Assert.False(PitchClassEqualityComparer.Instance.Equals(new PitchClass(NoteName.D, 1, 2), new PitchClass(NoteName.D, 1)));
+        Assert.Same(dSharp4, Pitch.Max(new Pitch(4, NoteName.D, 1, 2), dSharp4));
+        Assert.False(IntervalClassEqualityComparer.Instance.Equals(new IntervalClass(2, -1, 2), new IntervalClass(2, -1)));
     }
 
     [Fact]

@@ -44,15 +44,15 @@ public class KeySignature<TEdo> : IKeySignature<TEdo>
     private void ComputeSpellingMap(IPitchClass<TEdo> majorTonic)
     {
         var edo = Dalrirex.Core.Edo.GetSingleton<TEdo>();
-        // Only the seven major-scale degrees are entered, so pitches outside the scale are not
-        // keys in the map.
+        // The seven major-scale degrees are entered by note name, so every letter is a key and a
+        // pitch outside the scale finds the degree with its letter.
         _spellingMap = Dalrirex.Spelled.ScaleShape.GetMajor<TEdo>().AbsolutelyFrom(majorTonic)
             .Degrees.ToDictionary(d => (Generic.IPitchClass)d, d => d, Generic.PitchClassEqualityComparer.Instance);
     }
 
     public IPitchClass<TEdo> Spell(Generic.IPitchClass pitchClass)
     {
-        // Throws KeyNotFoundException for a pitch class that is not a degree of the major scale.
+        // Looked up by note name alone, so the alteration given is replaced by the key's.
         return _spellingMap[pitchClass];
     }
 

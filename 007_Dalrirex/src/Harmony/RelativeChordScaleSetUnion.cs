@@ -11,9 +11,10 @@ public class RelativeChordScaleSetUnion<TEdo> : IRelativeChordScaleSet<TEdo>
 
     public RelativeChordScaleSetUnion(IEnumerable<RelativeChordScaleSet<TEdo>> subsets)
     {
-        // Root is set only when every subset shares one root; with none, SingleOrDefault gives
-        // null, and differing roots make it throw.
-        Root = subsets.Select(s => s.Root).Distinct(Spelled.IntervalClassEqualityComparer<TEdo>.Instance).SingleOrDefault()!;
+        // Root is set only when every subset shares one root; with none, or differing roots, it is
+        // left at its default.
+        var roots = subsets.Select(s => s.Root).Distinct(Spelled.IntervalClassEqualityComparer<TEdo>.Instance).ToArray();
+        Root = roots.Length == 1 ? roots[0] : default;
         // Enumerated separately from the root computation, so a lazy source is walked twice.
         _subsets = subsets.ToArray();
     }

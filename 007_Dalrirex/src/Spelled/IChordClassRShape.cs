@@ -23,7 +23,7 @@ public interface IChordClassRShape<TEdo> : Enharmonic.IChordClassRShape<TEdo>, I
     new IChordClassR<TEdo> AbsolutelyFrom(IPitchClass<TEdo> root)
         => ChordClassR<TEdo>.New(Intervals.Select(root.Transpose), root);
     new IRelativeChordClassR<TEdo> RelativelyTo(IIntervalClass<TEdo> root)
-        => RelativeChordClassR<TEdo>.New(Intervals.Select(root.GetIntervalTo), root);
+        => RelativeChordClassR<TEdo>.New(Intervals.Select(root.Transpose), root);
     
     new IChordClassRShapeB<TEdo> SetBass(IIntervalClass<TEdo> bass)
         => ChordClassRShapeB<TEdo>.New(Intervals, bass);

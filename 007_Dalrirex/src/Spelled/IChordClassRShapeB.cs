@@ -26,7 +26,7 @@ public interface IChordClassRShapeB<TEdo> : IChordClassRShape<TEdo>, Enharmonic.
         => ChordClassRB<TEdo>.New(Intervals.Select(root.Transpose), root.Transpose(IntervalToBass), root);
 
     new IRelativeChordClassRB<TEdo> RelativelyTo(IIntervalClass<TEdo> root)
-        => RelativeChordClassRB<TEdo>.New(Intervals.Select(root.GetIntervalTo), root.GetIntervalTo(IntervalToBass), root);
+        => RelativeChordClassRB<TEdo>.New(Intervals.Select(root.Transpose), root.Transpose(IntervalToBass), root);
     
     new IChordClassRShapeB<TEdo> SetBass(IIntervalClass<TEdo> bass)
         => ChordClassRShapeB<TEdo>.New(Intervals, bass);

@@ -82,9 +82,10 @@ namespace Dalrirex.Spelled {
         return new Interval<TEdo>(degreeChange, translationValueFrom);
       }
       // This is the enharmonic value of the unaltered interval spanning this many degrees, and it
-      // is the baseline for the alteration.
+      // is the baseline for the alteration. The change in sound is signed by the direction of the
+      // degree change, so sound moving against the letters gives a smaller interval.
       int unisonTranslationValueFrom = TuningSystem.GetEnharmonicValue(Abs(degreeChange));
-      int alteration = Abs(translationValueFrom) - unisonTranslationValueFrom;
+      int alteration = Sign(degreeChange) * translationValueFrom - unisonTranslationValueFrom;
       return new Interval<TEdo>(degreeChange, alteration);
     }
 

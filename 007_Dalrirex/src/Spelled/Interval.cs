@@ -35,10 +35,10 @@ public interface IInterval<TEdo> : Dalrirex.Spelling.IInterval, Dalrirex.Enharmo
     var degreeChange = DegreeChange + other.DegreeChange;
     var midwayEnharmonicValue = TuningSystem.GetEnharmonicValue(degreeChange);
     var enharmonicValue = EnharmonicValue + other.EnharmonicValue;
-    var diff = Math.Abs(enharmonicValue) - Math.Abs(midwayEnharmonicValue);
+    var diff = Math.Sign(degreeChange) * enharmonicValue - Math.Abs(midwayEnharmonicValue);
     // A zero degree change has no midway step to measure against, so the summed enharmonic value
-    // becomes the alteration directly. Otherwise the alteration is the absolute distance left over
-    // beyond that step.
+    // becomes the alteration directly. Otherwise the alteration is the distance left over beyond
+    // that step, with the sound signed by the direction of the degree change.
     var actualAlteration = degreeChange == 0 ? enharmonicValue : diff;
     return new Interval<TEdo>(degreeChange, actualAlteration);
   }

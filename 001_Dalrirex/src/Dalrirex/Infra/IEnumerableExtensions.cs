@@ -255,8 +255,8 @@ public static class IEnumerableExtensions
     }
 
     /// <summary>
-    /// cmpValue must be -1 or 1; the match is exact, so comparers returning other magnitudes never
-    /// replace the cursor. Ties keep the first element.
+    /// cmpValue must be -1 or 1; the sign of the comparison is matched, so comparers returning other
+    /// magnitudes work too. Ties keep the first element.
     /// </summary>
     private static T ArgMinOrMax<T, U>(IEnumerable<T> ts, Func<T, U> selector, int cmpValue) where U : IComparable<U>
     {
@@ -272,7 +272,7 @@ public static class IEnumerableExtensions
             var next = eatorT.Current;
             var nextMinSelection = selector(next);
 
-            if (nextMinSelection.CompareTo(minSelection) == cmpValue)
+            if (Math.Sign(nextMinSelection.CompareTo(minSelection)) == cmpValue)
             {
                 minSelection = nextMinSelection;
                 cursor = next;

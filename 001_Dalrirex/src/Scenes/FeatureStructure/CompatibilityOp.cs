@@ -15,7 +15,7 @@ namespace Scenes.FeatureStructure
         INode<TLbl, TVal> _snd { get; }
 
         Stack<TLbl> _path;
-        HashSet<INode<TLbl, TVal>> _visited;
+        Dictionary<INode<TLbl, TVal>, HashSet<INode<TLbl, TVal>>> _visited;
 
         public CompatibilityOp(INode<TLbl, TVal> fst, INode<TLbl, TVal> snd)
         {
@@ -37,9 +37,9 @@ namespace Scenes.FeatureStructure
 
         IEnumerable<Contradiction<TLbl, TVal>> CheckNodes(INode<TLbl, TVal> fst, INode<TLbl, TVal> snd)
         {
-            // Only the first side's node is tracked, so a node shared in fst is compared once even
-            // when reached against different snd nodes.
-            if (_visited.Contains(fst))
+            // The pair is tracked by reference, so a node shared in fst is compared again against
+            // each different snd node.
+            if (_visited.TryGetValue(fst, out var partners) && partners.Contains(snd))
             {
                 yield break;
             }
@@ -79,7 +79,9 @@ namespace Scenes.FeatureStructure
             }
 
             // Marked after its children, so a cycle back to an ancestor is walked again.
-            _visited.Add(fst);
+            if (!_visited.TryGetValue(fst, out partners))
+                _visited[fst] = partners = new(ReferenceEqualityComparer.Instance);
+            partners.Add(snd);
         }
     }
 }

@@ -22,10 +22,10 @@ namespace Scenes.FeatureStructure
         public INode<TLabel, TValue> Unify(INode<TLabel, TValue> n1, INode<TLabel, TValue> n2)
         {
             // The map shares across the whole call: both inputs map to one merged node, so shared
-            // structure stays shared.
+            // structure stays shared. Unify2 runs on copies, since it may write into shared nodes.
             _copies = new();
 
-            return Unify2(n1, n2);
+            return Unify2(new CloneOp<TLabel, TValue>(n1).Clone(), new CloneOp<TLabel, TValue>(n2).Clone());
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace Scenes.FeatureStructure
         }
 
 
-        // Creates a new node while preserving n1 and n2
+        // Creates a new node; a node shared in n1 or n2 may be extended in place (Unify passes copies)
         public INode<TLabel, TValue> Unify2(INode<TLabel, TValue> n1, INode<TLabel, TValue> n2)
         {
             if (TryUnifyAtom(n1, n2, out var unifAtom))

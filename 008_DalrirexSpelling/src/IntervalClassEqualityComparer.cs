@@ -5,8 +5,8 @@ using Dalrirex.Infra;
 namespace Dalrirex.Spelling;
 
 /// <summary>
-/// Equality on conformed degree change and conformed alteration (as a ratio to its fraction), matching IntervalClassComparer, so
-/// equal items hash alike.
+/// Equality on conformed degree change and conformed alteration (as a ratio to its fraction),
+/// matching IntervalClassComparer, so equal items hash alike.
 /// </summary>
 public class IntervalClassEqualityComparer : System.Collections.Generic.IEqualityComparer<IIntervalClass>
 {

@@ -29,7 +29,8 @@ public class PitchComparer : System.Collections.Generic.IComparer<IPitch>
         cmp = ((Generic.IPitchClass)x).NoteName.CompareTo(((Generic.IPitchClass)y).NoteName);
         if (cmp != 0)
             return cmp;
-        // The cast picks the spelled alteration from the pitch-class view; it compares as a ratio to its fraction.
+        // The cast picks the spelled alteration from the pitch-class view; it compares as a ratio to
+        // its fraction.
         return new Fraction(((IPitchClass)x).Alteration, ((IPitchClass)x).AlterationFraction).CompareTo(new Fraction(((IPitchClass)y).Alteration, ((IPitchClass)y).AlterationFraction));
     }
 }

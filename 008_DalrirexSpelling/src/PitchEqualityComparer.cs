@@ -6,7 +6,8 @@ using Dalrirex.Common;
 namespace Dalrirex.Spelling;
 
 /// <summary>
-/// Pitches are equal only when range, note name and alteration (as a ratio to its fraction) all match, as in PitchComparer.
+/// Pitches are equal only when range, note name and alteration (as a ratio to its fraction) all
+/// match, as in PitchComparer.
 /// </summary>
 public class PitchEqualityComparer : System.Collections.Generic.IEqualityComparer<IPitch>
 {

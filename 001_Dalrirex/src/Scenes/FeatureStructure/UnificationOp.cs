@@ -59,7 +59,8 @@ namespace Scenes.FeatureStructure
         }
 
 
-        // Creates a new node; a node shared in n1 or n2 may be extended in place (Unify passes copies)
+        // Creates a new node; a node shared in n1 or n2 may be extended in place, so Unify passes
+        // copies
         public INode<TLabel, TValue> Unify2(INode<TLabel, TValue> n1, INode<TLabel, TValue> n2)
         {
             if (TryUnifyAtom(n1, n2, out var unifAtom))

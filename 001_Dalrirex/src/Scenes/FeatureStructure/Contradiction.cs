@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Scenes.FeatureStructure
 {
@@ -26,12 +27,12 @@ namespace Scenes.FeatureStructure
 
         public override bool Equals(object obj)
         {
-            // Relies on Path, Fst and Snd being non-null; a contradiction built with default
-            // reference-type values would throw here.
+            // Relies on Path being non-null; Fst and Snd may hold default
+            // reference-type values.
             return obj is Contradiction<TLabel, TValue> c &&
                 Path.Equals(c.Path) &&
-                Fst.Equals(c.Fst) &&
-                Snd.Equals(c.Snd) &&
+                EqualityComparer<TValue>.Default.Equals(Fst, c.Fst) &&
+                EqualityComparer<TValue>.Default.Equals(Snd, c.Snd) &&
                 IsFatal == c.IsFatal;
         }
 

@@ -26,8 +26,14 @@ namespace Scenes.FeatureStructure
 
         public override int GetHashCode()
         {
-            // The array is hashed by reference, so equal paths rarely share a hash code.
-            return 365657952 + EqualityComparer<TLabel[]>.Default.GetHashCode(ArcLabels);
+            // Each label is hashed in order, so equal paths share a hash code.
+            unchecked
+            {
+                int hash = 365657952;
+                foreach (var label in ArcLabels)
+                    hash = hash * -1521134295 + EqualityComparer<TLabel>.Default.GetHashCode(label);
+                return hash;
+            }
         }
     }
 }

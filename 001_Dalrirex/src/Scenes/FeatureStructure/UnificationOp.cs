@@ -181,9 +181,9 @@ namespace Scenes.FeatureStructure
 
             foreach (var arc in d1)
             {
-                // The arc object from n1 is attached to p2 directly, so n1's child becomes shared
+                // A new arc pointing at n1's child is attached to p2, so n1's child becomes shared
                 // rather than copied.
-                p2.EdgeDictionary[arc.Label] = arc;
+                p2.EdgeDictionary[arc.Label] = new(arc.Label, arc.Value);
             }
 
             return p2;

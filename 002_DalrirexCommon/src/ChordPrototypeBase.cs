@@ -30,8 +30,8 @@ public abstract class ChordPrototypeBase<TIntv, TPtchCls>
         BassClass = bass;
         // Duplicates under the tone equality comparer collapse into one entry.
         ToneClasses = toneClasses.ToHashSet(ToneEqualityComparer);
-        // Every instance starts with an equivalence ratio of 0.
-        EquivalenceRatio = (Fraction)0;
+        // Every instance takes its equivalence ratio from the root.
+        EquivalenceRatio = root.EquivalenceRatio;
     }
 
     public bool Contains(TPtchCls pitchClass)

@@ -23,7 +23,7 @@ public interface IInterval<TEdo> :
     where TEdo : IEdo<TEdo> 
 {
 
-    bool IHasIdentityElement.IsIdentity => ((IIntervalClass<TEdo>)this).IsConformedUnison;
+    bool IHasIdentityElement.IsIdentity => EnharmonicValue == 0;
 
     /// <summary>
     /// Sums the full values, octaves included, unlike the interval-class Add, which uses only the

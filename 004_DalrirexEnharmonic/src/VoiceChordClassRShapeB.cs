@@ -38,11 +38,11 @@ where TEdo : IEdo<TEdo>
     IVoiceChordClassRB<TEdo> AbsolutelyFrom(IPitchClass<TEdo> root)
         => VoiceChordClassRB<TEdo>.New(Intervals.Select(root.Transpose), root.Transpose(IntervalToBass), root);
     /// <summary>
-    /// Mirrors AbsolutelyFrom, but each tone becomes an interval measured from the given root
-    /// instead of a pitch class.
+    /// Mirrors AbsolutelyFrom, but each tone becomes an interval placed on the given root instead
+    /// of a pitch class.
     /// </summary>
     IRelativeChordClassRB<TEdo> RelativelyTo(IIntervalClass<TEdo> root)
-        => RelativeChordClassRB<TEdo>.New(Intervals.Select(root.GetIntervalTo), root.GetIntervalTo(IntervalToBass), root);
+        => RelativeChordClassRB<TEdo>.New(Intervals.Select(root.Transpose), root.Transpose(IntervalToBass), root);
 
     /// <summary>
     /// Returns a new shape with the same intervals and the given bass; this instance is left

@@ -74,7 +74,7 @@ namespace Dalrirex.Spelled
         {
           // Other degrees use the accidental count directly. For example "9" gives Interval(8, 0)
           // and "b9" gives Interval(8, -1).
-          qualityValue = alt;
+          qualityValue = alt == int.MaxValue ? 0 : alt;
         }
         return new Interval<TEdo>(degree - 1, qualityValue);
       },

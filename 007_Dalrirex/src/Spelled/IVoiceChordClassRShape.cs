@@ -53,10 +53,10 @@ public interface IVoiceChordClassRShape<TEdo>
     );
 
     /// <summary>
-    /// Each interval is re-expressed as the distance from the given root interval to it.
+    /// Each interval is placed on the given root interval, as in AbsolutelyFrom.
     /// </summary>
     public new IRelativeChordClassR<TEdo> RelativelyTo(IIntervalClass<TEdo> root) => RelativeChordClassR<TEdo>.New(
-        Intervals.Select(((IIntervalGSpace<IIntervalClass<TEdo>, IIntervalClass<TEdo>>)root).GetIntervalTo),
+        Intervals.Select(((ITransposable<IIntervalClass<TEdo>, IIntervalClass<TEdo>>)root).Transpose),
         root
     );
 

@@ -52,12 +52,12 @@ public interface IVoiceChordClassRShapeB<TEdo>
         );
 
     /// <summary>
-    /// The bass is re-expressed relative to the new root just like the other intervals.
+    /// The bass is placed on the new root just like the other intervals.
     /// </summary>
     public new IRelativeChordClassRB<TEdo> RelativelyTo(IIntervalClass<TEdo> root) =>
         RelativeChordClassRB<TEdo>.New(
-            ((IVoiceChordClassRShape<TEdo>)this).Intervals.Select(((IIntervalGSpace<IIntervalClass<TEdo>, IIntervalClass<TEdo>>)root).GetIntervalTo),
-            ((IIntervalGSpace<IIntervalClass<TEdo>, IIntervalClass<TEdo>>)root).GetIntervalTo(IntervalToBass),
+            ((IVoiceChordClassRShape<TEdo>)this).Intervals.Select(((ITransposable<IIntervalClass<TEdo>, IIntervalClass<TEdo>>)root).Transpose),
+            ((ITransposable<IIntervalClass<TEdo>, IIntervalClass<TEdo>>)root).Transpose(IntervalToBass),
             root
         );
 

@@ -33,9 +33,9 @@ namespace Scenes.FeatureStructure
         {
             int hashCode = 1367247091;
             hashCode = hashCode * -1521134295 + IsSuccess.GetHashCode();
-            // The default comparer hashes the array by reference, so equal results usually get
-            // different hash codes.
-            hashCode = hashCode * -1521134295 + EqualityComparer<Contradiction<TLabel, TValue>[]>.Default.GetHashCode(Contradictions);
+            // Each contradiction is hashed in order, so equal results share a hash code.
+            foreach (var contradiction in Contradictions)
+                hashCode = hashCode * -1521134295 + contradiction.GetHashCode();
             return hashCode;
         }
     }

@@ -63,6 +63,8 @@ public class EnharmonicTests
         Assert.True(PitchComparer<Edo12>.Instance.Compare(c4, P(60)) < 0);
         Assert.True(PitchClassEqualityComparer<Edo12>.Instance.Equals(c4, P(60)));
         Assert.False(IntervalEqualityComparer<Edo12>.Instance.Equals(I(0), I(12)));
+        // an octave changes what it is added to, so it is no identity
+        Assert.True(((IHasIdentityElement)I(0)).IsIdentity && !((IHasIdentityElement)I(12)).IsIdentity);
     }
 
     [Fact]
@@ -140,6 +142,9 @@ public class EnharmonicTests
         var onE = major.SetBass(Ic(7)).RelativelyTo(Ic(4)).AbsolutelyFrom(Pc(0));
         Assert.Equal((4, 11), (onE.Root.ConformedEnharmonicValue, onE.BassClass.ConformedEnharmonicValue));
         Assert.Equal([4, 8, 11], Classes(major.RelativelyTo(Ic(4)).AbsolutelyFrom(Pc(0)).ToneClasses));
+        var voiceOnE = VoiceChordClassRShapeB<Edo12>.New([Ic(0), Ic(4), Ic(7)], Ic(7)).RelativelyTo(Ic(4));
+        Assert.Equal([4, 8, 11], Classes(voiceOnE.ToneClasses));
+        Assert.Equal(11, voiceOnE.BassClass.ConformedEnharmonicValue);
 
         Assert.True(ChordClassEqualityComparer<Edo12>.Instance.Equals(c, c.Transpose(Ic(12))));
         Assert.True(ChordClassComparer<Edo12>.Instance.Compare(c, c.Transpose(Ic(1))) != 0);

@@ -119,8 +119,13 @@ public class InfraTests
         Assert.NotNull(op.Unify(other, Node(("a", P("v", "3")))));
 
         var target = Node(("num", Leaf("sg")));
-        Assert.True(op.DestructiveUnify(Node(("cat", Leaf("n"))), target));
+        var cat = Leaf("n");
+        var source = Node(("cat", cat));
+        Assert.True(op.DestructiveUnify(source, target));
         Assert.True(target.TryGetEdge("cat", out _));
+        // a later merge into the target leaves the first source's edge as it was
+        Assert.True(op.DestructiveUnify(Node(("cat", Leaf("n"))), target));
+        Assert.Same(cat, source.EdgeDictionary["cat"].Value);
     }
 
     [Fact]
@@ -142,6 +147,10 @@ public class InfraTests
         var sharedX = Node(("x", Leaf("1")));
         var clashOnB = Assert.Single(new CompatibilityOp<string, string>(Node(("a", sharedX), ("b", sharedX)), Node(("a", Node(("x", Leaf("1")))), ("b", Node(("x", Leaf("2")))))).Run().Contradictions);
         Assert.Equal(("b.x", "1", "2"), (string.Join(".", clashOnB.Path.ArcLabels), clashOnB.Fst, clashOnB.Snd));
+
+        // equal results, fatal ones with null values included, are equal and hash alike
+        static PartialResult<string, string> LeafOnParent() => new CompatibilityOp<string, string>(Node(("a", Leaf("x"))), Node(("a", Node()))).Run();
+        Assert.Single(new HashSet<PartialResult<string, string>> { LeafOnParent(), LeafOnParent() });
     }
 
     [Fact]

@@ -100,6 +100,11 @@ public class SpelledTests
         Assert.Equal((NoteName.D, 0), Name(c7OnD.Root));
         Assert.Equal([(NoteName.C, 0), (NoteName.D, 0), (NoteName.F, 1), (NoteName.A, 0)], c7OnD.ToneClasses.Select(Name).Order());
         Assert.Equal((NoteName.F, 1), Name(shape.RelativelyTo(Ic(1)).AbsolutelyFrom(Pc(NoteName.C)).BassClass));
+        var voiceC7 = VoiceChordClassRShape<Edo12>.New([Ic(0), Ic(2), Ic(4), Ic(6, -1)]);
+        Assert.Equal([(0, 0), (1, 0), (3, 1), (5, 0)], voiceC7.RelativelyTo(Ic(1)).ToneClasses.Select(Spelling).Order());
+        var voiceOnD = voiceC7.SetBass(Ic(2)).RelativelyTo(Ic(1));
+        Assert.Equal([(0, 0), (1, 0), (3, 1), (5, 0)], voiceOnD.ToneClasses.Select(Spelling).Order());
+        Assert.Equal((3, 1), Spelling(voiceOnD.BassClass));
         var rel = rb.RelativelyTo(Pc(NoteName.A));
         Assert.Equal(((2, -1), (4, 0)), (Spelling(rel.Root), Spelling(((Dalrirex.Common.IGetBassClass<IIntervalClass<Edo12>>)rel).BassClass)));
         Assert.Equal((NoteName.E, 0), Name(rel.AbsolutelyFrom(Pc(NoteName.A)).BassClass));
@@ -126,6 +131,7 @@ public class SpelledTests
         var dom7 = ChordPrototypeShape<Edo12>.New([I(0), I(2), I(4), I(6, -1)]);
         var g7 = dom7.AbsolutelyFrom(Pc(NoteName.G));
         Assert.Equal([(NoteName.D, 0), (NoteName.F, 0), (NoteName.G, 0), (NoteName.B, 0)], g7.ToneClasses.Select(Name).Order());
+        Assert.Equal(2.0, (double)((Dalrirex.Continuous.IChordClass)g7).EquivalenceRatio);
         // root and bass are both measured from the pitch, and AbsolutelyFrom that pitch gives them back
         var c4 = P(4, NoteName.C);
         Assert.Equal((4, 0), Spelling(g7.RelativelyTo(c4).Root));

@@ -1,14 +1,15 @@
-using System;
+namespace Dalrirex.Infra.Version;
 
-namespace Dalrirex.Infra.Version
+public interface IHasVersionId
 {
-    public interface IValue<out TVal> : IValue, IHasVersionId
-    {
-        TVal Value { get; }
+    int VersionId { get; }
+}
 
-        /// <summary>
-        /// The mapped value depends on this one and follows its updates.
-        /// </summary>
-        IValue<TRes> Map<TRes>(Func<TVal, TRes> map) => Versionned.Compute(map, this);
-    }
+public interface IValue : IHasVersionId
+{
+    /// <summary>
+    /// The sender is the value that changed, passed untyped as object.
+    /// </summary>
+    public delegate void VersionUpdatedEventHandler(object sender);
+    event VersionUpdatedEventHandler OnVersionUpdated;
 }

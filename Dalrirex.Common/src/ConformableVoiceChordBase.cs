@@ -49,7 +49,7 @@ public abstract class ConformableVoiceChordBase<TPtch, TPtchCls> : ConformableCh
     public override string ToString()
     {
         // A tone shown without a count occurs once, for example "[ Cx2 E ]".
-        string totes = string.Join(" ", GetVoiceCounts().Select(t => t.Count > 1 ? $"{t.Voice}x{t.Count}" : t.Voice.ToString()));
-        return "[ " + totes + " ]";
+        string voices = string.Join(" ", GetVoiceCounts().Select(t => t.Count > 1 ? $"{t.Voice}x{t.Count}" : t.Voice.ToString()));
+        return "[ " + voices + " ]";
     }
 }

@@ -50,7 +50,7 @@ public abstract class VoiceChordBase<TPtch> : ChordBase<TPtch>, IVoiceChord<TPtc
     public override string ToString()
     {
         // Tones that occur more than once show their count, so C C E prints "[ Cx2 E ]".
-        string totes = string.Join(" ", GetVoiceCounts().Select(t => t.Count > 1 ? $"{t.Voice}x{t.Count}" : t.Voice.ToString()));
-        return "[ " + totes + " ]";
+        string voices = string.Join(" ", GetVoiceCounts().Select(t => t.Count > 1 ? $"{t.Voice}x{t.Count}" : t.Voice.ToString()));
+        return "[ " + voices + " ]";
     }
 }

@@ -64,10 +64,10 @@ public abstract class VoiceChordClassBase<TPtchCls, TIntvCls> : ChordClassBase<T
         }
         // Lists the middle classes, leaving out the bass and the soprano so that neither is
         // printed twice.
-        var mides = ToneClasses.Where(t => _bassClass is null || !ToneEqualityComparer.Equals(t, BassClass))
+        var middleTones = ToneClasses.Where(t => _bassClass is null || !ToneEqualityComparer.Equals(t, BassClass))
                                .Where(t => _sopranoClass is null || !ToneEqualityComparer.Equals(t, SopranoClass))
                                .Order(Comparer).Select(t => $"{t}x{GetVoiceCount(t)}");
-        stringBuilder.Append(string.Join(" ", mides));
+        stringBuilder.Append(string.Join(" ", middleTones));
         if (_sopranoClass is not null)
         {
             // The soprano comes last after a bar, for example "{ [C] Ex1 | Cx2 Gx1 | Ex1 }" when
@@ -141,10 +141,10 @@ public abstract class VoiceChordClassBase<TPtch, TPtchCls, TIntvCls> : ChordClas
         {
             stringBuilder.Append($"{BassClass}x{GetVoiceCount(BassClass)} | ");
         }
-        var mides = ToneClasses.Where(t => _bassClass is null || !ToneEqualityComparer.Equals(t, BassClass))
+        var middleTones = ToneClasses.Where(t => _bassClass is null || !ToneEqualityComparer.Equals(t, BassClass))
                                .Where(t => _sopranoClass is null || !ToneEqualityComparer.Equals(t, SopranoClass))
                                .Order(Comparer).Select(t => $"{t}x{GetVoiceCount(t)}");
-        stringBuilder.Append(string.Join(" ", mides));
+        stringBuilder.Append(string.Join(" ", middleTones));
         if (_sopranoClass is not null)
         {
             stringBuilder.Append($" | {SopranoClass}x{GetVoiceCount(SopranoClass)}");

@@ -260,16 +260,16 @@ public static class IEnumerableExtensions
     /// </summary>
     private static T ArgMinOrMax<T, U>(IEnumerable<T> ts, Func<T, U> selector, int cmpValue) where U : IComparable<U>
     {
-        var eatorT = ts.GetEnumerator();
-        if (!eatorT.MoveNext())
+        var enumerator = ts.GetEnumerator();
+        if (!enumerator.MoveNext())
             throw new ArgumentNullException("The collection is empty.");
 
-        T cursor = eatorT.Current;
+        T cursor = enumerator.Current;
         U minSelection = selector(cursor);
 
-        while (eatorT.MoveNext())
+        while (enumerator.MoveNext())
         {
-            var next = eatorT.Current;
+            var next = enumerator.Current;
             var nextMinSelection = selector(next);
 
             if (Math.Sign(nextMinSelection.CompareTo(minSelection)) == cmpValue)

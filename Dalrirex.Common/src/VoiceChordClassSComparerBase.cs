@@ -23,10 +23,10 @@ public abstract class VoiceChordClassSComparerBase<TInvCls, TPtchCls> : ICompare
         if (!xNull && yNull) return +1;
 
         // The soprano class is the first key. Voices only break ties.
-        var rootCompare = _pitchComparer.Compare(x.SopranoClass, y.SopranoClass);
+        var sopranoCompare = _pitchComparer.Compare(x.SopranoClass, y.SopranoClass);
 
-        if (rootCompare is not 0)
-            return rootCompare;
+        if (sopranoCompare is not 0)
+            return sopranoCompare;
 
         var c1 = x.Voices;
         var c2 = y.Voices;

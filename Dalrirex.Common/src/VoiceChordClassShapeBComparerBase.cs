@@ -24,10 +24,10 @@ public abstract class VoiceChordClassShapeBComparerBase<TInvCls, TPtchCls> : ICo
 
         if (!xNull && yNull) return +1;
 
-        var rootCompare = _pitchComparer.Compare(x.IntervalToBass, y.IntervalToBass);
+        var bassCompare = _pitchComparer.Compare(x.IntervalToBass, y.IntervalToBass);
 
-        if (rootCompare is not 0)
-            return rootCompare;
+        if (bassCompare is not 0)
+            return bassCompare;
 
         var c1 = x.Voices.Order(_pitchComparer).ToList();
         var c2 = y.Voices.Order(_pitchComparer).ToList();

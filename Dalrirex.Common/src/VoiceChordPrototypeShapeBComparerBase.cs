@@ -35,8 +35,8 @@ public abstract class VoiceChordPrototypeShapeBComparerBase<
 			return 1;
 		}
 		// !xN && !yN
-		var rootComp = _classComparer.Compare(x.IntervalToBass, y.IntervalToBass);
-		if (rootComp != 0) { return rootComp; }
+		var bassComp = _classComparer.Compare(x.IntervalToBass, y.IntervalToBass);
+		if (bassComp != 0) { return bassComp; }
 
 		return _shapeComparer.Compare(x.Shape, y.Shape);
 	}

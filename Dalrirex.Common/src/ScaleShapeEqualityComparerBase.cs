@@ -41,9 +41,9 @@ namespace Dalrirex.Common
             // order-sensitive SequenceEqual. An empty list yields the hash of an empty HashCode.
             var intvHash = default(System.HashCode);
 
-            foreach (var pitch in chord.IntervalDegrees)
+            foreach (var interval in chord.IntervalDegrees)
             {
-                intvHash.Add(_intervalEqualityComparer.GetHashCode(pitch));
+                intvHash.Add(_intervalEqualityComparer.GetHashCode(interval));
             }
 
             return intvHash.ToHashCode();

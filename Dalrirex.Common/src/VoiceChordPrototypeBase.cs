@@ -70,7 +70,7 @@ public abstract class VoiceChordPrototypeBase<TIntv, TPtchCls>
 	public override string ToString()
 	{
 		// The bass part is printed only when a bass class is set.
-		string bc = BassClass is null ? string.Empty : $"{BassClass} | ";
-		return $"{{ [{Root}] {bc}{String.Join(" ", Shape.Intervals.Select(t => $"{t}x{this.GetVoiceCount(t)}"))} }}";
+		string bassStr = BassClass is null ? string.Empty : $"{BassClass} | ";
+		return $"{{ [{Root}] {bassStr}{String.Join(" ", Shape.Intervals.Select(t => $"{t}x{this.GetVoiceCount(t)}"))} }}";
 	}
 }

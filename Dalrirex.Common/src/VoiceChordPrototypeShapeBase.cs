@@ -67,7 +67,7 @@ public abstract class VoiceChordPrototypeShapeBase<TIntv, TIntvCls>
 	public override string ToString()
 	{
 		// The bass interval is printed only when one is set.
-		string itb = IntervalToBass is null ? string.Empty : $"{IntervalToBass} | ";
-		return $"{{ {itb}{string.Join(" ", Shape.Intervals.Select(t => $"{t}x{this.GetVoiceCount(t)}"))} }}";
+		string bassStr = IntervalToBass is null ? string.Empty : $"{IntervalToBass} | ";
+		return $"{{ {bassStr}{string.Join(" ", Shape.Intervals.Select(t => $"{t}x{this.GetVoiceCount(t)}"))} }}";
 	}
 }

@@ -15,9 +15,9 @@ public static class Extensions
 	/// <returns>If <paramref name="fst"/> and <paramref name="snd"/> are equal, the interval <see cref="Interval.Unison"/>, otherwise an interval between an octave down and an octave up.</returns>
 	public static IInterval GetSmallestIntervalTo(this IIntervalClass fst, IIntervalClass snd)
 	{
-		// roots and i pick which equivalence span snd is placed in before measuring from fst,
-		// which is pinned to span 0.
-		int roots, i;
+		// lowerSpan and upperSpan pick which equivalence span snd is placed in before measuring from
+		// fst, which is pinned to span 0.
+		int lowerSpan, upperSpan;
 		// Only a result of exactly 1 counts as fst above snd; any other nonzero result takes the
 		// fst-below branch.
 		int comparison = fst.CompareTo(snd);
@@ -27,29 +27,29 @@ public static class Extensions
 		// fst above snd: snd in span 0 lies below fst and snd in span 1 lies above it.
 		if (comparison == 1)
 		{
-			roots = 0;
-			i = 1;
+			lowerSpan = 0;
+			upperSpan = 1;
 		}
 		else
 		{
 			// fst below snd: snd in span -1 lies below fst and snd in span 0 lies above it.
-			roots = -1;
-			i = 0;
+			lowerSpan = -1;
+			upperSpan = 0;
 		}
 
 		// The cast lets intervals be measured between concrete pitches; it throws if the span-0
 		// pitch is not that type.
-		var intervalsElapsed = (IIntervalGSpace<IInterval, IInterval>)fst.SetRange(0);
-		var begin = intervalsElapsed.GetIntervalTo(snd.SetRange(roots));
-		var endPositive = intervalsElapsed.GetIntervalTo(snd.SetRange(i));
+		var fstInSpan0 = (IIntervalGSpace<IInterval, IInterval>)fst.SetRange(0);
+		var downward = fstInSpan0.GetIntervalTo(snd.SetRange(lowerSpan));
+		var upward = fstInSpan0.GetIntervalTo(snd.SetRange(upperSpan));
 		// Reversing the downward interval lets both candidates be compared as positive sizes.
-		var endNegative = begin.Reverse();
+		var downwardReversed = downward.Reverse();
 
 		// The smaller of the two sizes wins, and on a tie the upward interval is returned.
-		if (endPositive.CompareTo(endNegative) <= 0)
-			return endPositive;
+		if (upward.CompareTo(downwardReversed) <= 0)
+			return upward;
 
-		return begin;
+		return downward;
 	}
 
 	/// <summary>

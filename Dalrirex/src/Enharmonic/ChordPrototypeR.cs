@@ -65,9 +65,9 @@ where TEdo : IEdo<TEdo> {
 public class ChordPrototype<TEdo> : ChordPrototypeBase<IInterval<TEdo>, IPitchClass<TEdo>>, IChordPrototype<TEdo>
   where TEdo : IEdo<TEdo> {
 
-  private readonly IChordBShape<TEdo> gc;
+  private readonly IChordBShape<TEdo> _shape;
   protected override IEqualityComparer<IPitchClass<TEdo>> ToneEqualityComparer => PitchClassEqualityComparer<TEdo>.Instance;
-  public override IChordBShape<TEdo> Shape => gc;
+  public override IChordBShape<TEdo> Shape => _shape;
 
   public static IChordPrototype<TEdo> New(IChordBShape<TEdo> shape, IPitchClass<TEdo> root) 
     => new ChordPrototype<TEdo>(shape, root);
@@ -78,7 +78,7 @@ public class ChordPrototype<TEdo> : ChordPrototypeBase<IInterval<TEdo>, IPitchCl
   /// </summary>
   public ChordPrototype(IChordBShape<TEdo> shape, IPitchClass<TEdo> root) : 
     base(root, shape.Intervals.Select(root.Transpose), null!) {
-    this.gc = shape;
+    this._shape = shape;
   }
 
   /// <summary>

@@ -50,9 +50,9 @@ public interface IChordPrototypeShape<TEdo> :
 public class ChordPrototypeShape<TEdo> : ChordPrototypeShapeBase<IInterval<TEdo>, IIntervalClass<TEdo>>, IChordPrototypeShape<TEdo>
   where TEdo : IEdo<TEdo> {
 
-  private readonly IChordBShape<TEdo> ge;
+  private readonly IChordBShape<TEdo> _shape;
   protected override IEqualityComparer<IIntervalClass<TEdo>> ToneClassEqualityComparer => IntervalClassEqualityComparer<TEdo>.Instance;
-  public override IChordBShape<TEdo> Shape => ge;
+  public override IChordBShape<TEdo> Shape => _shape;
 
   /// <summary>
   /// Builds the shape from the raw intervals first, so the checks ChordBShape applies to its
@@ -68,7 +68,7 @@ public class ChordPrototypeShape<TEdo> : ChordPrototypeShapeBase<IInterval<TEdo>
   /// stored field.
   /// </summary>
   public ChordPrototypeShape(IChordBShape<TEdo> shape) : base(null!) {
-    this.ge = shape;
+    this._shape = shape;
   }
 
   /// <summary>

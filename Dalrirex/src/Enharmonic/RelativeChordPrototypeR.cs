@@ -60,9 +60,9 @@ where TEdo : IEdo<TEdo> {
 public partial class ChordPrototypeB<TEdo> : ChordPrototypeBase<IInterval<TEdo>, IPitchClass<TEdo>>, IChordPrototypeB<TEdo>
   where TEdo : IEdo<TEdo> {
 
-  private readonly IChordBShape<TEdo> gd;
+  private readonly IChordBShape<TEdo> _shape;
   protected override IEqualityComparer<IPitchClass<TEdo>> ToneEqualityComparer => PitchClassEqualityComparer<TEdo>.Instance;
-  public override IChordBShape<TEdo> Shape => gd;
+  public override IChordBShape<TEdo> Shape => _shape;
 
   /// <summary>
   /// No check that the bass belongs to the shape's tones.
@@ -71,7 +71,7 @@ public partial class ChordPrototypeB<TEdo> : ChordPrototypeBase<IInterval<TEdo>,
     => new ChordPrototypeB<TEdo>(shape, root, bass);
   private ChordPrototypeB(IChordBShape<TEdo> shape, IPitchClass<TEdo> root, IPitchClass<TEdo> bass) :
     base(root, shape.Intervals.Select(root.Transpose), bass) {
-    this.gd = shape;
+    this._shape = shape;
   }
   
   /// <summary>

@@ -42,8 +42,8 @@ namespace Dalrirex.Spelled
         /// <summary>
         /// Returns the shape passed at construction, not one rebuilt from the voices.
         /// </summary>
-        public override IVoiceChordBShape<TEdo> Shape => hq;
-        private readonly IVoiceChordBShape<TEdo> hq;
+        public override IVoiceChordBShape<TEdo> Shape => _shape;
+        private readonly IVoiceChordBShape<TEdo> _shape;
 
         /// <summary>
         /// The only way to create an instance, since the constructor is private.
@@ -58,7 +58,7 @@ namespace Dalrirex.Spelled
         /// </summary>
         private VoiceChordPrototypeShapeB(IVoiceChordBShape<TEdo> shape, IIntervalClass<TEdo> bass) : base(shape.Voices, bass)
         {
-            hq = shape;
+            _shape = shape;
         }
 
         IIntervalClass<TEdo> IVoiceChordClassRShapeB<TEdo>.IntervalToBass => IntervalToBass;

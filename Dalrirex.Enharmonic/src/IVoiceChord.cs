@@ -75,9 +75,9 @@ where TEdo : IEdo<TEdo>
     IEnumerable<(DalrirexPitch, int)> IHasVoices<DalrirexPitch>.GetVoiceCounts()
     {
         // Pairs are re-yielded one by one because the tuple of IPitch<TEdo> must be widened to
-        // DalrirexPitch. The names i and p are swapped: i holds the pitch, p holds the count.
-        foreach (var (i, p) in GetVoiceCounts())
-            yield return (i, p);
+        // DalrirexPitch.
+        foreach (var (voice, count) in GetVoiceCounts())
+            yield return (voice, count);
     }
     #endregion
 
@@ -88,8 +88,8 @@ where TEdo : IEdo<TEdo>
     IReadOnlyList<IPitchClass<TEdo>> IHasVoices<IPitchClass<TEdo>>.Voices => Voices;
     IEnumerable<(IPitchClass<TEdo>, int)> IHasVoices<IPitchClass<TEdo>>.GetVoiceCounts()
     {
-        foreach (var (i, p) in GetVoiceCounts())
-            yield return (i, p);
+        foreach (var (voice, count) in GetVoiceCounts())
+            yield return (voice, count);
     }
     #endregion
 

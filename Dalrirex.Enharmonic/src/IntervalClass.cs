@@ -43,22 +43,22 @@ public interface IIntervalClass<TEdo> :
     public IIntervalClass<TEdo> GetNext(IEnumerable<IIntervalClass<TEdo>> intervalClasses) {
         // Count() runs a lazy sequence once here and again in ArgMin.
         if (intervalClasses.Count() == 0) throw new ArgumentException("Interval class list can't be empty.");
-        var degreeChange = ConformedEnharmonicValue;
+        var enharmonicValue = ConformedEnharmonicValue;
         var edoSystem = ((IGetTuningSystem<TEdo>)this).TuningSystem;
         // Subtracting one more makes an equal class score highest rather than zero, so the next
         // item is always strictly above this one, wrapping around the octave. In 12 steps from 5:
         // class 5 scores 11, class 6 scores 0.
-        return intervalClasses.ArgMin(i => (i.ConformedEnharmonicValue - degreeChange - 1).Modulo(edoSystem.OctaveDivision));
+        return intervalClasses.ArgMin(i => (i.ConformedEnharmonicValue - enharmonicValue - 1).Modulo(edoSystem.OctaveDivision));
     }
 
     public IIntervalClass<TEdo> GetPrevious(params IIntervalClass<TEdo>[] intervalClasses) => GetPrevious(intervalClasses.AsEnumerable());
     public IIntervalClass<TEdo> GetPrevious(IEnumerable<IIntervalClass<TEdo>> intervalClasses) {
         if (intervalClasses.Count() == 0) throw new ArgumentException("Interval class list can't be empty.");
-        var degreeChange = ConformedEnharmonicValue;
+        var enharmonicValue = ConformedEnharmonicValue;
         var edoSystem = ((IGetTuningSystem<TEdo>)this).TuningSystem;
         // An equal class scores zero, the lowest, so it is picked only when no other class is
         // present. The largest forward distance is the nearest step below.
-        return intervalClasses.ArgMax(i => (i.ConformedEnharmonicValue - degreeChange).Modulo(edoSystem.OctaveDivision));
+        return intervalClasses.ArgMax(i => (i.ConformedEnharmonicValue - enharmonicValue).Modulo(edoSystem.OctaveDivision));
     }
 
     int IComparable<IIntervalClass<TEdo>>.CompareTo(IIntervalClass<TEdo>? other) => IntervalClassComparer<TEdo>.Instance.Compare(this, other);

@@ -51,9 +51,9 @@ public interface IPitchClass<TEdo> : Continuous.IPitchClass, IConformedPitchSpac
     IPitchClass<TEdo> GetNext(IEnumerable<IPitchClass<TEdo>> pitchClasses)
     {
         if (pitchClasses.Count() == 0) throw new ArgumentException("Pitch class list can't be empty.");
-        int degreeChange = ConformedEnharmonicValue;
+        int enharmonicValue = ConformedEnharmonicValue;
         TEdo edo = TuningSystem;
-        return pitchClasses.ArgMin(i => (i.ConformedEnharmonicValue - degreeChange - 1).Modulo(edo.OctaveDivision));
+        return pitchClasses.ArgMin(i => (i.ConformedEnharmonicValue - enharmonicValue - 1).Modulo(edo.OctaveDivision));
     }
     IPitchClass<TEdo> GetPrevious(params IPitchClass<TEdo>[] pitchClasses) => GetPrevious(pitchClasses.AsEnumerable());
     /// <summary>
@@ -63,9 +63,9 @@ public interface IPitchClass<TEdo> : Continuous.IPitchClass, IConformedPitchSpac
     IPitchClass<TEdo> GetPrevious(IEnumerable<IPitchClass<TEdo>> pitchClasses)
     {
         if (pitchClasses.Count() == 0) throw new ArgumentException("Pitch class list can't be empty.");
-        int degreeChange = ConformedEnharmonicValue;
+        int enharmonicValue = ConformedEnharmonicValue;
         TEdo edo = TuningSystem;
-        return pitchClasses.ArgMax(i => (i.ConformedEnharmonicValue - degreeChange).Modulo(edo.OctaveDivision));
+        return pitchClasses.ArgMax(i => (i.ConformedEnharmonicValue - enharmonicValue).Modulo(edo.OctaveDivision));
     }
 
     int IComparable<IPitchClass<TEdo>>.CompareTo(IPitchClass<TEdo>? other) => PitchClassComparer<TEdo>.Instance.Compare(this, other);

@@ -68,15 +68,15 @@ public interface IChordClassRShapeB<TEdo>
 		IChordClassRShapeB<TEdo> other,
 		out IIntervalClass<TEdo>? transposition)
 	{
-		var root = IntervalToBass.GetIntervalTo(other.IntervalToBass);
+		var candidate = IntervalToBass.GetIntervalTo(other.IntervalToBass);
 		var eqCmp = IntervalClassEqualityComparer<TEdo>.Instance;
 		// The sizes must match, and every member shifted by that one candidate must be found in
 		// other.
 		var matched = Intervals.Count == other.Intervals.Count
 			&& Intervals.All(i => other.Intervals
-			.Contains(i.Transpose(root), eqCmp));
+			.Contains(i.Transpose(candidate), eqCmp));
 		// Null exactly when there is no match.
-		transposition = matched ? root : null;
+		transposition = matched ? candidate : null;
 		return matched;
 	}
 

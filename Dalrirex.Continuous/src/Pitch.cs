@@ -79,5 +79,5 @@ public readonly struct Pitch : IPitch
         return pitches.Min();
     }
 
-    public override string ToString() => ((IGetContinuousValue)this).RoundedValue.ToString();
+    public override string ToString() => RoundedValue.ToString();
 }

@@ -19,7 +19,7 @@ public interface IPitchClass<TEdo> : Continuous.IPitchClass, IConformedPitchSpac
     /// the sum.
     /// </summary>
     IPitchClass<TEdo> ITransposable<IIntervalClass<TEdo>, IPitchClass<TEdo>>.Transpose(IIntervalClass<TEdo> interval)
-        => new PitchClass<TEdo>(ConformedEnharmonicValue + ((IGetConformedEnharmonicValue)interval).ConformedEnharmonicValue);
+        => new PitchClass<TEdo>(ConformedEnharmonicValue + interval.ConformedEnharmonicValue);
 
     IIntervalClass<TEdo> IIntervalGSpace<IPitchClass<TEdo>, IIntervalClass<TEdo>>.GetUnison()
         => IntervalClass.Unison<TEdo>();

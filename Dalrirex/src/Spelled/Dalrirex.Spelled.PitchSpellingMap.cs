@@ -55,18 +55,17 @@ public class PitchSpellingMap<TEdo> : IPitchSpellingMap<TEdo> where TEdo : IEdo<
         // The spelling's note name may cross an octave boundary relative to the input. The sign of
         // the enharmonic difference shifts the range by one so the result keeps the pitch's
         // height.
-        var tmp = Spell(pitch.Conform()).SetRange(pitch.Range);
-        var c = Math.Sign(pitch.EnharmonicValue - tmp.EnharmonicValue);
-        return tmp.AddRange(c);
+        var spelledInRange = Spell(pitch.Conform()).SetRange(pitch.Range);
+        var rangeShift = Math.Sign(pitch.EnharmonicValue - spelledInRange.EnharmonicValue);
+        return spelledInRange.AddRange(rangeShift);
     }
     public bool TrySpell(Enharmonic.IPitch<TEdo> pitch, [NotNullWhen(true)] out IPitch<TEdo>? result)
     {
         if (TrySpell(pitch.Conform(), out var trySpell))
         {
-            var tmp = trySpell.SetRange(pitch.Range);
-            var c = Math.Sign(pitch.EnharmonicValue - tmp.EnharmonicValue);
-            var tmp2 = tmp.AddRange(c);
-            result = tmp2;
+            var spelledInRange = trySpell.SetRange(pitch.Range);
+            var rangeShift = Math.Sign(pitch.EnharmonicValue - spelledInRange.EnharmonicValue);
+            result = spelledInRange.AddRange(rangeShift);
             return true;
         }
         else

@@ -24,15 +24,15 @@ public class IntervalFormatter : IFormatter<IIntervalClass>, IFormatter<IInterva
         else if (interval.IsDescending) direction = "↓";
         else direction = string.Empty;
 
-        string number = FormatQuality(interval.DegreeChange, interval.Alteration, interval.AlterationFraction);
-        return $"{number}{degree}{direction}";
+        string quality = FormatQuality(interval.DegreeChange, interval.Alteration, interval.AlterationFraction);
+        return $"{quality}{degree}{direction}";
     }
 
     public string Format(IIntervalClass interval)
     {
         int degree = Math.Abs(interval.ConformedDegreeChange) + 1;
-        string number = FormatQuality(interval.ConformedDegreeChange, interval.ConformedAlteration, interval.AlterationFraction);
-        return $"{number}{degree}";
+        string quality = FormatQuality(interval.ConformedDegreeChange, interval.ConformedAlteration, interval.AlterationFraction);
+        return $"{quality}{degree}";
     }
 
     public string FormatQuality(int degreeChange, int alteration, int alterationFraction )

@@ -120,15 +120,15 @@ namespace Dalrirex.Spelled
             if (ConformedAlteration == 0)
                 return this;
 
-            IEnumerable<IIntervalClass<TEdo>> monad;
+            IEnumerable<IIntervalClass<TEdo>> orbit;
             if (ConformedAlteration < 0)
-                monad = OrbitEnharmonicallySharpwise();
+                orbit = OrbitEnharmonicallySharpwise();
             else
-                monad = OrbitEnharmonicallyFlatwise();
+                orbit = OrbitEnharmonicallyFlatwise();
 
             var prev = this;
             var prevAlter = Math.Abs(prev.ConformedAlteration);
-            foreach (var next in monad.Skip(1))
+            foreach (var next in orbit.Skip(1))
             {
                 var nextAlter = Math.Abs(next.ConformedAlteration);
                 if (nextAlter < prevAlter)

@@ -82,7 +82,7 @@ public class KeySignature<TEdo> : IKeySignature<TEdo>
 
     public override bool Equals(object? obj)
     {
-        return obj is IKeySignature<TEdo> tonalKey && Equals(tonalKey);
+        return obj is IKeySignature<TEdo> keySignature && Equals(keySignature);
     }
 
     public override int GetHashCode()

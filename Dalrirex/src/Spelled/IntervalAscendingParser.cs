@@ -3,7 +3,6 @@ namespace Dalrirex.Spelled
     using Pidgin;
     using static Pidgin.Parser;
     using Dalrirex.Core;
-    using Numbers = Dalrirex.Core.ParserBase;
 
     public class IntervalAscendingParser<TEdo> : ParserCombinatorBase<Interval<TEdo>> where TEdo : IEdo<TEdo>
     {
@@ -23,7 +22,7 @@ namespace Dalrirex.Spelled
                 return new Interval<TEdo>(degree - 1, alt);
             },
             IntervalQualityParser.GetFor<TEdo>(),
-            Numbers._integer
+            _integer
         );
     }
 }

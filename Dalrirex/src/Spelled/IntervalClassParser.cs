@@ -39,7 +39,6 @@ public class IntervalClassParser<TEdo> : ParserCombinatorBase<IntervalClass<TEdo
         {
             rq = rq + 2;
         }
-        var result = rq / (2 / _edo.AlterationFraction);
-        return result;
+        return rq / (2 / _edo.AlterationFraction);
     }
 }

@@ -29,7 +29,6 @@ public class RelativeChordScale<TEdo> : ChordScaleBase<TEdo, IIntervalClass<TEdo
     /// </summary>
     public static IRelativeChordScale<TEdo> New(IChordScaleShape<TEdo> shape, IIntervalClass<TEdo> root)
     {
-        RelativeChordScale<TEdo> value = new RelativeChordScale<TEdo>() { Shape = shape, Root = root };
-        return value;
+        return new RelativeChordScale<TEdo>() { Shape = shape, Root = root };
     }
 }

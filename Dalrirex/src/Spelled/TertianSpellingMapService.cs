@@ -125,8 +125,6 @@ public abstract class TertianSpellingMapService<TEdo> : ITertianSpellingMapServi
 
 				var spelledForDegree = toSpell.SpellForDegreeChange(degree - 1);
 
-				IInterval<TEdo> spelled;
-
 				var stackLead = degree switch
 				{
 					2 when has9of6suspension => 1,
@@ -141,10 +139,7 @@ public abstract class TertianSpellingMapService<TEdo> : ITertianSpellingMapServi
 					stackCounts[degree] +
 					stackLead;
 
-				spelled =
-					spelledForDegree.SetRange(stackIndex);
-
-				spellMap[toSpell] = spelled;
+				spellMap[toSpell] = spelledForDegree.SetRange(stackIndex);
 
 			}
 		}

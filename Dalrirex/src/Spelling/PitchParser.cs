@@ -9,7 +9,7 @@ public class PitchParser<TEdo>
     public PitchParser(IParserCombinator<IPitchClass<TEdo>> pitchClassParser) {
         // The octave is one digit, with an optional leading '-', so the range is -9 to 9; "C-1"
         // gives -1.
-        var setRange = Parser.Map((pitchClass, maybe, digit) => {
+        Combinator = Parser.Map((pitchClass, maybe, digit) => {
             var x = int.Parse(digit.ToString());
             var z = maybe.HasValue ? -x : x;
 
@@ -18,8 +18,6 @@ public class PitchParser<TEdo>
         pitchClassParser.Combinator,
         Parser.Char('-').Optional(),
         Parser.Digit);
-
-        Combinator = setRange;
     }
 
     public override Parser<char, IPitch<TEdo>> Combinator { get; }

@@ -29,7 +29,7 @@ namespace Dalrirex.Spelled
 
         double IGetConformedContinuousValue.ConformedContinuousValue =>
             Enh.GetContinuousValue(
-                ((IGetEquivalenceRatio)this).EquivalenceRatio,
+                EquivalenceRatio,
                 TuningSystem.OctaveDivision,
                 ConformedEnharmonicValue
             );
@@ -79,7 +79,7 @@ namespace Dalrirex.Spelled
         /// </summary>
         new IInterval<TEdo> SetRange(int octave) =>
             new Interval<TEdo>(
-                ConformedDegreeChange + (int)octave * 7,
+                ConformedDegreeChange + octave * 7,
                 (octave >= 0 ? this : Reverse()).ConformedAlteration
                 );
 

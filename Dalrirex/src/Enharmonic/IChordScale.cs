@@ -29,15 +29,15 @@ public interface IChordScale<TEdo> :
     /// Root.
     /// </summary>
     IReadOnlyList<IChordScaleShapeDegree<IInterval<TEdo>>> Dalrirex.Common.IChordScaleShape<IInterval<TEdo>>.Degrees =>
-        ((Dalrirex.Common.IChordScaleShape<IInterval<TEdo>>)Shape).Degrees;
+        Shape.Degrees;
     IEnumerable<IChordScaleShapeDegree<IInterval<TEdo>>> Dalrirex.Common.IChordScaleShape<IInterval<TEdo>>.HarmonicTones =>
-        ((Dalrirex.Common.IChordScaleShape<IInterval<TEdo>>)Shape).HarmonicTones;
+        Shape.HarmonicTones;
     IEnumerable<IChordScaleShapeDegree<IInterval<TEdo>>> Dalrirex.Common.IChordScaleShape<IInterval<TEdo>>.ChordTones =>
-        ((Dalrirex.Common.IChordScaleShape<IInterval<TEdo>>)Shape).ChordTones;
+        Shape.ChordTones;
     IEnumerable<IChordScaleShapeDegree<IInterval<TEdo>>> Dalrirex.Common.IChordScaleShape<IInterval<TEdo>>.HarmonicTensions =>
-        ((Dalrirex.Common.IChordScaleShape<IInterval<TEdo>>)Shape).HarmonicTensions;
+        Shape.HarmonicTensions;
     IEnumerable<IChordScaleShapeDegree<IInterval<TEdo>>> Dalrirex.Common.IChordScaleShape<IInterval<TEdo>>.MelodicTensions =>
-        ((Dalrirex.Common.IChordScaleShape<IInterval<TEdo>>)Shape).MelodicTensions;
+        Shape.MelodicTensions;
 
     /// <summary>
     /// Absolute degrees are the shape degrees each transposed from Root; a new list is built on
@@ -50,7 +50,7 @@ public interface IChordScale<TEdo> :
     /// class.
     /// </summary>
     bool Dalrirex.Common.IChordScaleShape<IInterval<TEdo>>.TryGetDegree(IInterval<TEdo> interval, out IChordScaleShapeDegree<IInterval<TEdo>>? degree) =>
-        ((Dalrirex.Common.IChordScaleShape<IInterval<TEdo>>)Shape).TryGetDegree(interval, out degree);
+        Shape.TryGetDegree(interval, out degree);
 
     IChordScale<TEdo> ITransposable<IIntervalClass<TEdo>, IChordScale<TEdo>>.Transpose(IIntervalClass<TEdo> interval) => Transpose(interval);
     /// <summary>

@@ -22,7 +22,7 @@ public interface IPitchClass<TEdo> : Spelling.IPitchClass, Enharmonic.IPitchClas
     int IGetAlterationFraction.AlterationFraction => TuningSystem.AlterationFraction;
 
     double IGetConformedContinuousValue.ConformedContinuousValue => Enh.GetContinuousValue(this.EquivalenceRatio, TuningSystem.OctaveDivision, this.ConformedEnharmonicValue);
-    double IGetConformedContinuousValue.ConformedRoundedValue => Continuous.Op.Round(((IGetConformedContinuousValue)this).ConformedContinuousValue);
+    double IGetConformedContinuousValue.ConformedRoundedValue => Continuous.Op.Round(ConformedContinuousValue);
 
     /// <summary>
     /// Transposes at range 0 and conforms back, so the result is again a pitch class.
@@ -56,7 +56,7 @@ public interface IPitchClass<TEdo> : Spelling.IPitchClass, Enharmonic.IPitchClas
             var noteName = (NoteName)(((int)c.NoteName - 1).Modulo(7));
             var enharmonicValue = c.TuningSystem.GetEnharmonicValue(noteName);
             var halfOctave = c.TuningSystem.OctaveDivision / 2;
-            var conformedEnh = ((IGetConformedEnharmonicValue)c).ConformedEnharmonicValue;
+            var conformedEnh = c.ConformedEnharmonicValue;
             // Wraps the difference into the half-open window from minus half an octave to just
             // under plus half, so the new alteration is the nearest one. Example with
             // OctaveDivision 12: a difference of 11 gives (11 + 6) mod 12 - 6 = -1.
@@ -79,7 +79,7 @@ public interface IPitchClass<TEdo> : Spelling.IPitchClass, Enharmonic.IPitchClas
             var noteName = (NoteName)(((int)c.NoteName + 1).Modulo(7));
             var enharmonicValue = c.TuningSystem.GetEnharmonicValue(noteName);
             var halfOctave = c.TuningSystem.OctaveDivision / 2;
-            var conformedEnh = ((IGetConformedEnharmonicValue)c).ConformedEnharmonicValue;
+            var conformedEnh = c.ConformedEnharmonicValue;
             var normalizedEnh = (conformedEnh - enharmonicValue + halfOctave).Modulo(c.TuningSystem.OctaveDivision) - halfOctave;
             d = new PitchClass<TEdo>(noteName, normalizedEnh);
             yield return d;

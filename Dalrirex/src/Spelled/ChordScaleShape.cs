@@ -43,7 +43,7 @@ public partial class ChordScaleShape<TEdo>
         // the degree equality comparer. The stored list is therefore always ordered, so the index
         // order that FormatDegrees and IntervalDegrees expose is stable however the caller ordered
         // the input.
-        init => this._degrees = [.. value.OrderBy(d => (Enharmonic.IIntervalClass<TEdo>)d.Interval, Enharmonic.IntervalClassComparer<TEdo>.Instance).Distinct(_degreeEqualityComparer)];
+        init => this._degrees = [.. value.OrderBy(d => d.Interval, Enharmonic.IntervalClassComparer<TEdo>.Instance).Distinct(_degreeEqualityComparer)];
     }
 
     public IEnumerable<IChordScaleShapeDegree<IInterval<TEdo>>> ChordTones => this.Degrees.Where(d => d.Function.Equals(ChordScaleFunction.ChordTone));
@@ -82,7 +82,7 @@ public partial class ChordScaleShape<TEdo>
     bool Dalrirex.Common.IChordScaleShape<Enharmonic.IInterval<TEdo>>.TryGetDegree(Enharmonic.IInterval<TEdo> interval, [MaybeNullWhen(false)] out IChordScaleShapeDegree<Enharmonic.IInterval<TEdo>> degree)
     {
         var eqCmp = Enharmonic.IntervalEqualityComparer<TEdo>.Instance;
-        degree = this.Degrees.FirstOrDefault(d => eqCmp.Equals((Enharmonic.IInterval<TEdo>)d.Interval, interval));
+        degree = this.Degrees.FirstOrDefault(d => eqCmp.Equals(d.Interval, interval));
         return !(degree is null);
     }
 
@@ -95,7 +95,7 @@ public partial class ChordScaleShape<TEdo>
     public bool ContainsInterval(Enharmonic.IIntervalClass<TEdo> degree)
     {
         var eqCmp = Enharmonic.IntervalClassEqualityComparer<TEdo>.Instance;
-        return this.Degrees.Any(d => eqCmp.Equals((Enharmonic.IIntervalClass<TEdo>)d.Interval, degree));
+        return this.Degrees.Any(d => eqCmp.Equals(d.Interval, degree));
     }
 
 

@@ -79,8 +79,8 @@ namespace Dalrirex.Spelled
         /// </summary>
         IVoiceChordClassS<TEdo> Transpose(IIntervalClass<TEdo> interval)
             => new VoiceChordClassS<TEdo>(
-                ((IVoiceChordClass<TEdo>)this).ToneClasses.Select(p => ((ITransposable<IIntervalClass<TEdo>, IPitchClass<TEdo>>)p).Transpose(interval)),
-                ((ITransposable<IIntervalClass<TEdo>, IPitchClass<TEdo>>)SopranoClass).Transpose(interval));
+                ((IVoiceChordClass<TEdo>)this).ToneClasses.Select(p => p.Transpose(interval)),
+                SopranoClass.Transpose(interval));
         IVoiceChordClassBS<TEdo> SetBass(IPitchClass<TEdo> bass)
             => VoiceChordClassBS<TEdo>.New(((IVoiceChordClass<TEdo>)this).ToneClasses, bass, SopranoClass);
         /// <summary>

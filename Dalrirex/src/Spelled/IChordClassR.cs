@@ -43,8 +43,8 @@ public interface IChordClassR<TEdo>
     // the chord. The result is always a new ChordClassR and this chord is unchanged.
     public new IChordClassR<TEdo> Transpose(IIntervalClass<TEdo> interval)
         => ChordClassR<TEdo>.New(
-            ((IChordClass<TEdo>)this).ToneClasses.Select(p => ((ITransposable<IIntervalClass<TEdo>, IPitchClass<TEdo>>)p).Transpose(interval)),
-            ((ITransposable<IIntervalClass<TEdo>, IPitchClass<TEdo>>)Root).Transpose(interval));
+            ((IChordClass<TEdo>)this).ToneClasses.Select(p => p.Transpose(interval)),
+            Root.Transpose(interval));
 
     // Same result as RelativelyTo(Root).
     [Obsolete]

@@ -90,12 +90,12 @@ public interface IVoiceChord<TEdo> : Enharmonic.IVoiceChord<TEdo>, Spelling.IVoi
     /// from the results.
     /// </summary>
     IVoiceChord<TEdo> Transpose(IInterval<TEdo> interval)
-        => VoiceChord<TEdo>.New(Voices.Select(p => ((ITransposable<IInterval<TEdo>,IPitch<TEdo>>)p).Transpose(interval)));
+        => VoiceChord<TEdo>.New(Voices.Select(p => p.Transpose(interval)));
     IRelativeVoiceChord<TEdo> RelativelyToBass() => RelativelyTo(((IChord<TEdo>)this).Bass);
     /// <summary>
     /// Measures each voice from the given pitch, in voice order.
     /// </summary>
-    IRelativeVoiceChord<TEdo> RelativelyTo(IPitch<TEdo> pitch) => RelativeVoiceChord<TEdo>.New(Voices.Select(p => ((IIntervalGSpace<IPitch<TEdo>,IInterval<TEdo>>)p).GetIntervalFrom(pitch)));
+    IRelativeVoiceChord<TEdo> RelativelyTo(IPitch<TEdo> pitch) => RelativeVoiceChord<TEdo>.New(Voices.Select(p => p.GetIntervalFrom(pitch)));
     /// <summary>
     /// The argument, null included, is passed to the shared comparer as is.
     /// </summary>

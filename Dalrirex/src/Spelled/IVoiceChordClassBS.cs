@@ -31,9 +31,9 @@ namespace Dalrirex.Spelled
         new IVoiceChordClassBS<TEdo> Transpose(IIntervalClass<TEdo> interval)
             => VoiceChordClassBS<TEdo>.New(
                 ((IVoiceChordClass<TEdo>)this).ToneClasses
-                    .Select(p => ((ITransposable<IIntervalClass<TEdo>, IPitchClass<TEdo>>)p).Transpose(interval)),
-                ((ITransposable<IIntervalClass<TEdo>, IPitchClass<TEdo>>)((IVoiceChordClassB<TEdo>)this).BassClass).Transpose(interval),
-                ((ITransposable<IIntervalClass<TEdo>, IPitchClass<TEdo>>)((IVoiceChordClassS<TEdo>)this).SopranoClass).Transpose(interval));
+                    .Select(p => p.Transpose(interval)),
+                ((IVoiceChordClassB<TEdo>)this).BassClass.Transpose(interval),
+                ((IVoiceChordClassS<TEdo>)this).SopranoClass.Transpose(interval));
 
         /// <summary>
         /// Replaces only the bass and carries the soprano over, so the result stays a

@@ -40,7 +40,7 @@ public interface IVoiceChordClassRShape<TEdo>
     /// Each interval is moved by the same amount, and the result is a new shape with no bass.
     /// </summary>
     public new IVoiceChordClassRShape<TEdo> Transpose(IIntervalClass<TEdo> interval) => VoiceChordClassRShape<TEdo>.New(
-        Intervals.Select(i => ((ITransposable<IIntervalClass<TEdo>, IIntervalClass<TEdo>>)i).Transpose(interval))
+        Intervals.Select(i => i.Transpose(interval))
     );
 
     /// <summary>
@@ -48,7 +48,7 @@ public interface IVoiceChordClassRShape<TEdo>
     /// with them.
     /// </summary>
     public new IVoiceChordClassR<TEdo> AbsolutelyFrom(IPitchClass<TEdo> root) => VoiceChordClassR<TEdo>.New(
-        Intervals.Select(((ITransposable<IIntervalClass<TEdo>, IPitchClass<TEdo>>)root).Transpose),
+        Intervals.Select(root.Transpose),
         root
     );
 
@@ -56,7 +56,7 @@ public interface IVoiceChordClassRShape<TEdo>
     /// Each interval is placed on the given root interval, as in AbsolutelyFrom.
     /// </summary>
     public new IRelativeChordClassR<TEdo> RelativelyTo(IIntervalClass<TEdo> root) => RelativeChordClassR<TEdo>.New(
-        Intervals.Select(((ITransposable<IIntervalClass<TEdo>, IIntervalClass<TEdo>>)root).Transpose),
+        Intervals.Select(root.Transpose),
         root
     );
 

@@ -35,9 +35,9 @@ public interface IVoiceChordClassRShapeB<TEdo>
     public new IVoiceChordClassRShapeB<TEdo> Transpose(IIntervalClass<TEdo> interval) =>
         VoiceChordClassRShapeB<TEdo>.New(
             ((IVoiceChordClassRShape<TEdo>)this).Intervals.Select(i =>
-                ((ITransposable<IIntervalClass<TEdo>, IIntervalClass<TEdo>>)i).Transpose(interval)
+                i.Transpose(interval)
             ),
-            ((ITransposable<IIntervalClass<TEdo>, IIntervalClass<TEdo>>)IntervalToBass).Transpose(interval)
+            IntervalToBass.Transpose(interval)
         );
 
     /// <summary>
@@ -46,8 +46,8 @@ public interface IVoiceChordClassRShapeB<TEdo>
     /// </summary>
     public new IVoiceChordClassRB<TEdo> AbsolutelyFrom(IPitchClass<TEdo> root) =>
         VoiceChordClassRB<TEdo>.New(
-            ((IVoiceChordClassRShape<TEdo>)this).Intervals.Select(((ITransposable<IIntervalClass<TEdo>, IPitchClass<TEdo>>)root).Transpose),
-            ((ITransposable<IIntervalClass<TEdo>, IPitchClass<TEdo>>)root).Transpose(IntervalToBass),
+            ((IVoiceChordClassRShape<TEdo>)this).Intervals.Select(root.Transpose),
+            root.Transpose(IntervalToBass),
             root
         );
 
@@ -56,8 +56,8 @@ public interface IVoiceChordClassRShapeB<TEdo>
     /// </summary>
     public new IRelativeChordClassRB<TEdo> RelativelyTo(IIntervalClass<TEdo> root) =>
         RelativeChordClassRB<TEdo>.New(
-            ((IVoiceChordClassRShape<TEdo>)this).Intervals.Select(((ITransposable<IIntervalClass<TEdo>, IIntervalClass<TEdo>>)root).Transpose),
-            ((ITransposable<IIntervalClass<TEdo>, IIntervalClass<TEdo>>)root).Transpose(IntervalToBass),
+            ((IVoiceChordClassRShape<TEdo>)this).Intervals.Select(root.Transpose),
+            root.Transpose(IntervalToBass),
             root
         );
 

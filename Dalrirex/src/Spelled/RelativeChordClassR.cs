@@ -36,8 +36,8 @@ namespace Dalrirex.Spelled
         {
             var toneClasses = ((IRelativeChordClass<TEdo>)this).ToneClasses;
             return RelativeChordClassR<TEdo>.New(
-                toneClasses.Select(p => ((ITransposable<IIntervalClass<TEdo>, IIntervalClass<TEdo>>)p).Transpose(interval)),
-                ((ITransposable<IIntervalClass<TEdo>, IIntervalClass<TEdo>>)Root).Transpose(interval));
+                toneClasses.Select(p => p.Transpose(interval)),
+                Root.Transpose(interval));
         }
 
         /// <summary>

@@ -57,7 +57,7 @@ namespace Dalrirex.Spelled
         IVoiceChordClass<TEdo> ITransposable<IIntervalClass<TEdo>, IVoiceChordClass<TEdo>>.Transpose(IIntervalClass<TEdo> interval) => Transpose(interval);
 
         new IVoiceChordClass<TEdo> Transpose(IIntervalClass<TEdo> interval) =>
-            VoiceChordClass<TEdo>.New(ToneClasses.Select(p => ((ITransposable<IIntervalClass<TEdo>, IPitchClass<TEdo>>)p).Transpose(interval)));
+            VoiceChordClass<TEdo>.New(ToneClasses.Select(p => p.Transpose(interval)));
 
         new IVoiceChordClassR<TEdo> SetRoot(IPitchClass<TEdo> root) => VoiceChordClassR<TEdo>.New(ToneClasses, root);
 

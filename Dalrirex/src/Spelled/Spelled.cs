@@ -103,16 +103,15 @@ namespace Dalrirex.Spelled
 
         /// <summary>
         /// Moves every tone, the bass and the root by the same interval and builds a new chord,
-        /// leaving this one unchanged. Casting each pitch to ITransposable picks its transposition
-        /// overload explicitly.
+        /// leaving this one unchanged.
         /// </summary>
         new IVoiceChordClassRB<TEdo> Transpose(IIntervalClass<TEdo> interval)
             => VoiceChordClassRB<TEdo>.New
             (
                 ((IVoiceChordClass<TEdo>)this).ToneClasses
-                    .Select(p => ((Common.ITransposable<IIntervalClass<TEdo>, IPitchClass<TEdo>>)p).Transpose(interval)),
-                ((Common.ITransposable<IIntervalClass<TEdo>, IPitchClass<TEdo>>)BassClass).Transpose(interval),
-                ((Common.ITransposable<IIntervalClass<TEdo>, IPitchClass<TEdo>>)((IVoiceChordClassR<TEdo>)this).Root).Transpose(interval)
+                    .Select(p => p.Transpose(interval)),
+                BassClass.Transpose(interval),
+                ((IVoiceChordClassR<TEdo>)this).Root.Transpose(interval)
             );
         /// <summary>
         /// Keeps the tones and the bass and swaps only the root; whatever rules

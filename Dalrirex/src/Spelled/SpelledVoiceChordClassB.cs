@@ -40,8 +40,8 @@ namespace Dalrirex.Spelled
         new IVoiceChordClassB<TEdo> Transpose(IIntervalClass<TEdo> interval)
             => VoiceChordClassB<TEdo>.New(
                 ((IVoiceChordClass<TEdo>)this).ToneClasses
-                    .Select(p => ((ITransposable<IIntervalClass<TEdo>, IPitchClass<TEdo>>)p).Transpose(interval)),
-                ((ITransposable<IIntervalClass<TEdo>, IPitchClass<TEdo>>)BassClass).Transpose(interval));
+                    .Select(p => p.Transpose(interval)),
+                BassClass.Transpose(interval));
 
         /// <summary>
         /// Keeps the tones and bass and adds a root, so the result is a root-and-bass chord rather

@@ -22,8 +22,7 @@ public class IntervalClassComparer : System.Collections.Generic.IComparer<IInter
             return -1;
         if (right)
             return 1;
-        // The cast picks the generic degree change so the member is not ambiguous.
-        var cmp = ((Generic.IIntervalClass)x).ConformedDegreeChange.CompareTo(((Generic.IIntervalClass)y).ConformedDegreeChange);
+        var cmp = x.ConformedDegreeChange.CompareTo(y.ConformedDegreeChange);
         if (cmp != 0)
             return cmp;
         return new Fraction(x.ConformedAlteration, x.AlterationFraction).CompareTo(new Fraction(y.ConformedAlteration, y.AlterationFraction));

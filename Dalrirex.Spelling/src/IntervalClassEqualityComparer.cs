@@ -21,7 +21,7 @@ public class IntervalClassEqualityComparer : System.Collections.Generic.IEqualit
         // A single null never equals a value.
         if (!left && !right)
         {
-            if (((Generic.IIntervalClass)x).ConformedDegreeChange.Equals(((Generic.IIntervalClass)y).ConformedDegreeChange))
+            if (x.ConformedDegreeChange.Equals(y.ConformedDegreeChange))
                 return new Fraction(x.ConformedAlteration, x.AlterationFraction).Equals(new Fraction(y.ConformedAlteration, y.AlterationFraction));
             return false;
         }
@@ -34,6 +34,6 @@ public class IntervalClassEqualityComparer : System.Collections.Generic.IEqualit
     /// </summary>
     public int GetHashCode([System.Diagnostics.CodeAnalysis.DisallowNull] IIntervalClass obj)
     {
-        return System.HashCode.Combine(((Generic.IIntervalClass)obj).ConformedDegreeChange, new Fraction(obj.ConformedAlteration, obj.AlterationFraction));
+        return System.HashCode.Combine(obj.ConformedDegreeChange, new Fraction(obj.ConformedAlteration, obj.AlterationFraction));
     }
 }

@@ -20,8 +20,7 @@ public class IntervalComparer : System.Collections.Generic.IComparer<IInterval>
             return -1;
         if (right)
             return 1;
-        // The cast picks the generic degree change so the member is not ambiguous.
-        var cmp = ((Generic.IInterval)x).DegreeChange.CompareTo(((Generic.IInterval)y).DegreeChange);
+        var cmp = x.DegreeChange.CompareTo(y.DegreeChange);
         if (cmp != 0)
             return cmp;
         return new Fraction(x.Alteration, x.AlterationFraction).CompareTo(new Fraction(y.Alteration, y.AlterationFraction));

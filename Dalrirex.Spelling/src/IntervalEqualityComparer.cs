@@ -19,7 +19,7 @@ public class IntervalEqualityComparer : System.Collections.Generic.IEqualityComp
             return true;
         if (!left && !right)
         {
-            if (((Generic.IInterval)x).DegreeChange.Equals(((Generic.IInterval)y).DegreeChange))
+            if (x.DegreeChange.Equals(y.DegreeChange))
                 return new Fraction(x.Alteration, x.AlterationFraction).Equals(new Fraction(y.Alteration, y.AlterationFraction));
             return false;
         }
@@ -31,6 +31,6 @@ public class IntervalEqualityComparer : System.Collections.Generic.IEqualityComp
     /// </summary>
     public int GetHashCode([System.Diagnostics.CodeAnalysis.DisallowNull] IInterval obj)
     {
-        return System.HashCode.Combine(((Generic.IInterval)obj).DegreeChange, new Fraction(obj.Alteration, obj.AlterationFraction));
+        return System.HashCode.Combine(obj.DegreeChange, new Fraction(obj.Alteration, obj.AlterationFraction));
     }
 }

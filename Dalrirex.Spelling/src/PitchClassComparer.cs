@@ -20,7 +20,7 @@ public class PitchClassComparer : System.Collections.Generic.IComparer<IPitchCla
             return -1;
         if (right)
             return 1;
-        var cmp = ((Generic.IPitchClass)x).NoteName.CompareTo(((Generic.IPitchClass)y).NoteName);
+        var cmp = x.NoteName.CompareTo(y.NoteName);
         if (cmp != 0)
             return cmp;
         return new Fraction(x.Alteration, x.AlterationFraction).CompareTo(new Fraction(y.Alteration, y.AlterationFraction));

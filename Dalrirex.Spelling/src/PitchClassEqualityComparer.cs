@@ -19,7 +19,7 @@ public class PitchClassEqualityComparer : System.Collections.Generic.IEqualityCo
             return true;
         if (!left && !right)
         {
-            if (((Generic.IPitchClass)x).NoteName.Equals(((Generic.IPitchClass)y).NoteName))
+            if (x.NoteName.Equals(y.NoteName))
                 return new Fraction(x.Alteration, x.AlterationFraction).Equals(new Fraction(y.Alteration, y.AlterationFraction));
             return false;
         }
@@ -32,6 +32,6 @@ public class PitchClassEqualityComparer : System.Collections.Generic.IEqualityCo
     /// </summary>
     public int GetHashCode([System.Diagnostics.CodeAnalysis.DisallowNull] IPitchClass obj)
     {
-        return System.HashCode.Combine(((Generic.IPitchClass)obj).NoteName, new Fraction(obj.Alteration, obj.AlterationFraction));
+        return System.HashCode.Combine(obj.NoteName, new Fraction(obj.Alteration, obj.AlterationFraction));
     }
 }

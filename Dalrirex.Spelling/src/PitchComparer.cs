@@ -23,14 +23,12 @@ public class PitchComparer : System.Collections.Generic.IComparer<IPitch>
         if (right)
             return 1;
         // Range comes first; only when ranges are equal do note name and alteration decide.
-        var cmp = ((IGetRange)x).Range.CompareTo(((IGetRange)y).Range);
+        var cmp = x.Range.CompareTo(y.Range);
         if (cmp != 0)
             return cmp;
-        cmp = ((Generic.IPitchClass)x).NoteName.CompareTo(((Generic.IPitchClass)y).NoteName);
+        cmp = x.NoteName.CompareTo(y.NoteName);
         if (cmp != 0)
             return cmp;
-        // The cast picks the spelled alteration from the pitch-class view; it compares as a ratio to
-        // its fraction.
-        return new Fraction(((IPitchClass)x).Alteration, ((IPitchClass)x).AlterationFraction).CompareTo(new Fraction(((IPitchClass)y).Alteration, ((IPitchClass)y).AlterationFraction));
+        return new Fraction(x.Alteration, x.AlterationFraction).CompareTo(new Fraction(y.Alteration, y.AlterationFraction));
     }
 }

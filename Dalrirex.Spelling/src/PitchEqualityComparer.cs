@@ -22,10 +22,10 @@ public class PitchEqualityComparer : System.Collections.Generic.IEqualityCompare
         if (!left && !right)
         {
             // Same name and alteration in different ranges are different pitches.
-            if (((IGetRange)x).Range.Equals(((IGetRange)y).Range))
+            if (x.Range.Equals(y.Range))
             {
-                if (((Generic.IPitchClass)x).NoteName.Equals(((Generic.IPitchClass)y).NoteName))
-                    return new Fraction(((IPitchClass)x).Alteration, ((IPitchClass)x).AlterationFraction).Equals(new Fraction(((IPitchClass)y).Alteration, ((IPitchClass)y).AlterationFraction));
+                if (x.NoteName.Equals(y.NoteName))
+                    return new Fraction(x.Alteration, x.AlterationFraction).Equals(new Fraction(y.Alteration, y.AlterationFraction));
                 return false;
             }
             return false;
@@ -39,6 +39,6 @@ public class PitchEqualityComparer : System.Collections.Generic.IEqualityCompare
     /// </summary>
     public int GetHashCode([System.Diagnostics.CodeAnalysis.DisallowNull] IPitch obj)
     {
-        return System.HashCode.Combine(((IGetRange)obj).Range, ((Generic.IPitchClass)obj).NoteName, new Fraction(((IPitchClass)obj).Alteration, ((IPitchClass)obj).AlterationFraction));
+        return System.HashCode.Combine(obj.Range, obj.NoteName, new Fraction(obj.Alteration, obj.AlterationFraction));
     }
 }

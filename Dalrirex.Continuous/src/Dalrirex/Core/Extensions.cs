@@ -106,17 +106,14 @@ public static class Extensions
 		// input.
 		Op.ValidateEquivalenceRatios(equivalenceRatio, classes);
 
-		Fraction eqRatio = equivalenceRatio;
-		double value = continuousValue;
-
 		return classes.ArgMin(p =>
 		{
-			double ratio = p.ConformedContinuousValue / value;
+			double ratio = p.ConformedContinuousValue / continuousValue;
 			// A class equal to the value is scored the equivalence ratio, above any conformed ratio,
 			// so the input's own class does not win as its own successor.
 			return Op.RoundedEquals(ratio, 1)
-				? eqRatio
-				: Op.Conform(eqRatio, ratio);
+				? equivalenceRatio
+				: Op.Conform(equivalenceRatio, ratio);
 		});
 	}
 
@@ -133,14 +130,11 @@ public static class Extensions
 
 		Op.ValidateEquivalenceRatios(equivalenceRatio, classes);
 
-		Fraction eqRatio = equivalenceRatio;
-		double value = continuousValue;
-
 		return classes.ArgMax(i =>
 		{
-			double ratio = i.ConformedContinuousValue / value;
+			double ratio = i.ConformedContinuousValue / continuousValue;
 
-			return Op.Conform(eqRatio, ratio);
+			return Op.Conform(equivalenceRatio, ratio);
 		});
 	}
 }

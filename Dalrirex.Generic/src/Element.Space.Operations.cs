@@ -19,7 +19,7 @@ internal static class Op
         => new(IntExtensions.Modulo(snd.Rank - fst.Rank, 7));
 
     public static PitchClass Transpose(IPitchClass conformedPitch, IIntervalClass conformedInterval)
-        => new((NoteName)IntExtensions.Modulo((int)conformedPitch.Rank + conformedInterval.ConformedDegreeChange, 7));
+        => new((NoteName)IntExtensions.Modulo(conformedPitch.Rank + conformedInterval.ConformedDegreeChange, 7));
 
     public static Interval Sum(IInterval fst, IInterval snd)
         => new(fst.DegreeChange + snd.DegreeChange);

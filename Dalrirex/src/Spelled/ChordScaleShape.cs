@@ -218,8 +218,8 @@ public partial class ChordScaleShape<TEdo>
             return intervalFormatted ?? "";
         }
 
-        // The only functions handled are ChordTone, HarmonicTension and MelodicTension. Any other value reaches this
-        // throw.
+        // The only functions handled are ChordTone, HarmonicTension and MelodicTension. Any other
+        // value reaches this throw.
         throw new NotSupportedException();
     }
 }

@@ -27,13 +27,7 @@ namespace Scenes.FeatureStructure
         public override int GetHashCode()
         {
             // Each label is hashed in order, so equal paths share a hash code.
-            unchecked
-            {
-                int hash = 365657952;
-                foreach (var label in ArcLabels)
-                    hash = hash * -1521134295 + EqualityComparer<TLabel>.Default.GetHashCode(label);
-                return hash;
-            }
+            return new PathEqualityComparer<TLabel>().GetHashCode(ArcLabels);
         }
     }
 }

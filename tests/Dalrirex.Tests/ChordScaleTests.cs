@@ -27,6 +27,12 @@ public class ChordScaleTests
         Assert.Equal("D A", Names(degrees.HarmonicTensions.Select(d => d.Tone)));
         Assert.Equal("R T9 3 S4 5 T13 b7", ((ChordScaleShape<Edo12>)shape).FormatDegrees());
         Assert.Single(shape.GetChordClasses());
+        // The interfaces default to Always, as the shape class does: the root is kept.
+        Assert.Equal(6, shape.GetChordClasses().Single().Shape.Intervals.Count);
+        Assert.Equal(6, scale.GetChordClasses().Single().ToneClasses.Count);
+        // An enharmonic lookup matches by sound: A# finds the b7.
+        Common.IChordScale<Enharmonic.IInterval<Edo12>, Enharmonic.IPitchClass<Edo12>, Enharmonic.IChordScaleShape<Edo12>> sounding = scale;
+        Assert.True(sounding.TryGetDegree(Pc("A#"), out var b7) && b7.Function == ChordScaleFunction.ChordTone);
         var optional = C.ParseChordScaleShape("3 5 (b7) (9)");
         Assert.Equal(4, optional.GetChordClasses().Count());
         Assert.Equal(3, optional.GetMinimalChordClass().Intervals.Count());
@@ -52,6 +58,9 @@ public class ChordScaleTests
         var relative = scale.RelativelyTo(a);
         Assert.Equal(3, relative.Root.ConformedEnharmonicValue);
         Assert.Equal("C", relative.AbsolutelyFrom(a).Root.ToString());
+        Common.IChordScale<Enharmonic.IInterval<Edo12>, Enharmonic.IIntervalClass<Edo12>, Enharmonic.IChordScaleShape<Edo12>> sounding = relative;
+        Assert.True(sounding.TryGetDegree(Enharmonic.IntervalClass.New<Edo12>(7), out _));
+        Assert.Equal(4, ((Enharmonic.IRelativeChordScale<Edo12>)relative).GetChordClasses().Single().ToneClasses.Count);
     }
 
     static ChordScaleQuery<Edo12> Query(IPitchClass<Edo12> root, params string[] tones)

@@ -75,7 +75,7 @@ public interface IRelativeChordScale<TEdo>
     /// together with the scale.
     /// </summary>
     new IEnumerable<IRelativeChordPrototype<TEdo>> GetChordClasses(
-        PlayRootOptions rootPlayed = PlayRootOptions.Never) =>
+        PlayRootOptions rootPlayed = PlayRootOptions.Always) =>
         Shape.GetChordClasses(rootPlayed).Select(c => c.RelativelyTo(Root));
 
     IEnumerable<IChordPrototypeShapeB<TEdo>>
@@ -84,7 +84,7 @@ public interface IRelativeChordScale<TEdo>
         GetChordClassesB(rootPlayed);
 
     new IEnumerable<IRelativeChordPrototypeB<TEdo>> GetChordClassesB(
-        PlayRootOptions rootPlayed = PlayRootOptions.Never) =>
+        PlayRootOptions rootPlayed = PlayRootOptions.Always) =>
         Shape.GetChordClassesB(rootPlayed).Select(c => c.RelativelyTo(Root));
 
     IChordPrototypeShape<TEdo> IChordScaleShape<TEdo>.GetMinimalChordClass() =>

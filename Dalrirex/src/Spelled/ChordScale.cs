@@ -93,7 +93,7 @@ namespace Dalrirex.Spelled
     IReadOnlyCollection<IPitchClass<TEdo>> IScale<TEdo>.Degrees => (this as Dalrirex.Common.IChordScaleShape<IInterval<TEdo>>).Degrees.Select(d => Root.Transpose(d.Interval)).ToList();
 
     bool IChordScale<Dalrirex.Enharmonic.IInterval<TEdo>, Dalrirex.Enharmonic.IPitchClass<TEdo>, Dalrirex.Enharmonic.IChordScaleShape<TEdo>>.TryGetDegree(Dalrirex.Enharmonic.IPitchClass<TEdo> interval, out IChordScaleDegree<Dalrirex.Enharmonic.IInterval<TEdo>, Dalrirex.Enharmonic.IPitchClass<TEdo>> degree)
-        => (this as IChordScale<Dalrirex.Enharmonic.IInterval<TEdo>, Dalrirex.Enharmonic.IPitchClass<TEdo>, Dalrirex.Enharmonic.IChordScaleShape<TEdo>>).TryGetDegree(interval, out degree);
+        => (degree = (this as IChordScale<Dalrirex.Enharmonic.IInterval<TEdo>, Dalrirex.Enharmonic.IPitchClass<TEdo>, Dalrirex.Enharmonic.IChordScaleShape<TEdo>>).Degrees.FirstOrDefault(d => Dalrirex.Enharmonic.PitchClassEqualityComparer<TEdo>.Instance.Equals(d.Tone, interval))) is not null;
 
     // Degree lookup by interval is answered by the shape alone, without involving Root.
     bool Dalrirex.Common.IChordScaleShape<IInterval<TEdo>>.TryGetDegree(IInterval<TEdo> interval, out IChordScaleShapeDegree<IInterval<TEdo>> degree)
@@ -108,14 +108,14 @@ namespace Dalrirex.Spelled
 
     IEnumerable<IChordPrototypeShape<TEdo>> IChordScaleShape<TEdo>.GetChordClasses(PlayRootOptions rootPlayed)
         => GetChordClasses(rootPlayed);
-    // By default the root is not played. Each relative chord from the shape is anchored at Root.
-    new IEnumerable<IChordPrototype<TEdo>> GetChordClasses(PlayRootOptions rootPlayed = PlayRootOptions.Never)
+    // By default the root is played. Each relative chord from the shape is anchored at Root.
+    new IEnumerable<IChordPrototype<TEdo>> GetChordClasses(PlayRootOptions rootPlayed = PlayRootOptions.Always)
         => Shape.GetChordClasses(rootPlayed).Select(c => c.AbsolutelyFrom(Root));
 
     IEnumerable<IChordPrototypeShapeB<TEdo>> IChordScaleShape<TEdo>.GetChordClassesB(PlayRootOptions rootPlayed)
         => GetChordClassesB(rootPlayed);
     // Same as GetChordClasses, for the B chord-prototype variants.
-    new IEnumerable<IChordPrototypeB<TEdo>> GetChordClassesB(PlayRootOptions rootPlayed = PlayRootOptions.Never)
+    new IEnumerable<IChordPrototypeB<TEdo>> GetChordClassesB(PlayRootOptions rootPlayed = PlayRootOptions.Always)
         => Shape.GetChordClassesB(rootPlayed).Select(c => c.AbsolutelyFrom(Root));
 
     IChordPrototypeShape<TEdo> IChordScaleShape<TEdo>.GetMinimalChordClass()

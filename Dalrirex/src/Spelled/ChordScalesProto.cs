@@ -14,8 +14,8 @@ namespace Dalrirex.Spelled;
 public interface IChordScaleShape<TEdo> : IScaleShape<TEdo>, Dalrirex.Enharmonic.IChordScaleShape<TEdo>, Dalrirex.Common.IChordScaleShape<IInterval<TEdo>>, IComparable<IChordScaleShape<TEdo>>, IEquatable<IChordScaleShape<TEdo>>
   where TEdo : IEdo<TEdo>
 {
-  IEnumerable<IChordPrototypeShapeB<TEdo>> GetChordClassesB(PlayRootOptions rootPlayed = PlayRootOptions.Never);
-  IEnumerable<IChordPrototypeShape<TEdo>> GetChordClasses(PlayRootOptions rootPlayed = PlayRootOptions.Never);
+  IEnumerable<IChordPrototypeShapeB<TEdo>> GetChordClassesB(PlayRootOptions rootPlayed = PlayRootOptions.Always);
+  IEnumerable<IChordPrototypeShape<TEdo>> GetChordClasses(PlayRootOptions rootPlayed = PlayRootOptions.Always);
 
   ///<summary>Most spare vertical pitch collection associated with this ChordScaleShape</summary>
   IChordPrototypeShape<TEdo> GetMinimalChordClass();

@@ -125,8 +125,8 @@ public interface IRelativeChordScale<TEdo> :
     bool IChordScale<Enharmonic.IInterval<TEdo>, Enharmonic.IIntervalClass<TEdo>, Enharmonic.IChordScaleShape<TEdo>>.
         TryGetDegree(Enharmonic.IIntervalClass<TEdo> interval,
             out IChordScaleDegree<Enharmonic.IInterval<TEdo>, Enharmonic.IIntervalClass<TEdo>> degree) =>
-        ((IChordScale<Enharmonic.IInterval<TEdo>, Enharmonic.IIntervalClass<TEdo>, Enharmonic.IChordScaleShape<TEdo>>)
-            this).TryGetDegree(interval, out degree);
+        (degree = ((IChordScale<Enharmonic.IInterval<TEdo>, Enharmonic.IIntervalClass<TEdo>, Enharmonic.IChordScaleShape<TEdo>>)
+            this).Degrees.FirstOrDefault(d => Enharmonic.IntervalClassEqualityComparer<TEdo>.Instance.Equals(d.Tone, interval))) is not null;
 
     /// <summary>
     /// Lookup is done on the shape alone, so the interval is taken relative to the root, not
